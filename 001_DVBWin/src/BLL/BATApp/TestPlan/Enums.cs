@@ -1,0 +1,11 @@
+namespace ZALRINIA.Aplikacija.BATApp.TestPlan
+{
+    public enum SelectType
+    {
+        discharge_samples,
+        cells,
+        scans,
+        UIMode,
+        IBAR
+    }
+}

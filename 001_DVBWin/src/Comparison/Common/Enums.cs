@@ -1,0 +1,11 @@
+namespace ZALRINIA.Aplikacija.Comparison.Common
+{
+
+    public enum CellResultType
+    {
+        Temperature,
+        Voltage,
+        Resistance,
+        Conductance
+    }
+}

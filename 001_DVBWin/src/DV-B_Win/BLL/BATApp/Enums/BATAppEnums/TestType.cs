@@ -1,0 +1,11 @@
+namespace ZALRINIA.Aplikacija.BATApp
+{
+    public enum TestType
+    {
+        none,
+        single,
+        single_cp,
+        parallel,
+        parallel_cp
+    }
+}

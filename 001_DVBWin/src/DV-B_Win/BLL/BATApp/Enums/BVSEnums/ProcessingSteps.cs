@@ -1,0 +1,8 @@
+namespace ZALRINIA.Aplikacija.BATApp
+{
+    public enum ProcessingSteps
+    {
+        preparing,
+        processing
+    }
+}

@@ -1,0 +1,9 @@
+namespace ZALRINIA.Aplikacija.BATApp
+{
+    public enum StringGraph
+    {
+        discharge,
+        charge,
+        both
+    }
+}

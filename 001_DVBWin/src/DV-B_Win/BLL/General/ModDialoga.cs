@@ -1,0 +1,8 @@
+
+namespace ZALRINIA.Aplikacija
+{
+    public enum ModDialoga
+    {
+        Novi, Izmijena, Pretraga, Pregledanje, Preuzimanje, Detalji
+    };
+}

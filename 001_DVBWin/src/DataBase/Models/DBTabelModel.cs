@@ -1,0 +1,6 @@
+using System.Windows.Forms;
+
+namespace ZALRINIA.Aplikacija.DataBase
+{
+    public delegate void SearchDatabase(string value);
+}

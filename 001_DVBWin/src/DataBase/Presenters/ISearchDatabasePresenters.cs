@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace ZALRINIA.Aplikacija.DataBase.Presenters
+{   
+    public interface ISearchDatabasePresenter
+    {
+        List<SearchDatabase> GetFilters();
+    }
+}

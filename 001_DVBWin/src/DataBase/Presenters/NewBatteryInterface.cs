@@ -1,0 +1,10 @@
+using dvbll.BazaPodataka.UI;
+
+namespace ZALRINIA.Aplikacija.DataBase.Presenters
+{
+    public interface INewBatteryView<T>
+    {
+        T GetNewBatteryModel();
+        void GoToMainPage();
+    }
+}

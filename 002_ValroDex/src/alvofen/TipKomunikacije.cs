@@ -1,0 +1,7 @@
+namespace ZALRINIA.Komunikacija
+{
+    public enum TipKomunikacije
+    {
+        NONE, USB, RS232
+    }
+}

@@ -1,0 +1,6 @@
+namespace CommonLayer.Database {
+    public enum TestType : int {
+        Capacity = 0,
+        InternalResistance = 1
+    }
+}

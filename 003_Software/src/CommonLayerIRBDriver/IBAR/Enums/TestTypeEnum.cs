@@ -1,0 +1,12 @@
+namespace ZALRINIA.CommonLayer.IBAR.Enums
+{
+    /// <summary>
+    /// Enum tiping for the test type
+    /// </summary>
+    public enum TestTypeEnum
+    {
+        ModeU,
+        ModeUR,
+        ModeUG,
+    }
+}

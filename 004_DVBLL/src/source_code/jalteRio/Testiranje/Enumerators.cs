@@ -1,0 +1,23 @@
+namespace ZALRINIA.BLL.Testiranje
+{
+    public enum IbarTestType
+    {
+        RU = 0,
+        U,
+    }
+
+    public enum TipForme
+    {
+        BLU = 0,
+        BVR,
+        BVS
+    }
+
+    public enum TipObjektaEnum
+    {
+        Transformator = 1,
+        Prekidac,
+        Motor,
+        Ostalo
+    }
+}

@@ -1,0 +1,9 @@
+namespace ZALRINIA.BLL
+{
+    public enum Sortiranje
+    {
+        Rastuci = 1,
+        Opadajuci,
+        Nikakav
+    }
+}

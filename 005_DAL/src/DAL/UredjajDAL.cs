@@ -1,0 +1,7 @@
+namespace ZALRINIA.DAL
+{
+    public class UredjajDAL
+    {
+        public UredjajDAL() { }
+    }
+}
