@@ -479,6 +479,235 @@ namespace ZALRINIA.Komunikacija
             return _dataBytes;
         }
 
+        public override int getIndA()
+        {
+            return indA;
+        }
+
+        public override int getIndB()
+        {
+            return indB;
+        }
+
+        public override string primiB()
+        {
+            byte[] pData = null;
+            uint numBytesAvailable = 0;
+            uint numBytesRead = 0;
+            string tmp = "";
+
+            _ftStatus = _usbA.GetRxBytesAvailable(ref numBytesAvailable);
+            if (_ftStatus != FTDI.FT_STATUS.FT_OK)
+                throw new KomunikacijaException("Communication error!");
+            if (numBytesAvailable > 0)
+            {
+                pData = new byte[numBytesAvailable];
+                _usbA.Read(pData, numBytesAvailable, ref numBytesRead);
+                ASCIIEncoding asen = new ASCIIEncoding();
+                tmp = asen.GetString(pData);
+            }
+            return tmp;
+        }
+
+        public override string primiBHEX()
+        {
+            byte[] pData = null;
+            uint numBytesAvailable = 0;
+            uint numBytesRead = 0;
+            string tmp = "";
+
+            _ftStatus = _usbA.GetRxBytesAvailable(ref numBytesAvailable);
+            if (_ftStatus != FTDI.FT_STATUS.FT_OK)
+                throw new KomunikacijaException("Communication error!");
+            if (numBytesAvailable > 0)
+            {
+                numBytesAvailable -= (numBytesAvailable % 6);
+                pData = new byte[numBytesAvailable];
+                _usbA.Read(pData, numBytesAvailable, ref numBytesRead);
+                tmp = BitConverter.ToString(pData);
+            }
+            return tmp;
+        }
+
+        public override string primiBHEXTWA()
+        {
+            byte[] pData = null;
+            uint numBytesAvailable = 0;
+            uint numBytesRead = 0;
+            string tmp = "";
+
+            _ftStatus = _usbA.GetRxBytesAvailable(ref numBytesAvailable);
+            if (_ftStatus != FTDI.FT_STATUS.FT_OK)
+                throw new KomunikacijaException("Communication error!");
+            if (numBytesAvailable > 0)
+            {
+                numBytesAvailable -= (numBytesAvailable % 10);
+                pData = new byte[numBytesAvailable];
+                _usbA.Read(pData, numBytesAvailable, ref numBytesRead);
+                tmp = BitConverter.ToString(pData);
+            }
+            return tmp;
+        }
+
+        System.Timers.Timer watchDogTimer;
+        int testVariableForCAT = 0;    /* 0 is false and everything else is true */
+
+        private void OnTimedEvent(Object source, System.Timers.ElapsedEventArgs e)
+        {
+            testVariableForCAT = 1;
+        }
+
+        public override byte[] primiBcat(uint brRxBajtova)
+        {
+            watchDogTimer = new System.Timers.Timer(35000);
+
+            byte[] allBytes = new byte[brRxBajtova];
+            uint numBytesAvailable = 0;
+            uint numBytesReadAll = 0;
+            uint numBytesRead = 0;
+            int count = 0;
+            testVariableForCAT = 0;
+
+            watchDogTimer.Elapsed += OnTimedEvent;
+            watchDogTimer.Start();
+
+            do
+            {
+                while (numBytesReadAll < brRxBajtova)
+                {
+                    _ftStatus = _usbA.GetRxBytesAvailable(ref numBytesAvailable);
+                    if (_ftStatus != FTDI.FT_STATUS.FT_OK)
+                    {
+                        watchDogTimer.Stop();
+                        throw new KomunikacijaException("Communication error!");
+                    }
+                    if (numBytesAvailable > 0)
+                    {
+                        byte[] data = new byte[numBytesAvailable];
+                        _usbA.Read(data, numBytesAvailable, ref numBytesRead);
+                        data.CopyTo(allBytes, numBytesReadAll);
+                        numBytesReadAll += numBytesRead;
+                    }
+                    if (testVariableForCAT == 1)
+                    {
+                        watchDogTimer.Stop();
+                        throw new KomunikacijaException("Download from CAT device timeout");
+                    }
+                    count++;
+                }
+            } while (count < 50 && numBytesAvailable == 0);
+            watchDogTimer.Stop();
+            if (allBytes[0] != 27 || allBytes[allBytes.Length - 3] != 79 || allBytes[allBytes.Length - 4] != 83 || allBytes[allBytes.Length - 5] != 84 || allBytes[allBytes.Length - 6] != 68)
+                throw new KomunikacijaException("Communication error!");
+            return allBytes;
+        }
+
+        public static string globalInBuffer = "";
+
+        public override string primiVlado()
+        {
+            string buffer = "";
+            string tmpRX = "";
+            uint numBytesAvailable = 0;
+            uint numBytesRead = 0;
+
+            _ftStatus = _usbA.GetRxBytesAvailable(ref numBytesAvailable);
+            if (numBytesAvailable > 0)
+            {
+                _usbA.Read(out tmpRX, numBytesAvailable, ref numBytesRead);
+                buffer = buffer + tmpRX;
+                globalInBuffer += tmpRX;
+                if (globalInBuffer.Contains("\r\n"))
+                {
+                    string[] odgovor = globalInBuffer.Split(new char[] { '\n' });
+                    buffer = odgovor[0] + "\n";
+                    if (odgovor.Length > 2)
+                        globalInBuffer = odgovor[1] + "\n";
+                    else
+                        globalInBuffer = odgovor[1];
+                    return buffer;
+                }
+            }
+            else
+            {
+                return "";
+            }
+            return "";
+        }
+
+        public override string posaljiAcat(string komanda)
+        {
+            return "";
+        }
+
+        public override void setRTS(bool rts)
+        {
+            _usbA.SetRTS(rts);
+        }
+
+        public override bool brRxOK()
+        {
+            uint numBytesAvailable = 0;
+            _ftStatus = _usbA.GetRxBytesAvailable(ref numBytesAvailable);
+            if (_ftStatus != FTDI.FT_STATUS.FT_OK)
+                throw new KomunikacijaException("Communication error!");
+            if (numBytesAvailable > 0)
+                return true;
+            else
+                return false;
+        }
+
+        public override string Read()
+        {
+            uint numBytesAvailable = 0;
+            string output = "";
+
+            int counter = 0;
+
+            do
+            {
+                counter++;
+                Thread.Sleep(50);
+                _ftStatus = _usbA.GetRxBytesAvailable(ref numBytesAvailable);
+                if (_ftStatus != FTDI.FT_STATUS.FT_OK)
+                {
+                    throw new Exception("RMS_Error1: Failed to get number of bytes available to read (error " + _ftStatus.ToString() + ")");
+                }
+                string tmpRX = "";
+                uint numBytesRead = 0;
+                _ftStatus = _usbA.Read(out tmpRX, numBytesAvailable, ref numBytesRead);
+                if (_ftStatus != FTDI.FT_STATUS.FT_OK)
+                {
+                    throw new Exception("RMS_Error2: Failed to read data (error " + _ftStatus.ToString() + ")");
+                }
+
+                output += tmpRX;
+
+                if (numBytesAvailable <= 0 && output.EndsWith("\r\n") == true)
+                {
+                    break;
+                }
+
+            } while (counter < 10);
+
+            return output;
+        }
+
+        public override string ReadPortB()
+        {
+            return Read();
+        }
+
+        public override void ChangeCommSettings(uint baudRate)
+        {
+            _ftStatus = _usbA.SetBaudRate(baudRate);
+            if (_ftStatus != FTDI.FT_STATUS.FT_OK)
+                throw new KomunikacijaException("Couldn't set device baudrate!");
+            _ftStatus = _usbA.SetTimeouts(200, 5);
+            if (_ftStatus != FTDI.FT_STATUS.FT_OK)
+                throw new KomunikacijaException("Couldn't set device timeouts!");
+        }
+
 
         private uint BytesAvailable()
         {
