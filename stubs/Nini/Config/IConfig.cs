@@ -7,8 +7,5 @@ namespace Nini.Config
         string Get(string key);
 
         bool Contains(string key);
-
-        /// <summary>Sets the key's value (added when missing); written by IniConfigSource.Save.</summary>
-        void Set(string key, object value);
     }
 }

@@ -1,11 +1,10 @@
-// Stand-in for Nini's section of an INI file (Nini.dll, INI configuration): keys and values in file order.
+// Stand-in for Nini's section of an INI file (Nini.dll, INI configuration): its keys and values.
 using System.Collections.Generic;
 
 namespace Nini.Config
 {
     public class IniConfig : IConfig
     {
-        internal readonly List<string> Keys = new List<string>();
         private readonly Dictionary<string, string> _values = new Dictionary<string, string>();
 
         public IniConfig(string name)
@@ -26,11 +25,9 @@ namespace Nini.Config
             return _values.ContainsKey(key);
         }
 
-        public void Set(string key, object value)
+        internal void Set(string key, string value)
         {
-            if (!_values.ContainsKey(key))
-                Keys.Add(key);
-            _values[key] = value == null ? "" : value.ToString();
+            _values[key] = value;
         }
     }
 }

@@ -1,18 +1,13 @@
 // Stand-in for Nini's IniConfigSource (Nini.dll, INI configuration): reads an INI file ("[section]" headers,
-// "key = value" lines, whole-line comments starting with ';' or '#', blank lines) into Configs, and writes the
-// sections back with Save.
+// "key = value" lines, whole-line comments starting with ';' or '#', blank lines) into Configs.
 using System.IO;
-using System.Text;
 
 namespace Nini.Config
 {
     public class IniConfigSource
     {
-        private readonly string _path;
-
         public IniConfigSource(string filePath)
         {
-            _path = filePath;
             IniConfig section = null;
             foreach (string raw in File.ReadAllLines(filePath))
             {
@@ -33,19 +28,5 @@ namespace Nini.Config
         }
 
         public ConfigCollection Configs { get; } = new ConfigCollection();
-
-        /// <summary>Writes every section and its keys back to the file read.</summary>
-        public void Save()
-        {
-            StringBuilder text = new StringBuilder();
-            foreach (IniConfig config in Configs.Items)
-            {
-                text.AppendLine("[" + config.Name + "]");
-                foreach (string key in config.Keys)
-                    text.AppendLine(key + " = " + config.Get(key));
-                text.AppendLine();
-            }
-            File.WriteAllText(_path, text.ToString());
-        }
     }
 }

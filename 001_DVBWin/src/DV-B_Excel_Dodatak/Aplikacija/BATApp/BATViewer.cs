@@ -6,7 +6,6 @@ namespace ZALRINIA.Aplikacija.BATApp
     using CommonLayer.BVR;
     using CommonLayer.Database.Baza;
     using DevComponents.DotNetBar;
-    using DevComponents.DotNetBar.Rendering;
     using ZALRINIA.Aplikacija.BATApp.DischargeValuesControl;
     using ZALRINIA.Aplikacija.BATApp.FormManagers.BMS;
     using ZALRINIA.Aplikacija.BATApp.FormManagers.BVS;

@@ -24,7 +24,6 @@ using NationalInstruments.Restricted;
 using ZALRINIA.Aplikacija.BATApp.ResultExport;
 using ZALRINIA.Aplikacija.BATApp.ResultExport.TableClasses;
 using ZALRINIA.BLL.Pamcenje.Serializacija;
-using DevComponents.DotNetBar.Charts;
 
 namespace ZALRINIA.Aplikacija.BATApp
 {

@@ -19,9 +19,7 @@ using DevComponents.DotNetBar.Controls;
 using CommonLayer;
 using CommonLayer.BVR;
 using CommonLayer.DMA;
-using DevComponents.DotNetBar.Rendering;
 using System.Globalization;
-using DevComponents.Editors.DateTimeAdv;
 
 namespace ZALRINIA.Aplikacija.BATApp.Controls
 {

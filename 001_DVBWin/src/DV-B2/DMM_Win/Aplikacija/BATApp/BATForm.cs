@@ -20,7 +20,6 @@ using ZALRINIA.Data;
 using NationalInstruments.UI;
 using NationalInstruments.UI.WindowsForms;
 using DevComponents.DotNetBar;
-using DevComponents.AdvTree;
 using ZALRINIA.Aplikacija.BATApp.MovementsAndTransitions;
 using System.Windows.Forms.DataVisualization.Charting;
 
