@@ -109,7 +109,7 @@ namespace Stimulsoft.Report.Chart
 
 				var center = new StringFormat { Alignment = StringAlignment.Center };
 				g.DrawString(Title.Text, titleFont, Brushes.Black, new RectangleF(0, 5, Width, 20), center);
-				g.DrawString(Area.YAxis.Title.Text, font, Brushes.Black, 5, 25);
+				g.DrawString(Area.YAxis.Title.Text, font, Brushes.Black, plot.Left, 24);
 				g.DrawString(Area.XAxis.Title.Text, font, Brushes.Black, new RectangleF(0, Height - 18, Width, 16), center);
 				g.DrawRectangle(Pens.Black, plot.X, plot.Y, plot.Width, plot.Height);
 				g.DrawString(yMax.ToString("0.###"), font, Brushes.Black, 5, plot.Top - 6);

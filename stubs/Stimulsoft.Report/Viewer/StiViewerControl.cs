@@ -96,7 +96,8 @@ namespace Stimulsoft.Report.Viewer
 		private void LayOut()
 		{
 			float height = Gap;
-			using (Graphics g = CreateGraphics())
+			using (var bitmap = new Bitmap(1, 1))
+			using (Graphics g = Graphics.FromImage(bitmap))
 			{
 				foreach (StiPage page in Pages)
 				{
