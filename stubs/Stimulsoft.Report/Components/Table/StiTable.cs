@@ -6,9 +6,9 @@ namespace Stimulsoft.Report.Components.Table
 {
 	public class StiTable : StiContainer
 	{
-		public int RowCount { get; set; }
+		internal int RowCount { get; set; }
 
-		public int ColumnCount { get; set; }
+		internal int ColumnCount { get; set; }
 
 		/// <summary>Deletes the rows from startIndex to endIndex (both counted from 0, both deleted).</summary>
 		public void DeleteRows(int startIndex, int endIndex)
