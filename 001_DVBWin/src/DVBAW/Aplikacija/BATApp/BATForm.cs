@@ -26,7 +26,6 @@ using CommonLayer.BVS;
 using ZALRINIA.Aplikacija.BATApp.DataLayer;
 using ZALRINIA.Aplikacija.BATApp.Interfaces;
 using ZALRINIA.Aplikacija.BATApp.Resources;
-using CommonLayer.StimulsoftReports.StimulsoftAppSettings;
 
 namespace ZALRINIA.Aplikacija.BATApp
 {
