@@ -7,9 +7,7 @@ using System.Data;
 using ZALRINIA.CommonLayer.Database.ResultExport;
 using System.Windows.Forms;
 using CommonLayer.Database.ResultExport.Resources;
-using ZALRINIA.CommonLayer.ResultExport.BVS;
 using CommonLayer.Database.ResultExport;
-using CommonLayer.Database.ResultExport.Properties;
 using CommonLayer.Database.ResultExport.Enums;
 
 namespace ZALRINIA.CommonLayer.ResultExport

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ZALRINIA.CommonLayer.ResultExport.MSR.BalireResult;
 using CommonLayer.Database.ResultExport.Resources;
 
 namespace ZALRINIA.CommonLayer.ResultExport.BVR
