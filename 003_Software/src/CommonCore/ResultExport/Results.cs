@@ -570,7 +570,7 @@ namespace ZALRINIA.CommonLayer.ResultExport
                 {
                     series_name += "*";
                 }
-				Series series = new Series(series_name);
+				Series series = new Series() { Name = series_name };
 				series.Legend = "Legend1";
 				series.LegendText = series_name;
 				series.ChartArea = areaName;

@@ -376,7 +376,7 @@ namespace ZALRINIA.CommonLayer.ResultExport.BVR
         /// <returns>серия значений</returns>
         public Series getSeries(ResultTypeEnum type, TestSettings settings, string ser_name)
         {
-            Series series = new Series(ser_name);
+            Series series = new Series() { Name = ser_name };
             for (int k = 0; k < this.cells.Count; k++)
             {
                 CellBVR cell = this.cells[k];
