@@ -15,18 +15,11 @@ using System.Threading.Tasks;
 using ZALRINIA.BLL;
 using CommonLayer;
 using ZALRINIA.Aplikacija.BATApp.TestPlan;
-using CommonLayer.BatteryInfoObjects.ConfigObjects;
-using CommonLayer.BatteryInfoObjects.InfoObjects;
-using CommonLayer.TestSettings;
 using ZALRINIA.DAL;
 using System.Net.NetworkInformation;
 using log4net;
 using System.Media;
-using CommonLayer.AddInterface;
-using ZALRINIA.Aplikacija.BATApp.Other;
-using ZALRINIA.Aplikacija.BATApp.SearchModule;
 using CommonLayer.BVR;
-using BatteryMeasurementModule;
 using System.Collections.Concurrent;
 
 namespace ZALRINIA.Aplikacija.BATApp
@@ -565,7 +558,7 @@ namespace ZALRINIA.Aplikacija.BATApp
                 testSettings.sample_rate_seconds = (int)numSampleRateBVR.Value;
             }
             testSettings.cp_range = Convert.ToInt32(cbCPRangeBVR.Text);
-            testSettings.TestModeBVR = (cbBvrTestMode.SelectedValue!=null) ? (TestModeBVR)cbBvrTestMode.SelectedValue: TestModeBVR.C;
+            testSettings.TestModeBVR = (cbBvrTestMode.SelectedValue!=null) ? (TestModeBVR)cbBvrTestMode.SelectedValue: TestModeBVR.Cell;
 
             //BVS test parametars
             testSettings.cp_rangeBVS = Convert.ToInt32(cbCPRangeBVS.Text);

@@ -7,7 +7,6 @@ using ZALRINIA.BLL.Uredjaji;
 using System.Threading.Tasks;
 using System.Threading;
 using System.Globalization;
-using CommonLayer.Serial;
 using ZALRINIA.Aplikacija.BATApp.Resources;
 
 using CommonLayer.Database.ResultExport;
@@ -19,9 +18,7 @@ using log4net;
 using NationalInstruments.UI;
 
 using System.Resources;
-using ZALRINIA.BLL.Rezultati;
 using System.Media;
-using Ports;
 using Microsoft.Win32;
 
 namespace ZALRINIA.Aplikacija.BATApp
@@ -64,13 +61,13 @@ namespace ZALRINIA.Aplikacija.BATApp
                 btnNextSettings.Enabled = false;
                 StopThreadTimers();
 
-                timerBVR.Enabled = false;
-                timerBVR.Stop();
+                timerCPOffsetBVR.Enabled = false;
+                timerCPOffsetBVR.Stop();
                 lblStatus.Text = ZALRINIA.Aplikacija.BATApp.Resources.StringResources_BATForm.ReadingBLUType;
                 panel1.Visible = true;
 
                 _set_ControlRange();
-                _update_settings();
+                _updateSettings_AllValues();
 
             }, CancellationToken.None, TaskCreationOptions.None, uiSch).ContinueWith((t1) =>
             {
@@ -102,7 +99,7 @@ namespace ZALRINIA.Aplikacija.BATApp
                     }
                     catch (Exception ex)
                     {
-                        logger.Error(ex.ToString() + "--Exception Task_1");
+                        log.Error(ex.ToString() + "--Exception Task_1");
                         ClosePortTimer = true;
                     }
                     finally
@@ -377,8 +374,8 @@ namespace ZALRINIA.Aplikacija.BATApp
                         btnCancel.Enabled = false;
                         btnReset.Enabled = true;
 
-                        timerBVR.Enabled = false;
-                        timerBVR.Stop();
+                        timerCPOffsetBVR.Enabled = false;
+                        timerCPOffsetBVR.Stop();
                         timerVoltage.Enabled = true;
                         timerVoltage.Start();
 
@@ -427,11 +424,11 @@ namespace ZALRINIA.Aplikacija.BATApp
                                                                     {
                                                                         ((BA_R_PhoenixUredjaj)uredjajBVR).WriteTMax(form_testVR.GetModeTime());
                                                                         ((BA_R_PhoenixUredjaj)uredjajBVR).GetTestDataEs();
-                                                                        logger.Info("OEM protocol: WriteTMax: " + form_testVR.GetModeTime().ToString());
+                                                                        log.Info("OEM protocol: WriteTMax: " + form_testVR.GetModeTime().ToString());
                                                                     }
                                                                     catch
                                                                     {
-                                                                        logger.Info("OEM protocol: WriteTMax failed");
+                                                                        log.Info("OEM protocol: WriteTMax failed");
                                                                     }
                                                                 }
                                                                 else
@@ -440,21 +437,21 @@ namespace ZALRINIA.Aplikacija.BATApp
                                                                     {
                                                                         ((BA_R_PhoenixUredjaj)uredjajBVR).WriteTMax(form_testVR.GetModeTime());
                                                                         ((BA_R_PhoenixUredjaj)uredjajBVR).GetTestDataEs();
-                                                                        logger.Info("OEM protocol: WriteTMax: " + form_testVR.GetModeTime().ToString());
+                                                                        log.Info("OEM protocol: WriteTMax: " + form_testVR.GetModeTime().ToString());
                                                                     }
                                                                     catch
                                                                     {
-                                                                        logger.Info("OEM protocol: WriteTMax failed");
+                                                                        log.Info("OEM protocol: WriteTMax failed");
                                                                     }
 
                                                                     try
                                                                     {
                                                                         ((BA_R_PhoenixUredjaj)uredjajBVR).WriteAHMax(ResistPackTestGroup.target_ah_mean);
-                                                                        logger.Info("OEM protocol: ResistPackTestGroup WriteAHMax: " + ResistPackTestGroup.target_ah_mean.ToString());
+                                                                        log.Info("OEM protocol: ResistPackTestGroup WriteAHMax: " + ResistPackTestGroup.target_ah_mean.ToString());
                                                                     }
                                                                     catch
                                                                     {
-                                                                        logger.Info("OEM protocol: ResistPackTestGroup WriteAHMax failed");
+                                                                        log.Info("OEM protocol: ResistPackTestGroup WriteAHMax failed");
                                                                     }
                                                                 }
                                                             }
@@ -472,11 +469,11 @@ namespace ZALRINIA.Aplikacija.BATApp
                                                                     {
                                                                         ((BA_R_PhoenixUredjaj)uredjajBVR).WriteTMax(form_testVR.GetModeTime());
                                                                         ((BA_R_PhoenixUredjaj)uredjajBVR).GetTestDataEs();
-                                                                        logger.Info("OEM protocol: WriteTMax: " + form_testVR.GetModeTime().ToString());
+                                                                        log.Info("OEM protocol: WriteTMax: " + form_testVR.GetModeTime().ToString());
                                                                     }
                                                                     catch
                                                                     {
-                                                                        logger.Info("OEM protocol: WriteTMax failed");
+                                                                        log.Info("OEM protocol: WriteTMax failed");
                                                                     }
                                                                 }
                                                                 else
@@ -485,21 +482,21 @@ namespace ZALRINIA.Aplikacija.BATApp
                                                                     {
                                                                         ((BA_R_PhoenixUredjaj)uredjajBVR).WriteTMax(form_testVR.GetModeTime());
                                                                         ((BA_R_PhoenixUredjaj)uredjajBVR).GetTestDataEs();
-                                                                        logger.Info("OEM protocol: WriteTMax: " + form_testVR.GetModeTime().ToString());
+                                                                        log.Info("OEM protocol: WriteTMax: " + form_testVR.GetModeTime().ToString());
                                                                     }
                                                                     catch
                                                                     {
-                                                                        logger.Info("OEM protocol: WriteTMax failed");
+                                                                        log.Info("OEM protocol: WriteTMax failed");
                                                                     }
 
                                                                     try
                                                                     {
                                                                         ((BA_R_PhoenixUredjaj)uredjajBVR).WriteWHMax(ResistPackTestGroup.target_ah_mean);
-                                                                        logger.Info("OEM protocol: ResistPackTestGroup WriteWHMax: " + ResistPackTestGroup.target_ah_mean.ToString());
+                                                                        log.Info("OEM protocol: ResistPackTestGroup WriteWHMax: " + ResistPackTestGroup.target_ah_mean.ToString());
                                                                     }
                                                                     catch
                                                                     {
-                                                                        logger.Info("OEM protocol: ResistPackTestGroup WriteWHMax failed");
+                                                                        log.Info("OEM protocol: ResistPackTestGroup WriteWHMax failed");
                                                                     }
                                                                 }
                                                             }
@@ -518,13 +515,13 @@ namespace ZALRINIA.Aplikacija.BATApp
                         //// Samo na prvo pokretanje ovo test parametri se inicijalizuju
                         if (testSettings != null)
                         {
-                            if (!testSettings.Alarm)
+                            if (!testSettings.Warning_limits)
                             {
-                                cbWarningTime.Checked = false;
+                                cbAlarmLimits.Checked = false;
                             }
                             else
                             {
-                                cbWarningTime.Checked = true;
+                                cbAlarmLimits.Checked = true;
                             }
                         }
                         else // Nikad nije otvaran port od bilo kog uredjaja inicijalizuj da je nova sesija
@@ -562,8 +559,8 @@ namespace ZALRINIA.Aplikacija.BATApp
                     StopThreadTimerVoltage_test();
 
                     timerVoltage.Start();
-                    timerBVR.Enabled = false;
-                    timerBVR.Start();
+                    timerCPOffsetBVR.Enabled = false;
+                    timerCPOffsetBVR.Start();
 
                 }
                 else

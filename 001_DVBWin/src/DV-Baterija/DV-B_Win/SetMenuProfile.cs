@@ -3,13 +3,10 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using Appl;
-using Global;
 using DevComponents.Editors;
 using NationalInstruments.UI;
 using System.Globalization;
 using NationalInstruments;
-using ZALRINIA.Memorija;
 namespace ZALRINIA.Aplikacija.BATApp
 {
     public partial class SetMenuProfile : Form

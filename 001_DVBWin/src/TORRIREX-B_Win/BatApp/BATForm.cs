@@ -10,7 +10,6 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using ClosedXML.Excel;
 using DevComponents.DotNetBar.Controls;
-using ZALRINIA.Aplikacija.BATApp.Database;
 using Microsoft.Win32;
 using NationalInstruments.UI;
 using NationalInstruments.UI.WindowsForms;
@@ -138,7 +137,7 @@ namespace ZALRINIA.Aplikacija.BATApp
         /// <summary>
         /// BVR's database.
         /// </summary>
-        List<CommonLayer.BVR.BatteryData> _databaseBVR22;
+        List<global::CommonLayer.BVR.BatteryData> _databaseBVR22;
 
         /// <summary>
         /// Components variable.
@@ -919,8 +918,6 @@ namespace ZALRINIA.Aplikacija.BATApp
         private NationalInstruments.UI.WindowsForms.NumericEdit numConductanceWarn;
         private NationalInstruments.UI.WindowsForms.NumericEdit numConductanceFail;
 
-        public ResultExport.TestSettings testSettings;
-        string error;
 
         /// <summary>
         /// Prepares the form for testing start.
@@ -958,10 +955,10 @@ namespace ZALRINIA.Aplikacija.BATApp
         {
             switch (_typeOfError)
             {
-                case BLL.Uredjaji.ErrorType.NotReady:
+                case BLL.Uredjaji.ErrorType.Communication:
                     error = TestPlan.DataSetExport.getLocalizableReportStringBatForm("CommunicationError");
                     break;
-                case BLL.Uredjaji.ErrorType.BadPolarization:
+                case BLL.Uredjaji.ErrorType.Inverted:
                     error = TestPlan.DataSetExport.getLocalizableReportStringBatForm("InvertedPolarization");
                     break;
                 case BLL.Uredjaji.ErrorType.NotConnected:
@@ -1166,29 +1163,29 @@ namespace ZALRINIA.Aplikacija.BATApp
             chkBoxAlarmLimits_CheckedChanged(this, null);
         }
 
-        List<ComboBoxItem<CommonLayer.BVR.TestModeBVR>> GetTestModeOptions(DeviceCombinations devices)
+        List<ComboBoxItem<global::CommonLayer.BVR.TestModeBVR>> GetTestModeOptions(DeviceCombinations devices)
         {
             if (devices == DeviceCombinations.bvr && !(uredjajBVR.Tip.TipUredjEnum == BLL.Uredjaji.TipUredjajaEnum.BVR200_LT && Convert.ToDouble(uredjajBVR.Tip.Fw_version, CultureInfo.InvariantCulture) >= 1.3))
             {
-                return new List<ComboBoxItem<CommonLayer.BVR.TestModeBVR>>
+                return new List<ComboBoxItem<global::CommonLayer.BVR.TestModeBVR>>
                         {
-                            new ComboBoxItem<CommonLayer.BVR.TestModeBVR> { View = Aplikacija.BATApp.Resources.StringResources_BATForm.StandardMode, Value = CommonLayer.BVR.TestModeBVR.Standard },
-                            new ComboBoxItem<CommonLayer.BVR.TestModeBVR> { View = Aplikacija.BATApp.Resources.StringResources_BATForm.UIMode, Value = CommonLayer.BVR.TestModeBVR.UI }
+                            new ComboBoxItem<global::CommonLayer.BVR.TestModeBVR> { View = Aplikacija.BATApp.Resources.StringResources_BATForm.StandardMode, Value = global::CommonLayer.BVR.TestModeBVR.Cell },
+                            new ComboBoxItem<global::CommonLayer.BVR.TestModeBVR> { View = Aplikacija.BATApp.Resources.StringResources_BATForm.UIMode, Value = global::CommonLayer.BVR.TestModeBVR.UI }
                         };
             }
-            return new List<ComboBoxItem<CommonLayer.BVR.TestModeBVR>>
+            return new List<ComboBoxItem<global::CommonLayer.BVR.TestModeBVR>>
                             {
-                                new ComboBoxItem<CommonLayer.BVR.TestModeBVR> { View = Aplikacija.BATApp.Resources.StringResources_BATForm.StandardMode, Value = CommonLayer.BVR.TestModeBVR.Standard },
+                                new ComboBoxItem<global::CommonLayer.BVR.TestModeBVR> { View = Aplikacija.BATApp.Resources.StringResources_BATForm.StandardMode, Value = global::CommonLayer.BVR.TestModeBVR.Cell },
                             };
         }
 
-        List<ComboBoxItem<CommonLayer.IBAR.TestModeIBAR>> GetTestModeOptionsIBAR()
+        List<ComboBoxItem<global::CommonLayer.IBAR.TestModeIBAR>> GetTestModeOptionsIBAR()
         {
 
-            return new List<ComboBoxItem<CommonLayer.IBAR.TestModeIBAR>>
+            return new List<ComboBoxItem<global::CommonLayer.IBAR.TestModeIBAR>>
                             {
-                                new ComboBoxItem<CommonLayer.IBAR.TestModeIBAR> { View = Aplikacija.BATApp.Resources.StringResources_BATForm.StandardMode, Value = CommonLayer.IBAR.TestModeIBAR.Standard },
-                                new ComboBoxItem<CommonLayer.IBAR.TestModeIBAR> { View = Aplikacija.BATApp.Resources.StringResources_BATForm.URMode, Value = CommonLayer.IBAR.TestModeIBAR.UR }
+                                new ComboBoxItem<global::CommonLayer.IBAR.TestModeIBAR> { View = Aplikacija.BATApp.Resources.StringResources_BATForm.StandardMode, Value = global::CommonLayer.IBAR.TestModeIBAR.Cell },
+                                new ComboBoxItem<global::CommonLayer.IBAR.TestModeIBAR> { View = Aplikacija.BATApp.Resources.StringResources_BATForm.URMode, Value = global::CommonLayer.IBAR.TestModeIBAR.UR }
                             };
         }
 

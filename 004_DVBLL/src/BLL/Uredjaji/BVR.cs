@@ -209,6 +209,10 @@ namespace ZALRINIA.BLL.Uredjaji
 
         public bool New_Byte_Results;
         public bool measures_string_voltage;
+        /// <summary>
+        /// Voltage read time of a Phoenix-family BA-VR (set by BATForm.btnNextSettings_Click); not used by this program's devices.
+        /// </summary>
+        public int timeVoltage;
         private int testMode;
 
         /// <summary>

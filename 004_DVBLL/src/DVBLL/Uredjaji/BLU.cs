@@ -747,6 +747,19 @@ namespace ZALRINIA.BLL.Uredjaji
             PosaljiKomandu(Commands.EndAlarm);
         }
 
+        /// <summary>
+        /// Tag of the test mode the BLU reports with its voltage (CP current range of a single or load CP test).
+        /// </summary>
+        public enum TestMode_TAG_
+        {
+            single_cp_30 = 2,
+            single_cp_60,
+            single_cp_120,
+            single_load_cp_30,
+            single_load_cp_60,
+            single_load_cp_120
+        }
+
         private struct Commands
         {
             public const string stopDVBWin = "STOP";

@@ -13,9 +13,6 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms.DataVisualization.Charting;
-using ZALRINIA.XmlDataSetTableAdapters;
-using ZALRINIA.Aplikacija.Templates;
-using ZALRINIA.utilities;
 using log4net;
 
 namespace ZALRINIA.Aplikacija
@@ -121,7 +118,7 @@ namespace ZALRINIA.Aplikacija
                     glavni.OnemoguciMeniItems();
                     try
                     {
-                        using ( Stream fStream = File.OpenRead( fajlOpen.FileName ) )
+                        using ( FileStream fStream = File.OpenRead( fajlOpen.FileName ) )
                         {                            
                             fStream.Position = 0;
                                                    

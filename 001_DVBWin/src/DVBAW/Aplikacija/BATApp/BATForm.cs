@@ -1,4 +1,3 @@
-using ZALRINIA.Aplikacija.BATApp.MdiParents;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -6,15 +5,11 @@ using System.Drawing;
 using System.Windows.Forms;
 using ZALRINIA.Aplikacija.BATApp.MiniForms;
 using NationalInstruments.UI.WindowsForms;
-using ZALRINIA.Aplikacija.BATApp.Dispatchers;
 using System.Threading;
-using ZALRINIA.Aplikacija.BATApp.DomainLayer;
 using System.Threading.Tasks;
 using System.Globalization;
 using NationalInstruments.UI;
 using ZALRINIA.BLL.Uredjaji;
-using ZALRINIA.BLL.Uredjaji.BVR;
-using ZALRINIA.BLL.Uredjaji.VPR;
 using ZALRINIA.BLL;
 using CommonLayer.BVR;
 using DevComponents.DotNetBar;
@@ -22,8 +17,6 @@ using DevComponents.DotNetBar;
 using log4net;
 using System.Linq;
 using ZALRINIA.Aplikacija.BATApp.Presenters;
-using CommonLayer.BVS;
-using ZALRINIA.Aplikacija.BATApp.DataLayer;
 using ZALRINIA.Aplikacija.BATApp.Interfaces;
 using ZALRINIA.Aplikacija.BATApp.Resources;
 
@@ -359,7 +352,7 @@ namespace ZALRINIA.Aplikacija.BATApp
                pnlBVRCP.Visible = false;
                return;
            }
-           if (t_mode != TestModeBVR.Analog)
+           if (t_mode != TestModeBVR.UI)
                pnlBVRCP.Visible = false;
            else
                pnlBVRCP.Visible = true;
@@ -391,10 +384,10 @@ namespace ZALRINIA.Aplikacija.BATApp
             List<BatteryData> databaseFromDevice = null;   // list of batteries, filled below
    
             LoadCursor(true);
-            btnClose.Enabled = false;   //force the operator to complete the upload of the database from BVR         
+            btnBack.Enabled = false;   //force the operator to complete the upload of the database from BVR         
             
             // uploading bVR database from BVR, if nothing is read we are trying to read it three times
-            databaseFromDevice = await TaskEx.Run(() => ReadingFromBaseBVR22());    
+            databaseFromDevice = await Task.Run(() => ReadingFromBaseBVR22());    
 
             // fill the batteries to the list            
             _databaseBVR22.Clear();  
@@ -404,7 +397,7 @@ namespace ZALRINIA.Aplikacija.BATApp
             cbBattery.DisplayMember = "View";
             cbBattery.ValueMember = "Value";
             cbBattery.DataSource = GetListBateries(_databaseBVR22);            
-            btnClose.Enabled = true;
+            btnBack.Enabled = true;
             LoadCursor(false);
             lblStatus.Text = StringResources.BatteryNotSelected;
         }

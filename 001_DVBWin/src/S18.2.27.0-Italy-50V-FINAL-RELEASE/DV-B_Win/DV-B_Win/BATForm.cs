@@ -2,28 +2,18 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using ZALRINIA.Aplikacija.BATApp.Resources;
-using ZALRINIA.BLL.Memorija;
-using ZALRINIA.BLL.Merenje;
-using ZALRINIA.BLL.Ocitavanje;
 using System.Reflection;
-using ZALRINIA.BLL.Podesavanje;
 using ZALRINIA.BLL.Uredjaji;
 using System.Threading;
 using NationalInstruments.UI.WindowsForms;
 using NationalInstruments.UI;
-using ZALRINIA.BLL.Pamcenje;
-using ZALRINIA.BLL.Komunikacije;
 using DevComponents.DotNetBar;
-using ZALRINIA.BLL.Pomagala;
 using System.Data;
 using System.Globalization;
 using System.Linq;
-using ZALRINIA.BLL.Merenje.Napomene;
 using System.Text;
-using NationalInstruments.Restricted;
 using ZALRINIA.Aplikacija.BATApp.ResultExport;
 using ZALRINIA.Aplikacija.BATApp.ResultExport.TableClasses;
-using ZALRINIA.BLL.Pamcenje.Serializacija;
 
 namespace ZALRINIA.Aplikacija.BATApp
 {

@@ -21,6 +21,14 @@ namespace ZALRINIA.BLL.Uredjaji
         IBAR,
         IBARdemo,
         UNKNOWN,
+        BVR_ADP,
+        BVR200,
+        BVR200_LT,
+        VRSM_603,
+        BVR_A_8_2,
+        BVR_B_H2_2_10,
+        BA_R_PhoenixOmicron,
+        BA_R_PhoenixRohm,
     }
 
     public enum BaudrateType
@@ -39,7 +47,14 @@ namespace ZALRINIA.BLL.Uredjaji
         NotConnected,
         Communication,
         None,
-        VoltageNotSupported
+        VoltageNotSupported,
+        WrongValues,
+        BvsLimit,
+        NoCommunication,
+        NoDataInLoadedSamples,
+        NegativeUb,
+        VromsNotRead,
+        BatteryVoltageTooHigh
     }
 
     public enum analog1Unit

@@ -7,20 +7,14 @@ using System.Threading;
 using System.Globalization;
 using ZALRINIA.BLL;
 using ZALRINIA.BLL.Uredjaji;
-using ZALRINIA.Aplikacija.Resources;
-using ZALRINIA.Aplikacija.BATApp.Properties;
-using ZALRINIA.Aplikacija.Common;
 using System.Threading.Tasks;
 using System.IO.Ports;
 using log4net;
 using ZALRINIA.DAL;
-using ZALRINIA.Aplikacija.BATApp.Caching;
 using ZALRINIA.Aplikacija.BATApp.TestPlan;
-using ZALRINIA.Data;
 using NationalInstruments.UI;
 using NationalInstruments.UI.WindowsForms;
 using DevComponents.DotNetBar;
-using ZALRINIA.Aplikacija.BATApp.MovementsAndTransitions;
 using System.Windows.Forms.DataVisualization.Charting;
 
 namespace ZALRINIA.Aplikacija.BATApp
@@ -33,7 +27,7 @@ namespace ZALRINIA.Aplikacija.BATApp
 
         private async void loadDataBatBVR22()
         {
-            var t = Task<List<CommonLayer.BVR.BatteryData>>.Factory.StartNew(() => ReadingFromBaseBVR22());
+            var t = Task<List<global::CommonLayer.BVR.BatteryData>>.Factory.StartNew(() => ReadingFromBaseBVR22());
             btnNewBattery.Enabled = false;
             btnDelete.Enabled = false;
             btnUpdate.Enabled = false;
@@ -50,7 +44,7 @@ namespace ZALRINIA.Aplikacija.BATApp
             Tuple<TestType, DischageType> tuple_types = null;
             Double blu_voltage = 0.0;
             var currentCulture = System.Threading.Thread.CurrentThread.CurrentCulture;
-            int testModeBVR = (int)testSettings.Test_type;
+            int testModeBVR = (int)testSettings.TestModeBVR;
 
             Task.Factory.StartNew(
                 () =>
@@ -93,7 +87,7 @@ namespace ZALRINIA.Aplikacija.BATApp
                             }
                             else
                             {
-                                polarisation = uredjajBLU.CheckPolarisation(blu_voltage, ref ipolErr);
+                                polarisation = uredjajBLU.CheckPolarisation(blu_voltage, out ipolErr);
                                 if (polarisation)
                                 {
                                     if (testSettings.CC_mode)

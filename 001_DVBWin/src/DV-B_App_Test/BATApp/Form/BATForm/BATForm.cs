@@ -3,7 +3,6 @@ using ZALRINIA.Aplikacija.BATApp.ResultExport;
 using ZALRINIA.Aplikacija.BATApp.ResultImport;
 using ZALRINIA.Aplikacija.BATApp.Resources;
 using ZALRINIA.BLL.Uredjaji;
-using ZALRINIA.Tabele;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -14,9 +13,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using CommonLayer.BVR;
-using ZALRINIA.Aplikacija.BATApp.ProfileValues;
-using SemMess;
-using ZALRINIA.BLL.Uredjaji.SettingsObjects;
 using System.Timers;
 
 namespace ZALRINIA.Aplikacija.BATApp

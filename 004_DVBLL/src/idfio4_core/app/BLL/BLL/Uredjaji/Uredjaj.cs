@@ -30,6 +30,10 @@ namespace ZALRINIA.BLL.Uredjaji
             set { _tip = value; }
         }
 
+        /// <summary>
+        /// Serial-port data of a Phoenix-family device (see ComData); not set by this program's devices.
+        /// </summary>
+        public ComData ComData { get; set; }
         public bool HasAmbientalTemperature { get; set; }
         public bool HasCellTemperature { get; set; }
         public Komunikacija.Komunikacija Comm
