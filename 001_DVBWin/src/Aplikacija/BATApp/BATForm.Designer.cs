@@ -1029,7 +1029,7 @@ namespace ZALRINIA.Aplikacija.BATApp
             resources.ApplyResources( this.btnNextSettings, "btnNextSettings" );
             this.btnNextSettings.Name = "btnNextSettings";
             this.btnNextSettings.UseVisualStyleBackColor = true;
-            this.btnNextSettings.Click += new System.EventHandler( this.btnNextSettings_Click );
+            this.btnNextSettings.Click += new System.EventHandler( this.btnStart_Click );
             
             // flowRight
             this.flowRight.Controls.Add( this.gbMode );
