@@ -8,8 +8,6 @@ using System.Globalization;
 using System.Data;
 using ZALRINIA.DAL;
 using CommonLayer.Database.ResultExport;
-using ZALRINIA.DVCommunication;
-using CommonLayer.Options;
 
 
 namespace ZALRINIA.BLL.Uredjaji
@@ -112,11 +110,11 @@ namespace ZALRINIA.BLL.Uredjaji
             string odgovor = "";
             if (!BluetoothFlag)
             {
-                odgovor = ZALRINIA.DVCommunication.Comm.primiBVR();
+                odgovor = Comm.primiBVR();
             }
             else
             {
-                odgovor = ZALRINIA.DVCommunication.BluetoothCommunication.primiBVR();
+                odgovor = BluetoothCommunication.primiBVR();
             }
             return odgovor;
         }
@@ -711,11 +709,11 @@ namespace ZALRINIA.BLL.Uredjaji
             byte[] received = null;
             if (!BluetoothFlag)
             {
-                received = ZALRINIA.DVCommunication.Comm.primiBB();
+                received = Comm.primiBB();
             }
             else
             {
-                received = ZALRINIA.DVCommunication.BluetoothCommunication.primiBB();
+                received = BluetoothCommunication.primiBB();
             }
             return received;
         }

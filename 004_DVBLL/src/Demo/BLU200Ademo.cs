@@ -39,7 +39,7 @@ namespace  ZALRINIA.BLL.Uredjaji.Demo
             this.struja_72_90 = 130.0;
             this.struja_90_130 = 130.0;
             this.struja_130_143 = 140.0;
-            if (!ZALRINIA.Properties.DeviceSettings.Default.IndiaVersion)
+            if (!DeviceSettings.Default.IndiaVersion)
             {
                 this.struja_143_260 = 70.0;
                 this.struja_260_300 = 70.0;

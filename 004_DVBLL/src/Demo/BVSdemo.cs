@@ -12,7 +12,7 @@ namespace ZALRINIA.BLL.Uredjaji.Demo
          * Demo file za BVS 40 14 uredjaj
          */
         private static readonly Random random = new Random();
-        private int randomLosaCelija;
+        private int randomLosaCelija = random.Next(15, 20);
         /// <summary>
         /// Glavni konstruktor
         /// </summary>

@@ -4,7 +4,6 @@ using System.Timers;
 using System.Collections.Generic;
 using System.Threading;
 using System.Text;
-using ZALRINIA.BLL.Komunikacija;
 using System.Collections;
 using System.Globalization;
 using CommonLayer.DMA;
@@ -868,7 +867,7 @@ namespace ZALRINIA.BLL.Uredjaji
         /// Reads the location numbers that correspond to record in the database
         /// </summary>
         /// <returns></returns>
-        public List<CommonLayer.BVR.BatteryData> ReadDatabase()
+        public List<global::CommonLayer.BVR.BatteryData> ReadDatabase()
         {
             StopTest();
             ClearBuffer(); // prepare buffer for response
@@ -886,7 +885,7 @@ namespace ZALRINIA.BLL.Uredjaji
         }
 
 
-        private List<CommonLayer.BVR.BatteryData> ParseDatabaseResponse(string response)
+        private List<global::CommonLayer.BVR.BatteryData> ParseDatabaseResponse(string response)
         {
             var locationList = response.Split(';').ToList();
             
@@ -894,7 +893,7 @@ namespace ZALRINIA.BLL.Uredjaji
 
 
 
-            List<CommonLayer.BVR.BatteryData> msg = new List<CommonLayer.BVR.BatteryData>(); 
+            List<global::CommonLayer.BVR.BatteryData> msg = new List<global::CommonLayer.BVR.BatteryData>(); 
 
             foreach (String temp in locationList)
             {
@@ -903,11 +902,11 @@ namespace ZALRINIA.BLL.Uredjaji
             }
             return msg;
         }
-        private CommonLayer.BVR.BatteryData GetLocationInfo(string location)
+        private global::CommonLayer.BVR.BatteryData GetLocationInfo(string location)
         {
             var msg = location.Split(',').ToList();
 
-            CommonLayer.BVR.BatteryData parametar = new CommonLayer.BVR.BatteryData();
+            global::CommonLayer.BVR.BatteryData parametar = new global::CommonLayer.BVR.BatteryData();
             parametar.LocationID = Convert.ToInt32(msg[0].Split(':')[0].Split('L')[1]);
             parametar.NumberOfCells = Convert.ToInt32(msg[0].Split(':')[1]);
             parametar.Manufacturer = msg[1];

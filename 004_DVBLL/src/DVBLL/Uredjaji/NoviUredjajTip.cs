@@ -1,6 +1,4 @@
 using CommonLayer;
-using CommonLayer.BatteryLab;
-using ZALRINIA.DAL.DataAccess;
 using log4net;
 
 namespace ZALRINIA.BLL.Uredjaji

@@ -49,7 +49,7 @@ namespace ZALRINIA.BLL.Testiranje
 
         public static List<TipObjekta> VratiTipoveObjekata()
         {
-            return ListaTipovaObjIzListeTipovaObjDet(TestObjekatDAL.VratiTipoveObjekata());
+            return ListaTipovaObjIzListeTipovaObjDet(TestObjekatDAL.VratiTipoveObjekata(null, null));
         }
 
         private static TipObjekta TipObjektaIzTipaObjektaDet(TipObjektaDet data)

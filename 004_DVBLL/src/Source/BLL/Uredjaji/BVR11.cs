@@ -2,7 +2,6 @@ using System;
 using System.IO.Ports;
 using System.Linq;
 using System.Timers;
-using ZALRINIA.BLL.Komunikacija;
 
 namespace ZALRINIA.BLL.Uredjaji
 {

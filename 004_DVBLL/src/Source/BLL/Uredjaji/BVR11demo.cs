@@ -3,7 +3,6 @@ using System.IO.Ports;
 using System.Linq;
 using System.Threading;
 using System.Timers;
-using ZALRINIA.BLL.Komunikacija;
 using ZALRINIA.BLL.Uredjaji.Demo.DownloadData;
 
 namespace ZALRINIA.BLL.Uredjaji

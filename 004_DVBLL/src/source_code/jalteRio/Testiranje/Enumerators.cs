@@ -4,6 +4,9 @@ namespace ZALRINIA.BLL.Testiranje
     {
         RU = 0,
         U,
+        Voltage,
+        Resistance,
+        UG,
     }
 
     public enum TipForme

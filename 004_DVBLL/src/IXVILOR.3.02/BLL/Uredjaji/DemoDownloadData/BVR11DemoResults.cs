@@ -8,7 +8,7 @@ namespace ZALRINIA.BLL.Uredjaji.Demo.DownloadData
     {
         static readonly Random random = new Random();
         static readonly object syncLock = new object();
-        public static double getRandomNumber(double _from, double _to, bool _float)
+        public static double getRandomNumber(double _from, double _to, bool _float = false)
         {
             lock (syncLock)
             { // synchronize

@@ -48,6 +48,7 @@ namespace ZALRINIA.BLL.Uredjaji
         private static List<bool> open_connections = new List<bool>();
         
 
+        protected const string CR_LF = "\r\n";
         protected byte parity = 2;
         protected uint _baudrate = 4800;
         
