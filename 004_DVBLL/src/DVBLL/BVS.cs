@@ -521,7 +521,7 @@ namespace ZALRINIA.BLL.Uredjaji
             return received;
         }
 
-        public void SetCustomLimits(List<CustomLimitsSettings> listCustomLimits)
+        public virtual void SetCustomLimits(List<CustomLimitsSettings> listCustomLimits)
         {
             string sMessage = "";
             string read_response = "";

@@ -485,6 +485,18 @@ namespace  ZALRINIA.BLL.Uredjaji.Demo
             Thread.Sleep(200);
         }
 
+        public override void StopAutomaticTest()
+        {
+            Thread.Sleep(300);
+        }
+
+        public override string CheckSlaveNum(string slaveNum)
+        {
+            string result = "OK";
+            Thread.Sleep(200);
+            return result;
+        }
+
         public string fixDouble(double number)
         {
             return number.ToString().Replace(',', '.');

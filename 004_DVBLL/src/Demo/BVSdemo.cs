@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
+using CommonLayer.Database.ResultExport;
 using ZALRINIA.BLL.Uredjaji.Demo.DownloadData;
 
 namespace ZALRINIA.BLL.Uredjaji.Demo
@@ -49,6 +50,8 @@ namespace ZALRINIA.BLL.Uredjaji.Demo
         double voltageBLU = 0; // string voltage
         private BVSResponseType _responseType;
         private bool BVSisON = false;
+        private bool _offsetZeroed;
+        private double _calibCoeff = 0;
 
         /// <summary>
         /// funkcija koja salje string coma za BVS
@@ -332,6 +335,69 @@ namespace ZALRINIA.BLL.Uredjaji.Demo
         public override void SetVoltageFromBLU(double voltage)
         {
             this.voltageBLU = voltage;
+        }
+
+        public override bool setUModuleLimit(double string_warn)
+        {
+            Thread.Sleep(400);
+            return true;
+        }
+
+        public override void SetCustomLimits(List<CustomLimitsSettings> listCustomLimits)
+        {
+            Thread.Sleep(400);
+        }
+
+        public override bool StringCurrentModuleExists()
+        {
+            Thread.Sleep(300);
+            return true;
+        }
+
+        public override bool StringVoltageModuleExists()
+        {
+            Thread.Sleep(300);
+            return true;
+        }
+
+        public override byte[] GetOffsetValue()
+        {
+            Thread.Sleep(300);
+            double offset = BVR11DemoResults.getRandomNumber(0.0, 2.0);
+            if (_offsetZeroed)
+                offset = 0;
+
+            List<byte> list = new List<byte>() { 0x52, 0x5A, 0x47 };
+            list.AddRange(numToByteSequence3(1));
+            list.AddRange(numToByteSequence3(offset));
+            list.AddRange(new byte[] { 0x0D, 0x0A });
+            return list.ToArray();
+        }
+
+        public override string SetOffsetZero(double offset)
+        {
+            string result = "OK";
+            _offsetZeroed = true;
+            _calibCoeff = offset;
+            Thread.Sleep(400);
+            return result;
+        }
+
+        public override double GetCalibCoeff()
+        {
+            Thread.Sleep(300);
+            return _calibCoeff;
+        }
+
+        public override void StartCPMeasurment()
+        {
+            Thread.Sleep(200);
+        }
+
+        public override string StopIMeasurement()
+        {
+            Thread.Sleep(200);
+            return "OK";
         }
 
     }

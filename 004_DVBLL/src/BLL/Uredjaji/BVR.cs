@@ -721,7 +721,7 @@ namespace ZALRINIA.BLL.Uredjaji
         /// </summary>
         /// <param name="number"></param>
         /// <returns></returns>
-        public string getTestCPCurrent(string number)
+        public virtual string getTestCPCurrent(string number)
         {
             PosaljiKomandu(Commands.GetTestCPCurrent + number.PadLeft(4, '0'));
             string response = WaitForResponse("OK", 10);
@@ -867,7 +867,7 @@ namespace ZALRINIA.BLL.Uredjaji
         /// Reads the location numbers that correspond to record in the database
         /// </summary>
         /// <returns></returns>
-        public List<global::CommonLayer.BVR.BatteryData> ReadDatabase()
+        public virtual List<global::CommonLayer.BVR.BatteryData> ReadDatabase()
         {
             StopTest();
             ClearBuffer(); // prepare buffer for response
@@ -931,7 +931,7 @@ namespace ZALRINIA.BLL.Uredjaji
         /// <param name="manufacturer"></param>
         /// <param name="model"></param>
         /// <param name="type"></param>
-        public void CreateNewBattery(int id,int cellNumber, String manufacturer, String model, String type)
+        public virtual void CreateNewBattery(int id,int cellNumber, String manufacturer, String model, String type)
         {
             string data = Commands.CreateNewBatery + ":" + id.ToString("000") + ";" + cellNumber.ToString("000") + "," + manufacturer + "," + model + "," + type;
             PosaljiKomandu(data);
@@ -952,7 +952,7 @@ namespace ZALRINIA.BLL.Uredjaji
         /// Sets the test mode that will be used when scanning 
         /// </summary>
         /// <param name="mode"></param>
-        public void SetTestMode(int mode)
+        public virtual void SetTestMode(int mode)
         {
             testMode = mode;
             ClearBuffer();
@@ -967,7 +967,7 @@ namespace ZALRINIA.BLL.Uredjaji
         /// </summary>
         /// <param name="location"></param>
 
-        public void DeleteBattery(int location)
+        public virtual void DeleteBattery(int location)
         {
             ClearBuffer();
             string response = Commands.Delete + location.ToString("0000");
@@ -992,7 +992,7 @@ namespace ZALRINIA.BLL.Uredjaji
             return WaitForResponse("OK", 100);
         }
 
-        public DMAModel GetDMAData(String fileNumber)
+        public virtual DMAModel GetDMAData(String fileNumber)
         {
             DMAModel dma = new DMAModel();
             string TestNumber = fileNumber.Substring(1).PadLeft(7, '0');
@@ -1078,7 +1078,7 @@ namespace ZALRINIA.BLL.Uredjaji
             int min = Convert.ToInt32(m);
             int ss  = Convert.ToInt32(s);
 
-            DateTime dt = new DateTime(dd, mm, yyyy, hh, min, ss);
+            DateTime dt = new DateTime(yyyy, mm, dd, hh, min, ss);
             
             return dt;
         }

@@ -1,9 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.IO.Ports;
 using System.Linq;
 using System.Threading;
 using System.Timers;
 using ZALRINIA.BLL.Uredjaji.Demo.DownloadData;
+using CommonLayer.DMA;
 
 namespace ZALRINIA.BLL.Uredjaji
 {
@@ -33,6 +35,7 @@ namespace ZALRINIA.BLL.Uredjaji
 
         private int cell_number = 1;
         private TimeSpan _sampleRate = new TimeSpan();
+        private List<global::CommonLayer.BVR.BatteryData> _batteries = new List<global::CommonLayer.BVR.BatteryData>();
         /// <summary>
         /// Constructor
         /// </summary>
@@ -269,6 +272,49 @@ namespace ZALRINIA.BLL.Uredjaji
         {
             Thread.Sleep(1000);
             return BVR11DemoResults.getVoltageResults(Convert.ToInt32(number),_CellNumbers,cell_min,cell_max);
+        }
+
+        public override void SetTestMode(int mode)
+        {
+            Thread.Sleep(200);
+        }
+
+        public override List<global::CommonLayer.BVR.BatteryData> ReadDatabase()
+        {
+            StopTest();
+            Thread.Sleep(500);
+            return new List<global::CommonLayer.BVR.BatteryData>(_batteries);
+        }
+
+        public override void CreateNewBattery(int id, int cellNumber, String manufacturer, String model, String type)
+        {
+            _batteries.RemoveAll(x => x.LocationID == id);
+            _batteries.Add(new global::CommonLayer.BVR.BatteryData() { LocationID = id, NumberOfCells = cellNumber, Manufacturer = manufacturer, Model = model, BateryType = type });
+            Thread.Sleep(300);
+        }
+
+        public override void DeleteBattery(int location)
+        {
+            _batteries.RemoveAll(x => x.LocationID == location);
+            Thread.Sleep(300);
+        }
+
+        public override string getTemperatureTests()
+        {
+            Thread.Sleep(300);
+            return "T00010001 25-12-2015;14:14 OK END";
+        }
+
+        public override string getTestCPCurrent(string number)
+        {
+            Thread.Sleep(1000);
+            return BVR20DemoResults.getCurrentResults(Convert.ToInt32(number), 10, 1.0, 10.0);
+        }
+
+        public override DMAModel GetDMAData(String fileNumber)
+        {
+            Thread.Sleep(1000);
+            return BVR20DemoResults.getDMAResults(fileNumber, _CellNumbers);
         }
         public string fixDouble(double number)
         {

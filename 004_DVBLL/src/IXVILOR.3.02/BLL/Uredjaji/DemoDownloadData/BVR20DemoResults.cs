@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using CommonLayer.DMA;
 
 namespace ZALRINIA.BLL.Uredjaji.Demo.DownloadData
 {
@@ -154,6 +155,48 @@ namespace ZALRINIA.BLL.Uredjaji.Demo.DownloadData
 
             return returnString;
         }
+        public static string getCurrentResults(int scan, int samples, double min, double max)
+        {
+            string returnString = "";
+            returnString += "Test No. " + scan.ToString().PadLeft(4, '0') + "\r\n";
+
+            TimeSpan test_time = new TimeSpan(14, 13, 0);
+            for (int i = 0; i < samples; i++)
+            {
+                test_time = test_time.Add(TimeSpan.FromSeconds(10));
+                String t_time = test_time.ToString("hh\\:mm\\:ss");
+
+                int M = i + 1;
+                string current = Math.Round(BVR11DemoResults.getRandomNumber(min, max, true), 1).ToString().Replace(',', '.');
+                returnString += "M" + M + " " + current + " A " + "25-12-2015 " + t_time + "\r\n";
+            }
+            returnString += "OK";
+
+            return returnString;
+        }
+
+        public static DMAModel getDMAResults(string fileNumber, int cell_numbers)
+        {
+            DMAModel dma = new DMAModel();
+            dma.CellResults = new List<CellModelDMA>();
+            DateTime test_time = new DateTime(2015, 12, 25, 11, 30, 0);
+
+            for (int i = 0; i < cell_numbers; i++)
+            {
+                dma.CellResults.Add(new CellModelDMA()
+                {
+                    MeanNo = i + 1,
+                    Date = test_time.AddSeconds(i),
+                    Method = "Density",
+                    Temperature = 23.0,
+                    SpecificGravity = Math.Round(BVR11DemoResults.getRandomNumber(1.2, 1.3, true), 4)
+                });
+            }
+            dma.StringNo = fileNumber.Substring(0, 3).PadLeft(4, '0');
+            dma.TestNo = fileNumber.Substring(3, 3).PadLeft(4, '0');
+            return dma;
+        }
+
         public static string fixDouble(double number)
         {
             return number.ToString().Replace(',', '.');
