@@ -7,9 +7,7 @@ using System.Data;
 using ZALRINIA.CommonLayer.Database.ResultExport;
 using System.Windows.Forms;
 using CommonLayer.Database.ResultExport.Resources;
-using ZALRINIA.CommonLayer.ResultExport.BVS;
 using CommonLayer.Database.ResultExport;
-using CommonLayer.Database.ResultExport.Properties;
 using CommonLayer.Database.ResultExport.Enums;
 
 namespace ZALRINIA.CommonLayer.ResultExport
@@ -572,7 +570,7 @@ namespace ZALRINIA.CommonLayer.ResultExport
                 {
                     series_name += "*";
                 }
-				Series series = new Series(series_name);
+				Series series = new Series() { Name = series_name };
 				series.Legend = "Legend1";
 				series.LegendText = series_name;
 				series.ChartArea = areaName;
