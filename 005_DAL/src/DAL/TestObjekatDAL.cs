@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using ZALRINIA.DAL.Testiranje;
-using Dacs;
 
 namespace ZALRINIA.DAL
 {

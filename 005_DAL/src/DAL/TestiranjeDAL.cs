@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using ZALRINIA.DAL.Testiranje;
-using Dacs;
 
 namespace ZALRINIA.DAL
 {
@@ -138,7 +137,7 @@ namespace ZALRINIA.DAL
 
         public static int NovoTRTTapPodesenje(int ukupanBrTapova, int brStartTapa, int brNomTapa)
         {
-            return Dacs.Testiranje.NovoTRTTapPodesenje(ukupanBrTapova, brStartTapa, brNomTapa);
+            return Dacs.Testiranje.NovaTRTTapPodesenja(ukupanBrTapova, brStartTapa, brNomTapa);
         }
 
         public static void BrisiTRTTapPodesenje(int ID)

@@ -12,7 +12,7 @@ namespace ZALRINIA.DAL.Database {
     private SQLiteDataStore _dataStore;
 
     public DatabaseConnection() {
-      _dataStore = new SQLiteDataStore(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal)+ @"\Battery.db");
+      _dataStore = new SQLiteDataStore(System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), "Battery.db"));
       this._dataStore.DiscoverTypes(Assembly.GetExecutingAssembly());
       this._dataStore.CreateOrUpdateStore();
       this._dataStore.EnsureCompatibility();
