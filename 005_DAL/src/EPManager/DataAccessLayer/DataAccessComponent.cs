@@ -2,18 +2,53 @@ using System;
 using System.Data;
 using System.Data.Common;
 using System.Configuration;
+using System.IO;
 
 namespace ZALRINIA.DAL
 {
     abstract class DataAccessComponent
     {
         DbProviderFactory factory = DbProviderFactories.GetFactory(DataProviderInvariantName);
+        static bool schemaChecked;
+
+        // |DataDirectory| of the connection string: the user's application data folder, unless the host has set it.
+        static DataAccessComponent()
+        {
+            if (AppDomain.CurrentDomain.GetData("DataDirectory") == null)
+            {
+                AppDomain.CurrentDomain.SetData("DataDirectory", Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.Create));
+            }
+        }
 
         protected IDbConnection CreateDbConnection(string connectionString)
         {
             DbConnection connection = factory.CreateConnection();
             connection.ConnectionString = connectionString;
+            if (!schemaChecked)
+            {
+                CreateSchemaIfNew(connection);
+            }
             return connection;
+        }
+
+        // A new database file has no tables yet: it gets the schema shipped with the DAL (CYTARIO.sql).
+        private static void CreateSchemaIfNew(DbConnection connection)
+        {
+            connection.Open();
+            using (IDbCommand command = connection.CreateCommand())
+            {
+                command.CommandText = "select count(*) from sqlite_master;";
+                if (Convert.ToInt32(command.ExecuteScalar()) == 0)
+                {
+                    using (StreamReader reader = new StreamReader(typeof(DataAccessComponent).Assembly.GetManifestResourceStream("ZALRINIA.DAL.CYTARIO.sql")))
+                    {
+                        command.CommandText = reader.ReadToEnd();
+                    }
+                    command.ExecuteNonQuery();
+                }
+            }
+            connection.Close();
+            schemaChecked = true;
         }
 
         protected IDbCommand CreateDbCommand(IDbConnection connection, string name, IDataParameter[] parameters)
@@ -104,10 +139,10 @@ namespace ZALRINIA.DAL
                     connection.Open();
                     command.ExecuteNonQuery();
 
-                    command.CommandText = "SELECT @@IDENTITY;";
+                    command.CommandText = "SELECT last_insert_rowid();";
                     command.Parameters.Clear();
 
-                    return command.ExecuteScalar();
+                    return Convert.ToInt32(command.ExecuteScalar());
                 }
             }
         }

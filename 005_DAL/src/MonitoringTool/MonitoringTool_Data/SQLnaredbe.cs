@@ -64,7 +64,7 @@ namespace ZALRINIA.DAL
         private static string _vratiDrzavu = @"select * from Drzava where DR_SIFRA=@sifraDrzave;";
         private static string _vratiProizvodjaca = "select Proizvodjac.PRO_ID,PROIZVODJAC.PRO_NAZIV,DRZAVA.DR_SIFRA,DRZAVA.DR_NAZIV,PROIZVODJAC.PRO_WEB " +
 "FROM PROIZVODJAC INNER JOIN DRZAVA ON PROIZVODJAC.DR_SIFRA=DRZAVA.DR_SIFRA where Proizvodjac.PRO_ID =@id;";
-        private static string _vratiAutoNumber = @"select @@IDENTITY;";
+        private static string _vratiAutoNumber = @"select last_insert_rowid();";
 
         //======================================FIRMA==============================================================
         private static string _novaFirma = @"insert into Firma(DR_SIFRA,MJE_ID,FIRMA_NAZIV) VALUES(@sifraDrzave,@mjestoID,@naziv);";

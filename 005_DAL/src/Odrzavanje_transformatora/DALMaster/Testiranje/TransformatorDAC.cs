@@ -162,7 +162,7 @@ namespace ZALRINIA.DAL.Testiranje
             return new TransformatorDet((int)citac[0], (int)citac[1], (string)citac[2], (int)citac[3],
                                        (string)citac[4], (string)citac[5], (string)citac[6], (string)citac[7],
                                        (int)citac[8], (string)citac[9], (int)citac[10], (string)citac[11],
-                                       (int)citac[12], (string)citac[13], (string)citac[14], 
+                                       citac.GetInt32(12), (string)citac[13], (string)citac[14], 
                                        komentar, (int)citac[16], proizvodjacWeb);
         }
 

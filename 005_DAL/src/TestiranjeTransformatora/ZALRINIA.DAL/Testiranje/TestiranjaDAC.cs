@@ -30,7 +30,7 @@ namespace ZALRINIA.DAL.Testiranje
             {
                 if (citac[3] != DBNull.Value)
                 {
-                    firmaID = (int)citac[3];
+                    firmaID = citac.GetInt32(3);
                 }
                 if(citac[4] != DBNull.Value)
                 {
@@ -51,7 +51,7 @@ namespace ZALRINIA.DAL.Testiranje
 
         private FirmaDet FirmaFromDataReader(IDataReader citac)
         {
-            return new FirmaDet((int) citac[0], (string) citac[1], (int) citac[2], (string) citac[3], (string) citac[4], (string) citac[5]);
+            return new FirmaDet(citac.GetInt32(0), (string) citac[1], citac.GetInt32(2), (string) citac[3], (string) citac[4], (string) citac[5]);
         }
 
         private List<FirmaDet> ListaFirmiFromDataReader(IDataReader citac)
@@ -539,7 +539,7 @@ namespace ZALRINIA.DAL.Testiranje
 
         internal int NoviTRTTest(int sifraTesta, int? tapHvID, int? tapLvID, int? tapTvID, string faza, float prenosniOdnos, float? greskaPrenosnogOdnosa, float strujaMagnecenja, float greskaFaznogPomaka, float testniNapon, string tipTesta, float? naponNaPrimaru, float? naponNaSekundaru, float? naponNaTercijalu, float? temperaturaNamotaja, float? temperaturaUlja, DateTime vrijemeTestiranja, string vektorGrupa, int? redniBrHVTapa, int? redniBrLVTapa, int? redniBrTVTapa)
         {
-            IDataParameter[] parametri = new IDataParameter[26];
+            IDataParameter[] parametri = new IDataParameter[22];
             parametri[0] = CreateDataParameter("sifraTesta", sifraTesta, DbType.Int32, int.MaxValue);
             parametri[1] = CreateDataParameter("tapHVID", tapHvID, DbType.Int32, int.MaxValue);
             parametri[2] = CreateDataParameter("tapLVID", tapLvID, DbType.Int32, int.MaxValue);

@@ -52,6 +52,10 @@ namespace ZALRINIA.DAL.IBAR.FileIo.ProtoModel {
         TestMode=TestMode,
         TestNo=TestNo,
         ResistanceWarningLimit=WarningLimit,
+        ResistanceReferenceValue=ResistanceReferenceValue,
+        VoltageReferenceValue=VoltageReferenceValue,
+        ResistanceAverageValue=ResistanceAverageValue,
+        VoltageAverageValue=VoltageAverageValue,
         CellResults = new List<global::CommonLayer.IBAR.Result.CellResultmodel>()
       };
       if (CellResults != null) {
