@@ -1,7 +1,8 @@
 -- Schema of the transformer-test database (connection string CYTARIOConnectionString) for SQLite: the tables and
 -- columns that the statements of SQLnaredbe name. DataAccessComponent runs this file when the database file is new.
--- Keys numbered by the database (Access AutoNumber) are INTEGER PRIMARY KEY AUTOINCREMENT; numbers are INT,
--- measured values DOUBLE, dates DATETIME, so that Mono's SQLite provider hands them back as Int32, Double, DateTime.
+-- Keys numbered by the database (Access AutoNumber) are INTEGER PRIMARY KEY AUTOINCREMENT (read back as Int64);
+-- other numbers are INT, measured values DOUBLE, dates DATETIME, which Mono's SQLite provider hands back as Int32,
+-- Double and DateTime.
 
 CREATE TABLE Drzava (
     DR_SIFRA TEXT PRIMARY KEY,
