@@ -37,9 +37,15 @@ namespace NationalInstruments.UI.WindowsForms
         // Raised with AfterChangeValue, after every change of the value.
         public event EventHandler ValueChanged;
 
+        // Reading the value first takes in text typed and not yet confirmed.
         public double Value
         {
-            get { return value; }
+            get
+            {
+                if (typed)
+                    ValidateEditText();
+                return value;
+            }
             set { ChangeValue(value); }
         }
 

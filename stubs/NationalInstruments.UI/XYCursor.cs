@@ -6,7 +6,7 @@ using System.Drawing;
 
 namespace NationalInstruments.UI
 {
-    public class XYCursor : Component
+    public class XYCursor : Component, ISupportInitialize
     {
         private ScatterPlot plot;
         private double xPosition;
@@ -52,6 +52,14 @@ namespace NationalInstruments.UI
         public CursorCrosshairMode HorizontalCrosshairMode { get; set; }
 
         public CursorCrosshairMode VerticalCrosshairMode { get; set; }
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
 
         // The index, in the plot's data, of the point the cursor is on; -1 while the plot holds no data.
         public int GetCurrentIndex()
