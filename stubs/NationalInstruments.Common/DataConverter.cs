@@ -40,21 +40,14 @@ namespace NationalInstruments
             if (value is DateTime)
             {
                 double seconds = ((DateTime)value).Ticks / TicksPerSecond;
-                if (type == typeof(string))
-                    return ((DateTime)value).ToString(CultureInfo.CurrentCulture);
                 return System.Convert.ChangeType(seconds, type, CultureInfo.InvariantCulture);
             }
 
             if (type == typeof(DateTime))
             {
-                if (value is string)
-                    return DateTime.Parse((string)value, CultureInfo.CurrentCulture);
                 double seconds = System.Convert.ToDouble(value, CultureInfo.InvariantCulture);
                 return new DateTime((long)Math.Round(seconds * TicksPerSecond));
             }
-
-            if (type == typeof(string))
-                return System.Convert.ToString(value, CultureInfo.CurrentCulture);
 
             return System.Convert.ChangeType(value, type, CultureInfo.CurrentCulture);
         }

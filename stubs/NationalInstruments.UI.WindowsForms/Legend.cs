@@ -50,8 +50,6 @@ namespace NationalInstruments.UI.WindowsForms
             int y = 1;
             foreach (LegendItem item in Items)
             {
-                if (!item.Visible)
-                    continue;
                 int middle = y + rowHeight / 2;
                 if (item.Source != null)
                 {

@@ -14,14 +14,11 @@ namespace NationalInstruments.UI
             Interval = 1;
             TickLength = 3;
             GridColor = Color.Gray;
-            TickVisible = true;
         }
 
         public double Interval { get; set; }
 
         public float TickLength { get; set; }
-
-        public bool TickVisible { get; set; }
 
         public Color TickColor { get; set; }
 
@@ -34,13 +31,6 @@ namespace NationalInstruments.UI
 
     public class ScaleLabeledDivisions : ScaleDivisions
     {
-        public ScaleLabeledDivisions()
-        {
-            LabelVisible = true;
-        }
-
-        public bool LabelVisible { get; set; }
-
         public FormatString LabelFormat { get; set; }
     }
 
@@ -122,7 +112,7 @@ namespace NationalInstruments.UI
 
         public Color OriginLineColor { get; set; }
 
-        public NumericFormatMode EditRangeDateTimeFormatMode { get; set; }
+        public DateTimeFormatMode EditRangeDateTimeFormatMode { get; set; }
 
         public NumericFormatMode EditRangeNumericFormatMode { get; set; }
 

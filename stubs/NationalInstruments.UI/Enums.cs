@@ -85,7 +85,6 @@ namespace NationalInstruments.UI
 
     public enum CursorCrosshairMode
     {
-        Full,
         None
     }
 

@@ -1,5 +1,5 @@
-// Stand-ins for the format types of NationalInstruments.UI (Measurement Studio): NumericFormatMode and
-// DateTimeFormatMode turn a control's value into its text; FormatString keeps an axis label format.
+// Stand-ins for the format types of NationalInstruments.UI (Measurement Studio): NumericFormatMode turns a
+// control's value into its text; DateTimeFormatMode and FormatString keep the formats axes are given.
 using System;
 using System.Globalization;
 
@@ -9,7 +9,7 @@ namespace NationalInstruments.UI
     {
         private readonly string format;
 
-        protected NumericFormatMode(string format)
+        private NumericFormatMode(string format)
         {
             this.format = format;
         }
@@ -22,36 +22,29 @@ namespace NationalInstruments.UI
             return new NumericFormatMode("F" + digitsOfPrecision.ToString(CultureInfo.InvariantCulture));
         }
 
-        public virtual string FormatDouble(double value)
+        public string FormatDouble(double value)
         {
             return value.ToString(format, CultureInfo.CurrentCulture);
         }
     }
 
-    public class DateTimeFormatMode : NumericFormatMode
+    public class DateTimeFormatMode
     {
-        private readonly string dateTimeFormat;
-
-        private DateTimeFormatMode(string dateTimeFormat) : base("G")
+        private DateTimeFormatMode(string format)
         {
-            this.dateTimeFormat = dateTimeFormat;
+            Format = format;
         }
+
+        public string Format { get; private set; }
 
         public static DateTimeFormatMode CreateLongTimeMode()
         {
             return new DateTimeFormatMode(CultureInfo.CurrentCulture.DateTimeFormat.LongTimePattern);
         }
-
-        // The value is read as the seconds since 0001-01-01, as DataConverter converts a DateTime.
-        public override string FormatDouble(double value)
-        {
-            return DataConverter.Convert<DateTime>(value).ToString(dateTimeFormat, CultureInfo.CurrentCulture);
-        }
     }
 
     public enum FormatStringMode
     {
-        Numeric,
         DateTime
     }
 
@@ -66,12 +59,5 @@ namespace NationalInstruments.UI
         public FormatStringMode Mode { get; private set; }
 
         public string Format { get; private set; }
-
-        public string FormatDouble(double value)
-        {
-            if (Mode == FormatStringMode.DateTime)
-                return DataConverter.Convert<DateTime>(value).ToString(Format, CultureInfo.CurrentCulture);
-            return value.ToString(Format, CultureInfo.CurrentCulture);
-        }
     }
 }

@@ -29,15 +29,9 @@ namespace NationalInstruments.UI
         public AfterMoveXYCursorEventArgs(XYCursor cursor)
         {
             Cursor = cursor;
-            XPosition = cursor.XPosition;
-            YPosition = cursor.YPosition;
         }
 
         public XYCursor Cursor { get; private set; }
-
-        public double XPosition { get; private set; }
-
-        public double YPosition { get; private set; }
     }
 
     public delegate void XAxisEventHandler(object sender, XAxisEventArgs e);

@@ -16,13 +16,6 @@ namespace NationalInstruments.UI
                 Add(item);
         }
 
-        public T[] ToArray()
-        {
-            T[] result = new T[Count];
-            CopyTo(result, 0);
-            return result;
-        }
-
         protected override void InsertItem(int index, T item)
         {
             base.InsertItem(index, item);

@@ -6,15 +6,8 @@ namespace NationalInstruments.UI
 {
     public class LegendItem : Component
     {
-        public LegendItem()
-        {
-            Visible = true;
-        }
-
         public string Text { get; set; }
 
         public ScatterPlot Source { get; set; }
-
-        public bool Visible { get; set; }
     }
 }

@@ -23,8 +23,6 @@ namespace NationalInstruments.UI
 
         public double Maximum { get { return maximum; } }
 
-        public double Interval { get { return maximum - minimum; } }
-
         public bool Contains(double value)
         {
             return value >= minimum && value <= maximum;

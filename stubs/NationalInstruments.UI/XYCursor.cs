@@ -51,8 +51,6 @@ namespace NationalInstruments.UI
 
         public CursorCrosshairMode HorizontalCrosshairMode { get; set; }
 
-        public CursorCrosshairMode VerticalCrosshairMode { get; set; }
-
         public void BeginInit()
         {
         }
