@@ -201,7 +201,6 @@ namespace NationalInstruments.UI.WindowsForms
             else if ((e.KeyCode == Keys.Up || e.KeyCode == Keys.Down)
                 && (interactionMode & NumericEditInteractionModes.ArrowKeys) != 0)
             {
-                ValidateEditText();
                 Step(e.KeyCode == Keys.Up ? 1 : -1);
                 e.Handled = true;
             }
@@ -237,9 +236,10 @@ namespace NationalInstruments.UI.WindowsForms
                 changed(this, EventArgs.Empty);
         }
 
+        // Steps by one CoercionInterval from the value, taking in typed text first.
         private void Step(int direction)
         {
-            ChangeValue(value + direction * coercionInterval);
+            ChangeValue(Value + direction * coercionInterval);
         }
 
         private void ChangeValue(double requested)
