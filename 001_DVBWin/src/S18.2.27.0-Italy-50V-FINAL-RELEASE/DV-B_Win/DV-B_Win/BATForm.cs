@@ -20,7 +20,6 @@ using System.Globalization;
 using System.Linq;
 using ZALRINIA.BLL.Merenje.Napomene;
 using System.Text;
-using NationalInstruments.Restricted;
 using ZALRINIA.Aplikacija.BATApp.ResultExport;
 using ZALRINIA.Aplikacija.BATApp.ResultExport.TableClasses;
 using ZALRINIA.BLL.Pamcenje.Serializacija;
