@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Configuration;
 using System.Data;
 using System.Data.Common;
@@ -165,11 +166,11 @@ namespace DVBWin.Tests.DAL
             Assert.Equal("SN-0200", Assert.Single(FindTransformers(null, owner2, "gorica", null)).SerijskiBroj);
         }
 
-        private static System.Collections.Generic.List<object[]> Rows(string sql)
+        private static List<object[]> Rows(string sql)
         {
             ConnectionStringSettings settings = ConfigurationManager.ConnectionStrings["CYTARIOConnectionString"];
             DbProviderFactory factory = DbProviderFactories.GetFactory(settings.ProviderName);
-            var rows = new System.Collections.Generic.List<object[]>();
+            var rows = new List<object[]>();
             using (DbConnection connection = factory.CreateConnection())
             {
                 connection.ConnectionString = settings.ConnectionString;
