@@ -10,27 +10,35 @@ using ZALRINIA.DAL.Testiranje;
 
 namespace DVBWin.Tests.DAL
 {
-    // J40: the transformer-test data layer through its static facades, on the SQLite file that the tests' App.config
-    // names (CYTARIOConnectionString, |DataDirectory|/CYTARIO.db). |DataDirectory| points at a temp folder of this run,
-    // so the file is new and gets the schema shipped with the DAL. The tests share it: each uses its own country.
-    public class TransformerDataTests : IClassFixture<TransformerDataTests.DataDirectory>
+    // |DataDirectory| of CYTARIOConnectionString (the tests' App.config) pointed at a temp folder of this run, so that
+    // the database file is new and gets the schema shipped with the DAL. Test classes that reach DataAccessComponent
+    // join the collection below and share the file.
+    public sealed class TransformerDataDirectory : IDisposable
     {
-        public class DataDirectory : IDisposable
+        private readonly string directory = Path.Combine(Path.GetTempPath(), "dvbwin-dal-" + Guid.NewGuid().ToString("N"));
+
+        public TransformerDataDirectory()
         {
-            private readonly string directory = Path.Combine(Path.GetTempPath(), "dvbwin-dal-" + Guid.NewGuid().ToString("N"));
-
-            public DataDirectory()
-            {
-                Directory.CreateDirectory(directory);
-                AppDomain.CurrentDomain.SetData("DataDirectory", directory);
-            }
-
-            public void Dispose()
-            {
-                Directory.Delete(directory, true);
-            }
+            Directory.CreateDirectory(directory);
+            AppDomain.CurrentDomain.SetData("DataDirectory", directory);
         }
 
+        public void Dispose()
+        {
+            Directory.Delete(directory, true);
+        }
+    }
+
+    [CollectionDefinition(Collection)]
+    public class TransformerDatabaseCollection : ICollectionFixture<TransformerDataDirectory>
+    {
+        public const string Collection = "Transformer-test database (CYTARIOConnectionString)";
+    }
+
+    // J40: the transformer-test data layer through its static facades on that file. Each test uses its own country.
+    [Collection(TransformerDatabaseCollection.Collection)]
+    public class TransformerDataTests
+    {
         // Country, place, manufacturer, owner and transformer type, then a test object with its transformer.
         private static int NewTransformer(string country, string place, string owner, string serial, int year, out int ownerID)
         {
