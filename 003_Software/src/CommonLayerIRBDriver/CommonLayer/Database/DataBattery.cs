@@ -1,6 +1,7 @@
 namespace CommonLayer.Database {
     public enum TestType : int {
         Capacity = 0,
-        InternalResistance = 1
+        InternalResistance = 1,
+        BVR = 2
     }
 }

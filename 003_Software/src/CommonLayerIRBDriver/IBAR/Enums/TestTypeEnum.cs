@@ -8,5 +8,9 @@ namespace ZALRINIA.CommonLayer.IBAR.Enums
         ModeU,
         ModeUR,
         ModeUG,
+        Voltage = ModeU,
+        VoltageMeasurement = ModeU,
+        Resistance = ModeUR,
+        Conductance = ModeUG,
     }
 }
