@@ -39,7 +39,7 @@ namespace  ZALRINIA.BLL.Uredjaji.Demo
             this.struja_72_90 = 130.0;
             this.struja_90_130 = 130.0;
             this.struja_130_143 = 140.0;
-            if (!ZALRINIA.Properties.DeviceSettings.Default.IndiaVersion)
+            if (!DeviceSettings.Default.IndiaVersion)
             {
                 this.struja_143_260 = 70.0;
                 this.struja_260_300 = 70.0;
@@ -483,6 +483,18 @@ namespace  ZALRINIA.BLL.Uredjaji.Demo
         public override void StopTest()
         {
             Thread.Sleep(200);
+        }
+
+        public override void StopAutomaticTest()
+        {
+            Thread.Sleep(300);
+        }
+
+        public override string CheckSlaveNum(string slaveNum)
+        {
+            string result = "OK";
+            Thread.Sleep(200);
+            return result;
         }
 
         public string fixDouble(double number)
