@@ -118,7 +118,7 @@ namespace ZALRINIA.Aplikacija
                     glavni.OnemoguciMeniItems();
                     try
                     {
-                        using ( FileStream fStream = File.OpenRead( fajlOpen.FileName ) )
+                        using ( Stream fStream = File.OpenRead( fajlOpen.FileName ) )
                         {                            
                             fStream.Position = 0;
                                                    
