@@ -530,5 +530,59 @@ namespace ZALRINIA.Aplikacija.BATApp.Resources {
                 return ResourceManager.GetString("VoltageGreaterThanAllowed", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Communication with BLU failed.
+        /// </summary>
+        internal static string BLUComFailed {
+            get {
+                return ResourceManager.GetString("BLUComFailed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Communication with BVR failed.
+        /// </summary>
+        internal static string BVRComFailed {
+            get {
+                return ResourceManager.GetString("BVRComFailed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Communication with BVS failed.
+        /// </summary>
+        internal static string BVSComFailed {
+            get {
+                return ResourceManager.GetString("BVSComFailed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Reading BVR type....
+        /// </summary>
+        internal static string ReadingBATType {
+            get {
+                return ResourceManager.GetString("ReadingBATType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Reading BLU type....
+        /// </summary>
+        internal static string ReadingBLUType {
+            get {
+                return ResourceManager.GetString("ReadingBLUType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Reading BVS type....
+        /// </summary>
+        internal static string ReadingBVSType {
+            get {
+                return ResourceManager.GetString("ReadingBVSType", resourceCulture);
+            }
+        }
     }
 }

@@ -1669,5 +1669,14 @@ namespace ZALRINIA.Aplikacija.BATApp.Resources {
                 return ResourceManager.GetString("WarningVoltage", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Battery not selected.
+        /// </summary>
+        internal static string BatteryNotSelected {
+            get {
+                return ResourceManager.GetString("BatteryNotSelected", resourceCulture);
+            }
+        }
     }
 }
