@@ -272,7 +272,7 @@ namespace ZALRINIA.Aplikacija.BATApp
             // 
             resources.ApplyResources(this.toolStripButton1, "toolStripButton1");
             this.toolStripButton1.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolStripButton1.Image = global::ZALRINIA.Aplikacija.BATApp.aplikacijaResource.Zoom_in_32;
+            this.toolStripButton1.Image = global::ZALRINIA.Aplikacija.aplikacijaResource.Zoom_in_32;
             this.toolStripButton1.Name = "toolStripButton1";
             this.toolStripButton1.Click += new System.EventHandler(this.toolStripButton1_Click);
             // 
@@ -280,7 +280,7 @@ namespace ZALRINIA.Aplikacija.BATApp
             // 
             resources.ApplyResources(this.toolStripButton2, "toolStripButton2");
             this.toolStripButton2.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolStripButton2.Image = global::ZALRINIA.Aplikacija.BATApp.aplikacijaResource.Zoom_out_32;
+            this.toolStripButton2.Image = global::ZALRINIA.Aplikacija.aplikacijaResource.Zoom_out_32;
             this.toolStripButton2.Name = "toolStripButton2";
             this.toolStripButton2.Click += new System.EventHandler(this.toolStripButton2_Click);
             // 
@@ -288,7 +288,7 @@ namespace ZALRINIA.Aplikacija.BATApp
             // 
             resources.ApplyResources(this.toolStripButton3, "toolStripButton3");
             this.toolStripButton3.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolStripButton3.Image = global::ZALRINIA.Aplikacija.BATApp.aplikacijaResource.FullScreenIconmala;
+            this.toolStripButton3.Image = global::ZALRINIA.Aplikacija.aplikacijaResource.FullScreenIconmala;
             this.toolStripButton3.Name = "toolStripButton3";
             this.toolStripButton3.Click += new System.EventHandler(this.toolStripButton3_Click);
             // 

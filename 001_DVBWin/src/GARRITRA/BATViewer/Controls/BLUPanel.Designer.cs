@@ -131,7 +131,7 @@ namespace ZALRINIA.Aplikacija.BATApp.Controls
             // 
             // btnPan
             // 
-            this.btnPan.BackgroundImage = global::aplikacija.aplikacijaResource.Pan_icon1;
+            this.btnPan.BackgroundImage = global::ZALRINIA.Aplikacija.aplikacijaResource.Pan_icon1;
             resources.ApplyResources(this.btnPan, "btnPan");
             this.btnPan.FlatAppearance.BorderSize = 0;
             this.btnPan.FlatAppearance.MouseDownBackColor = System.Drawing.Color.FromArgb(224, 224, 224);
@@ -159,7 +159,7 @@ namespace ZALRINIA.Aplikacija.BATApp.Controls
             // btnShowPoints
             // 
             this.btnShowPoints.BackColor = System.Drawing.SystemColors.Control;
-            this.btnShowPoints.BackgroundImage = global::aplikacija.aplikacijaResource.graphPoints;
+            this.btnShowPoints.BackgroundImage = global::ZALRINIA.Aplikacija.aplikacijaResource.graphPoints;
             resources.ApplyResources(this.btnShowPoints, "btnShowPoints");
             this.btnShowPoints.FlatAppearance.BorderSize = 0;
             this.btnShowPoints.Name = "btnShowPoints";

@@ -570,75 +570,75 @@ namespace ZALRINIA.Aplikacija.BATApp.Controls
         #region settings
         internal void LoadSettings()
         {
-            this.scatterPlotC.LineColor = global::aplikacija.Settings2.Default.LineCColor;
-            this.scatterPlotV.LineColor = global::aplikacija.Settings2.Default.LineVColor;
-            this.scatterPlotP.LineColor = global::aplikacija.Settings2.Default.LinePColor;
-            this.scatterPlotR.LineColor = global::aplikacija.Settings2.Default.LineRColor;
-            this.scatterPlotCap.LineColor = global::aplikacija.Settings2.Default.LineCapColor;
+            this.scatterPlotC.LineColor = global::CommonLayer.Database.ResultExport.Settings2.Default.LineCColor;
+            this.scatterPlotV.LineColor = global::CommonLayer.Database.ResultExport.Settings2.Default.LineVColor;
+            this.scatterPlotP.LineColor = global::CommonLayer.Database.ResultExport.Settings2.Default.LinePColor;
+            this.scatterPlotR.LineColor = global::CommonLayer.Database.ResultExport.Settings2.Default.LineRColor;
+            this.scatterPlotCap.LineColor = global::CommonLayer.Database.ResultExport.Settings2.Default.LineCapColor;
 
-            this.scatterPlotC.LineWidth = global::aplikacija.Settings2.Default.LineCWidth;
-            this.scatterPlotV.LineWidth = global::aplikacija.Settings2.Default.LineVWidth;
-            this.scatterPlotP.LineWidth = global::aplikacija.Settings2.Default.LinePWidth;
-            this.scatterPlotR.LineWidth = global::aplikacija.Settings2.Default.LineRWidth;
-            this.scatterPlotCap.LineWidth = global::aplikacija.Settings2.Default.LineCapWidth;
+            this.scatterPlotC.LineWidth = global::CommonLayer.Database.ResultExport.Settings2.Default.LineCWidth;
+            this.scatterPlotV.LineWidth = global::CommonLayer.Database.ResultExport.Settings2.Default.LineVWidth;
+            this.scatterPlotP.LineWidth = global::CommonLayer.Database.ResultExport.Settings2.Default.LinePWidth;
+            this.scatterPlotR.LineWidth = global::CommonLayer.Database.ResultExport.Settings2.Default.LineRWidth;
+            this.scatterPlotCap.LineWidth = global::CommonLayer.Database.ResultExport.Settings2.Default.LineCapWidth;
 
-            this.scatterGraph1.PlotAreaColor = global::aplikacija.Settings2.Default.BackGroundColor;
+            this.scatterGraph1.PlotAreaColor = global::CommonLayer.Database.ResultExport.Settings2.Default.BackGroundColor;
 
-            this.toolGrid.Checked = global::aplikacija.Settings2.Default.GridON;
+            this.toolGrid.Checked = global::CommonLayer.Database.ResultExport.Settings2.Default.GridON;
 
-            this.yAxisC.CaptionVisible = global::aplikacija.Settings2.Default.CaptionVisibleC;
-            this.yAxisP.CaptionVisible = global::aplikacija.Settings2.Default.CaptionVisibleP;
-            this.yAxisR.CaptionVisible = global::aplikacija.Settings2.Default.CaptionVisibleR;
-            this.yAxisV.CaptionVisible = global::aplikacija.Settings2.Default.CaptionVisibleV;
-            this.yAxisCap.CaptionVisible = global::aplikacija.Settings2.Default.CaptionVisibleCap;
+            this.yAxisC.CaptionVisible = global::CommonLayer.Database.ResultExport.Settings2.Default.CaptionVisibleC;
+            this.yAxisP.CaptionVisible = global::CommonLayer.Database.ResultExport.Settings2.Default.CaptionVisibleP;
+            this.yAxisR.CaptionVisible = global::CommonLayer.Database.ResultExport.Settings2.Default.CaptionVisibleR;
+            this.yAxisV.CaptionVisible = global::CommonLayer.Database.ResultExport.Settings2.Default.CaptionVisibleV;
+            this.yAxisCap.CaptionVisible = global::CommonLayer.Database.ResultExport.Settings2.Default.CaptionVisibleCap;
 
-            if (global::aplikacija.Settings2.Default.StopDisplayStyle)
+            if (global::CommonLayer.Database.ResultExport.Settings2.Default.StopDisplayStyle)
                 this.yAxisV.CustomDivisions[0].DisplayStyle = CustomDivisionDisplayStyle.Value;
             else
                 this.yAxisV.CustomDivisions[0].DisplayStyle = CustomDivisionDisplayStyle.None;
-            this.yAxisV.CustomDivisions[0].Text = global::aplikacija.Settings2.Default.StopLimitText;
+            this.yAxisV.CustomDivisions[0].Text = global::CommonLayer.Database.ResultExport.Settings2.Default.StopLimitText;
 
             if (this.yAxisV.CustomDivisions.Count>1)
                 {
 
-                if (global::aplikacija.Settings2.Default.MaxDisplayStyle)
+                if (global::CommonLayer.Database.ResultExport.Settings2.Default.MaxDisplayStyle)
                     this.yAxisV.CustomDivisions[1].DisplayStyle = CustomDivisionDisplayStyle.Value;
                 else
                     this.yAxisV.CustomDivisions[1].DisplayStyle = CustomDivisionDisplayStyle.None;
-                this.yAxisV.CustomDivisions[1].Text = global::aplikacija.Settings2.Default.MaxLimitText;
+                this.yAxisV.CustomDivisions[1].Text = global::CommonLayer.Database.ResultExport.Settings2.Default.MaxLimitText;
                 }
             if (this.yAxisV.CustomDivisions.Count >2)
             {
-                if (global::aplikacija.Settings2.Default.WarnDisplayStyle)
+                if (global::CommonLayer.Database.ResultExport.Settings2.Default.WarnDisplayStyle)
                     this.yAxisV.CustomDivisions[2].DisplayStyle = CustomDivisionDisplayStyle.Value;
                 else
                     this.yAxisV.CustomDivisions[2].DisplayStyle = CustomDivisionDisplayStyle.None;
-                this.yAxisV.CustomDivisions[2].Text = global::aplikacija.Settings2.Default.WarnLimitText;
+                this.yAxisV.CustomDivisions[2].Text = global::CommonLayer.Database.ResultExport.Settings2.Default.WarnLimitText;
             }
         }
         internal void SaveSettings()
         {
-            global::aplikacija.Settings2.Default.LineCColor = this.scatterPlotC.LineColor;
-            global::aplikacija.Settings2.Default.LinePColor = this.scatterPlotP.LineColor;
-            global::aplikacija.Settings2.Default.LineVColor = this.scatterPlotV.LineColor;
-            global::aplikacija.Settings2.Default.LineRColor = this.scatterPlotR.LineColor;
-            global::aplikacija.Settings2.Default.LineCapColor = this.scatterPlotCap.LineColor;
+            global::CommonLayer.Database.ResultExport.Settings2.Default.LineCColor = this.scatterPlotC.LineColor;
+            global::CommonLayer.Database.ResultExport.Settings2.Default.LinePColor = this.scatterPlotP.LineColor;
+            global::CommonLayer.Database.ResultExport.Settings2.Default.LineVColor = this.scatterPlotV.LineColor;
+            global::CommonLayer.Database.ResultExport.Settings2.Default.LineRColor = this.scatterPlotR.LineColor;
+            global::CommonLayer.Database.ResultExport.Settings2.Default.LineCapColor = this.scatterPlotCap.LineColor;
 
-            global::aplikacija.Settings2.Default.LineCWidth = this.scatterPlotC.LineWidth;
-            global::aplikacija.Settings2.Default.LinePWidth = this.scatterPlotP.LineWidth;
-            global::aplikacija.Settings2.Default.LineVWidth = this.scatterPlotV.LineWidth;
-            global::aplikacija.Settings2.Default.LineRWidth = this.scatterPlotR.LineWidth;
-            global::aplikacija.Settings2.Default.LineCapWidth = this.scatterPlotCap.LineWidth;
+            global::CommonLayer.Database.ResultExport.Settings2.Default.LineCWidth = this.scatterPlotC.LineWidth;
+            global::CommonLayer.Database.ResultExport.Settings2.Default.LinePWidth = this.scatterPlotP.LineWidth;
+            global::CommonLayer.Database.ResultExport.Settings2.Default.LineVWidth = this.scatterPlotV.LineWidth;
+            global::CommonLayer.Database.ResultExport.Settings2.Default.LineRWidth = this.scatterPlotR.LineWidth;
+            global::CommonLayer.Database.ResultExport.Settings2.Default.LineCapWidth = this.scatterPlotCap.LineWidth;
 
-            global::aplikacija.Settings2.Default.BackGroundColor = this.scatterGraph1.PlotAreaColor;
+            global::CommonLayer.Database.ResultExport.Settings2.Default.BackGroundColor = this.scatterGraph1.PlotAreaColor;
 
-            global::aplikacija.Settings2.Default.GridON = this.toolGrid.Checked;
+            global::CommonLayer.Database.ResultExport.Settings2.Default.GridON = this.toolGrid.Checked;
 
-            global::aplikacija.Settings2.Default.CaptionVisibleC = this.yAxisC.CaptionVisible;
-            global::aplikacija.Settings2.Default.CaptionVisibleP = this.yAxisP.CaptionVisible;
-            global::aplikacija.Settings2.Default.CaptionVisibleR = this.yAxisR.CaptionVisible;
-            global::aplikacija.Settings2.Default.CaptionVisibleV = this.yAxisV.CaptionVisible;
-            global::aplikacija.Settings2.Default.CaptionVisibleCap = this.yAxisCap.CaptionVisible;
+            global::CommonLayer.Database.ResultExport.Settings2.Default.CaptionVisibleC = this.yAxisC.CaptionVisible;
+            global::CommonLayer.Database.ResultExport.Settings2.Default.CaptionVisibleP = this.yAxisP.CaptionVisible;
+            global::CommonLayer.Database.ResultExport.Settings2.Default.CaptionVisibleR = this.yAxisR.CaptionVisible;
+            global::CommonLayer.Database.ResultExport.Settings2.Default.CaptionVisibleV = this.yAxisV.CaptionVisible;
+            global::CommonLayer.Database.ResultExport.Settings2.Default.CaptionVisibleCap = this.yAxisCap.CaptionVisible;
             bool stopDisplayStyle = true;
             bool warnDisplayStyle = true;
             bool maxDisplayStyle = true;
@@ -663,21 +663,21 @@ namespace ZALRINIA.Aplikacija.BATApp.Controls
             }
             
 
-            global::aplikacija.Settings2.Default.StopDisplayStyle = stopDisplayStyle;
-            global::aplikacija.Settings2.Default.WarnDisplayStyle = warnDisplayStyle;
-            global::aplikacija.Settings2.Default.MaxDisplayStyle = maxDisplayStyle;
+            global::CommonLayer.Database.ResultExport.Settings2.Default.StopDisplayStyle = stopDisplayStyle;
+            global::CommonLayer.Database.ResultExport.Settings2.Default.WarnDisplayStyle = warnDisplayStyle;
+            global::CommonLayer.Database.ResultExport.Settings2.Default.MaxDisplayStyle = maxDisplayStyle;
 
-            global::aplikacija.Settings2.Default.StopLimitText = this.yAxisV.CustomDivisions[0].Text;
+            global::CommonLayer.Database.ResultExport.Settings2.Default.StopLimitText = this.yAxisV.CustomDivisions[0].Text;
             if (this.yAxisV.CustomDivisions.Count > 1)
             {
-                global::aplikacija.Settings2.Default.MaxLimitText = this.yAxisV.CustomDivisions[1].Text;
+                global::CommonLayer.Database.ResultExport.Settings2.Default.MaxLimitText = this.yAxisV.CustomDivisions[1].Text;
             }
             if (this.yAxisV.CustomDivisions.Count > 2)
             {
-                global::aplikacija.Settings2.Default.WarnLimitText = this.yAxisV.CustomDivisions[2].Text;
+                global::CommonLayer.Database.ResultExport.Settings2.Default.WarnLimitText = this.yAxisV.CustomDivisions[2].Text;
             }
 
-            global::aplikacija.Settings2.Default.Save();
+            global::CommonLayer.Database.ResultExport.Settings2.Default.Save();
         }
         #endregion
 

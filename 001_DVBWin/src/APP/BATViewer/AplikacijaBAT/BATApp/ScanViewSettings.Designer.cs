@@ -133,31 +133,31 @@ namespace ZALRINIA.Aplikacija.BATApp
             // lbl
             // 
             resources.ApplyResources(this.lbl, "lbl");
-            this.lbl.ImageKey = global::ZALRINIA.Aplikacija.BATApp.aplikacijaResource.GeneralSettings_CircuitBreakers_L33;
+            this.lbl.ImageKey = global::ZALRINIA.Aplikacija.aplikacijaResource.GeneralSettings_CircuitBreakers_L33;
             this.lbl.Name = "lbl";
             // 
             // label2
             // 
             resources.ApplyResources(this.label2, "label2");
-            this.label2.ImageKey = global::ZALRINIA.Aplikacija.BATApp.aplikacijaResource.GeneralSettings_CircuitBreakers_L33;
+            this.label2.ImageKey = global::ZALRINIA.Aplikacija.aplikacijaResource.GeneralSettings_CircuitBreakers_L33;
             this.label2.Name = "label2";
             // 
             // lblWarn
             // 
             resources.ApplyResources(this.lblWarn, "lblWarn");
-            this.lblWarn.ImageKey = global::ZALRINIA.Aplikacija.BATApp.aplikacijaResource.GeneralSettings_CircuitBreakers_L33;
+            this.lblWarn.ImageKey = global::ZALRINIA.Aplikacija.aplikacijaResource.GeneralSettings_CircuitBreakers_L33;
             this.lblWarn.Name = "lblWarn";
             // 
             // label3
             // 
             resources.ApplyResources(this.label3, "label3");
-            this.label3.ImageKey = global::ZALRINIA.Aplikacija.BATApp.aplikacijaResource.GeneralSettings_CircuitBreakers_L33;
+            this.label3.ImageKey = global::ZALRINIA.Aplikacija.aplikacijaResource.GeneralSettings_CircuitBreakers_L33;
             this.label3.Name = "label3";
             // 
             // lblT
             // 
             resources.ApplyResources(this.lblT, "lblT");
-            this.lblT.ImageKey = global::ZALRINIA.Aplikacija.BATApp.aplikacijaResource.GeneralSettings_CircuitBreakers_L33;
+            this.lblT.ImageKey = global::ZALRINIA.Aplikacija.aplikacijaResource.GeneralSettings_CircuitBreakers_L33;
             this.lblT.Name = "lblT";
             // 
             // pnlMinT
@@ -203,7 +203,7 @@ namespace ZALRINIA.Aplikacija.BATApp
             // lblAT
             // 
             resources.ApplyResources(this.lblAT, "lblAT");
-            this.lblAT.ImageKey = global::ZALRINIA.Aplikacija.BATApp.aplikacijaResource.GeneralSettings_CircuitBreakers_L33;
+            this.lblAT.ImageKey = global::ZALRINIA.Aplikacija.aplikacijaResource.GeneralSettings_CircuitBreakers_L33;
             this.lblAT.Name = "lblAT";
             // 
             // pnlMinAT
@@ -249,7 +249,7 @@ namespace ZALRINIA.Aplikacija.BATApp
             // lblmV
             // 
             resources.ApplyResources(this.lblmV, "lblmV");
-            this.lblmV.ImageKey = global::ZALRINIA.Aplikacija.BATApp.aplikacijaResource.GeneralSettings_CircuitBreakers_L33;
+            this.lblmV.ImageKey = global::ZALRINIA.Aplikacija.aplikacijaResource.GeneralSettings_CircuitBreakers_L33;
             this.lblmV.Name = "lblmV";
             // 
             // pnlMinmV
@@ -298,7 +298,7 @@ namespace ZALRINIA.Aplikacija.BATApp
             // lblD
             // 
             resources.ApplyResources(this.lblD, "lblD");
-            this.lblD.ImageKey = global::ZALRINIA.Aplikacija.BATApp.aplikacijaResource.GeneralSettings_CircuitBreakers_L33;
+            this.lblD.ImageKey = global::ZALRINIA.Aplikacija.aplikacijaResource.GeneralSettings_CircuitBreakers_L33;
             this.lblD.Name = "lblD";
             // 
             // panel5
@@ -347,7 +347,7 @@ namespace ZALRINIA.Aplikacija.BATApp
             // label9
             // 
             resources.ApplyResources(this.label9, "label9");
-            this.label9.ImageKey = global::ZALRINIA.Aplikacija.BATApp.aplikacijaResource.GeneralSettings_CircuitBreakers_L33;
+            this.label9.ImageKey = global::ZALRINIA.Aplikacija.aplikacijaResource.GeneralSettings_CircuitBreakers_L33;
             this.label9.Name = "label9";
             // 
             // cpbMin
@@ -360,7 +360,7 @@ namespace ZALRINIA.Aplikacija.BATApp
             this.cpbMin.Name = "cpbMin";
             this.cpbMin.SelectedColorImageRectangle = new System.Drawing.Rectangle(2, 2, 12, 12);
             this.cpbMin.Style = DevComponents.DotNetBar.eDotNetBarStyle.OfficeXP;
-            this.cpbMin.Tooltip = global::ZALRINIA.Aplikacija.BATApp.aplikacijaResource.GeneralSettings_CircuitBreakers_L33;
+            this.cpbMin.Tooltip = global::ZALRINIA.Aplikacija.aplikacijaResource.GeneralSettings_CircuitBreakers_L33;
             // 
             // cpbWarn
             // 
@@ -371,7 +371,7 @@ namespace ZALRINIA.Aplikacija.BATApp
             this.cpbWarn.Name = "cpbWarn";
             this.cpbWarn.SelectedColorImageRectangle = new System.Drawing.Rectangle(2, 2, 12, 12);
             this.cpbWarn.Style = DevComponents.DotNetBar.eDotNetBarStyle.OfficeXP;
-            this.cpbWarn.Tooltip = global::ZALRINIA.Aplikacija.BATApp.aplikacijaResource.GeneralSettings_CircuitBreakers_L33;
+            this.cpbWarn.Tooltip = global::ZALRINIA.Aplikacija.aplikacijaResource.GeneralSettings_CircuitBreakers_L33;
             // 
             // cpbMax
             // 
@@ -382,18 +382,18 @@ namespace ZALRINIA.Aplikacija.BATApp
             this.cpbMax.Name = "cpbMax";
             this.cpbMax.SelectedColorImageRectangle = new System.Drawing.Rectangle(2, 2, 12, 12);
             this.cpbMax.Style = DevComponents.DotNetBar.eDotNetBarStyle.OfficeXP;
-            this.cpbMax.Tooltip = global::ZALRINIA.Aplikacija.BATApp.aplikacijaResource.GeneralSettings_CircuitBreakers_L33;
+            this.cpbMax.Tooltip = global::ZALRINIA.Aplikacija.aplikacijaResource.GeneralSettings_CircuitBreakers_L33;
             // 
             // lblEmpty2
             // 
             resources.ApplyResources(this.lblEmpty2, "lblEmpty2");
-            this.lblEmpty2.ImageKey = global::ZALRINIA.Aplikacija.BATApp.aplikacijaResource.GeneralSettings_CircuitBreakers_L33;
+            this.lblEmpty2.ImageKey = global::ZALRINIA.Aplikacija.aplikacijaResource.GeneralSettings_CircuitBreakers_L33;
             this.lblEmpty2.Name = "lblEmpty2";
             // 
             // btnSave
             // 
             resources.ApplyResources(this.btnSave, "btnSave");
-            this.btnSave.ImageKey = global::ZALRINIA.Aplikacija.BATApp.aplikacijaResource.GeneralSettings_CircuitBreakers_L33;
+            this.btnSave.ImageKey = global::ZALRINIA.Aplikacija.aplikacijaResource.GeneralSettings_CircuitBreakers_L33;
             this.btnSave.Name = "btnSave";
             this.btnSave.UseVisualStyleBackColor = true;
             this.btnSave.Click += new System.EventHandler(this.btnSave_Click);
@@ -401,7 +401,7 @@ namespace ZALRINIA.Aplikacija.BATApp
             // btnCancel
             // 
             resources.ApplyResources(this.btnCancel, "btnCancel");
-            this.btnCancel.ImageKey = global::ZALRINIA.Aplikacija.BATApp.aplikacijaResource.GeneralSettings_CircuitBreakers_L33;
+            this.btnCancel.ImageKey = global::ZALRINIA.Aplikacija.aplikacijaResource.GeneralSettings_CircuitBreakers_L33;
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.UseVisualStyleBackColor = true;
             this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);

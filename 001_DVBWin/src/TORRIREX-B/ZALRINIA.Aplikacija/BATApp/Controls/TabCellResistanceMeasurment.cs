@@ -15,7 +15,7 @@ namespace ZALRINIA.Aplikacija.BATApp.Controls {
   using ZALRINIA.Aplikacija.BATApp.ResultExport.BVR;
   using ZALRINIA.Aplikacija.BATApp.Resources;
   using ZALRINIA.Aplikacija.Core;
-  using Settings2 = ZALRINIA.Aplikacija.Core.Properties.Settings;
+  using Settings2 = CommonLayer.Database.ResultExport.Settings2;
   using System.Globalization;
 
   public partial class TabCellResistanceMeasurment : UserControl {
