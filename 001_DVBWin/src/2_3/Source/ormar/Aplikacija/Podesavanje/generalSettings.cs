@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using ZALRINIA.BLL.Postavke;
 using System.Resources;
-using CommonLayer.LanguageSupport;
 using ZALRINIA.Aplikacija.Properties;
 using ZALRINIA.BLL.Postavke.Generalne_postavke;
 
