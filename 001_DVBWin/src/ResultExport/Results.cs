@@ -123,13 +123,13 @@ namespace ZALRINIA.Aplikacija.BATApp.ResultExport
         {
             sampleRate = (sampleRate == 0) ? this.CalculateSampleRate() : sampleRate;
 
-            this.chargeValues[0].CapacityUIMode = 0;
+            Results.chargeValues[0].CapacityUIMode = 0;
 
             double previousCapacity = 0;
-            for (int i = 1; i < this.chargeValues.Count; i++)
+            for (int i = 1; i < Results.chargeValues.Count; i++)
             {
-                this.chargeValues[i].CapacityUIMode = Math.Round(previousCapacity + this.chargeValues[i].CP_current * sampleRate / 3600, 4);
-                previousCapacity = this.chargeValues[i].CapacityUIMode;
+                Results.chargeValues[i].CapacityUIMode = Math.Round(previousCapacity + Results.chargeValues[i].CP_current * sampleRate / 3600, 4);
+                previousCapacity = Results.chargeValues[i].CapacityUIMode;
             }
         }
 
@@ -147,7 +147,7 @@ namespace ZALRINIA.Aplikacija.BATApp.ResultExport
         /// <returns>Samples rate in seconds</returns>
         public double CalculateSampleRate()
         {
-            return Convert.ToDouble((this.chargeValues[2].CP_sampleTime - this.chargeValues[1].CP_sampleTime).TotalSeconds);
+            return Convert.ToDouble((Results.chargeValues[2].CP_sampleTime - Results.chargeValues[1].CP_sampleTime).TotalSeconds);
         }
 
         /// <summary>
@@ -158,12 +158,12 @@ namespace ZALRINIA.Aplikacija.BATApp.ResultExport
         {
             if (this.sampleNumber == 0)
             {
-                this.chargeValues[this.sampleNumber].CapacityUIMode = 0;
+                Results.chargeValues[this.sampleNumber].CapacityUIMode = 0;
                 this.sampleNumber++;
             }
             else
             {
-                this.chargeValues[this.sampleNumber].CapacityUIMode = Math.Round(this.chargeValues[this.sampleNumber - 1].CapacityUIMode + this.chargeValues[this.sampleNumber].CP_current * sampleRate / 3600, 4);
+                Results.chargeValues[this.sampleNumber].CapacityUIMode = Math.Round(Results.chargeValues[this.sampleNumber - 1].CapacityUIMode + Results.chargeValues[this.sampleNumber].CP_current * sampleRate / 3600, 4);
                 this.sampleNumber++;
             }
         }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using ZALRINIA.Aplikacija.BATApp.TestPlan;
-using ZALRINIA.Aplikacija.BATApp.Hardware;
 namespace ZALRINIA.Aplikacija.BATApp.ResultExport.BVR
 {
     public static class ExcelExport

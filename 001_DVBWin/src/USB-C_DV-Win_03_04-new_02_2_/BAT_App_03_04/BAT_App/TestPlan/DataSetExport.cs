@@ -14,17 +14,11 @@ using System.ComponentModel;
 using ZALRINIA.CommonLayer.IBAR.Enums;
 using ZALRINIA.Aplikacija.BATApp.ResultExport;
 using ZALRINIA.Aplikacija.BATApp.ResultExport.BVR;
-using ZALRINIA.Aplikacija.BATApp.TestPlan.Reports.DPRG;
-using CommonLayer.Interface;
 using ZALRINIA.CommonLayer.IBAR;
-using ZALRINIA.Aplikacija.BATApp.Info;
 using CommonLayer.Database.ResultExport;
-using CommonLayer.BLU;
 using ZALRINIA.Aplikacija.BATApp.Resources;
+using SettingsFiles = ZALRINIA.Aplikacija.BATApp.ResultExport.SettingsFiles;
 using System.Drawing;
-using CommonLayer.BVR_UDP.PU3;
-using CommonLayer.BVS.PU3;
-using CommonLayer.BVS;
 
 namespace ZALRINIA.Aplikacija.BATApp.TestPlan
 {
@@ -172,7 +166,7 @@ namespace ZALRINIA.Aplikacija.BATApp.TestPlan
                             }
                             if (number == ResultTypeEnum.Resistance || number == ResultTypeEnum.Conductance)
                             {
-                                if (test.TestMode == TestTypeEnum.dpVRG)
+                                if (test.TestMode == TestTypeEnum.ModeU)
                                 {
                                     ch = "-";
                                 }
@@ -216,7 +210,7 @@ namespace ZALRINIA.Aplikacija.BATApp.TestPlan
                             {
                                 string passFail = "";
 
-                                if (number == ResultTypeEnum.Resistance && test.TestMode == TestTypeEnum.dpRVRG)
+                                if (number == ResultTypeEnum.Resistance && test.TestMode == TestTypeEnum.ModeUR)
                                 {
                                     if (!settings.AverageDeviation)
                                     {
@@ -237,7 +231,7 @@ namespace ZALRINIA.Aplikacija.BATApp.TestPlan
                                             passFail = getLocalizableReportString("Fail");
                                     }
                                 }
-                                else if (number == ResultTypeEnum.Conductance && test.TestMode == TestTypeEnum.dpCVRG)
+                                else if (number == ResultTypeEnum.Conductance && test.TestMode == TestTypeEnum.ModeUG)
                                 {
                                     if (!settings.AverageDeviation)
                                     {

@@ -8,7 +8,6 @@ namespace ZALRINIA.Aplikacija.BATApp.ResultExport
     using ZALRINIA.Aplikacija.BATApp.ResultExport.BVR;
     using ZALRINIA.Aplikacija.BATApp;
     using CommonLayer;
-    using CommonLayer.Model;
 
     [Serializable]
     public class ModelDischargeTest
