@@ -45,14 +45,14 @@ namespace ZALRINIA.Aplikacija.BATApp
             {
                 switch (settings.Discharge_type)
                 {
-                    case (int)DischargeTypes.CURRENT:
+                    case (int)DischageType.constant_c:
                         lblTest.Text = Resources.StringResources.TestCurrent;
                         numValue.FormatMode = NumericFormatMode.CreateSimpleDoubleMode(1);
                         numValue.CoercionInterval = 0.1;
                         numValue.Range = new NationalInstruments.UI.Range(testSettings.Min_current, testSettings.Max_current);
                         value = (Convert.ToDouble(Convert.ToDouble(value) / 100)).ToString();
                         break;
-                    case (int)DischargeTypes.POWER:
+                    case (int)DischageType.constant_p:
                         lblTest.Text = Resources.StringResources.TestPower;
                         lblUnit.Text = "kW";
                         numValue.FormatMode = NumericFormatMode.CreateSimpleDoubleMode(2);
@@ -60,7 +60,7 @@ namespace ZALRINIA.Aplikacija.BATApp
                         numValue.Range = new NationalInstruments.UI.Range(testSettings.Min_power, testSettings.Max_power);
                         value = (Convert.ToDouble(Convert.ToDouble(value) / 1000)).ToString();
                         break;
-                    case (int)DischargeTypes.RESISTANCE:
+                    case (int)DischageType.constant_r:
                         lblTest.Text = Resources.StringResources.TestResistance;
                         lblUnit.Text = "Ω";
                         numValue.FormatMode = NumericFormatMode.CreateSimpleDoubleMode(2);
@@ -199,15 +199,15 @@ namespace ZALRINIA.Aplikacija.BATApp
 
             switch (settings.Discharge_type)
             {
-                case (int)DischargeTypes.CURRENT:
+                case (int)DischageType.constant_c:
                     val = (Math.Round(numValue.Value * 100, 0)).ToString();  //Ampers -> mA
                     val = val.PadLeft(5, '0');
                     break;
-                case (int)DischargeTypes.POWER:
+                case (int)DischageType.constant_p:
                     val = (Math.Round(numValue.Value * 1000, 0)).ToString();  //kW -> W
                     val = val.PadLeft(5, '0');
                     break;
-                case (int)DischargeTypes.RESISTANCE:
+                case (int)DischageType.constant_r:
                     val = (Math.Round(numValue.Value * 100, 0)).ToString();  //Ohm -> mOhma
                     val = val.PadLeft(5, '0');
                     break;

@@ -263,6 +263,9 @@ namespace ZALRINIA.Aplikacija.BATApp.ResultExport
 
         public bool Demo_version { get; set; }
         public bool FlagCustomLimits { get; set; }
+        public int Test_unit { get; set; }
+        public double BluTotalCapacity { get; set; }
+        public bool Allow_periodic_save { get; set; }
 
         [DisplayName("Cell voltage monitoring mode")]
         public string Cell_device { get { return cell_device; } set { cell_device = value; } }

@@ -27,6 +27,8 @@ namespace ZALRINIA.Aplikacija.BATApp.TestPlan
     /// </summary>
     public static class DataSetExport
     {
+        public enum DataTablesEnum { TestSettingsBLU, BLUProfile, BLU_Samples, BLU_ChargeSamples }
+
         #region DataSets for IBAR
 
         /// <summary>

@@ -6,6 +6,7 @@ namespace ZALRINIA.Aplikacija.BATApp
         test_resume,
         test_pause, 
         test_discharge,
-        test_continue
+        test_continue,
+        none
     }
 }

@@ -37,7 +37,7 @@ namespace ZALRINIA.Aplikacija.BATApp
         {
             alarmVrijemePrikazan = false;
             _setTimerState(TimerType.blu_noTest, TimerState.stop);
-            if (!flagSave && results.Blu_samples.Count > 0 && _statusStart == BLUStatusStart.test_start)
+            if (!flagSave && results.Blu_samples.Count > 0 && _statusStart == BLUStatusStart.test_new)
             {
                 SaveResultAfterStart();
             }
@@ -48,7 +48,7 @@ namespace ZALRINIA.Aplikacija.BATApp
                     Thread.CurrentThread.CurrentCulture = currentCulture;
                     msg.Close();
 
-                    if (_statusStart == BLUStatusStart.test_start)
+                    if (_statusStart == BLUStatusStart.test_new)
                     {
                         _form_BLUTestStarting();
                     }
@@ -98,7 +98,7 @@ namespace ZALRINIA.Aplikacija.BATApp
                                                  NativeMethods.EXECUTION_STATE.ES_SYSTEM_REQUIRED);
                         SleepModeEnabled(false);
 
-                        if (_statusStart == BLUStatusStart.test_start)
+                        if (_statusStart == BLUStatusStart.test_new)
                         {
                             bluPanel1.scatterClearData(false);
                         }
@@ -120,7 +120,7 @@ namespace ZALRINIA.Aplikacija.BATApp
                 {
                     if (msg.DialogResult == DialogResult.Yes)
                     {
-                        if (_statusStart == BLUStatusStart.test_start)
+                        if (_statusStart == BLUStatusStart.test_new)
                         {
                             results.BLU_ResetBluSamples();
 
