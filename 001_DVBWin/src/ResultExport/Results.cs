@@ -1124,7 +1124,7 @@ namespace ZALRINIA.Aplikacija.BATApp.ResultExport
 
                 //Init series
 
-                Series series = new Series(series_name);
+                Series series = new Series() { Name = series_name };
                 series.Legend = "Legend1";
                 series.LegendText = series_name;
 
@@ -1223,7 +1223,7 @@ namespace ZALRINIA.Aplikacija.BATApp.ResultExport
 
                 //Init series
 
-                Series series = new Series(series_name);
+                Series series = new Series() { Name = series_name };
                 series.Legend = "Legend1";
                 series.LegendText = series_name;
 

@@ -50,6 +50,19 @@ namespace DVBWin.Tests.App
         }
 
         [Fact]
+        public void Each_scan_becomes_a_chart_line_of_its_cell_voltages()
+        {
+            var results = Result();
+
+            var lines = results.getAllSeriesLine(ResultTypeEnum.CellVoltage);
+            var single = Result().Tests[1].getSeries(ResultTypeEnum.CellVoltage, AppFixtures.Settings(2), "last");
+
+            Assert.Equal(2, lines.Count);
+            Assert.Equal(new[] { 2.05, 1.85 }, lines[1].Points.Select(p => p.YValues[0]).ToArray());
+            Assert.Equal(new[] { 1.0, 2.0 }, single.Points.Select(p => p.XValue).ToArray());
+        }
+
+        [Fact]
         public void Clamp_current_samples_give_capacity_and_the_UI_mode_table()
         {
             var results = Result();

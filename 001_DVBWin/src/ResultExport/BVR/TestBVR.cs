@@ -365,7 +365,7 @@ namespace ZALRINIA.Aplikacija.BATApp.ResultExport.BVR
 
         public Series getSeries(ResultTypeEnum type, TestSettings settings, string ser_name)
         {
-            Series series = new Series(ser_name);
+            Series series = new Series() { Name = ser_name };
             int cellCnt = cells.Count;
             try
             {

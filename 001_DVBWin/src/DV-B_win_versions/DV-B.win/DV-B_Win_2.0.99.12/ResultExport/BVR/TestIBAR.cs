@@ -387,7 +387,7 @@ namespace ZALRINIA.Aplikacija.BATApp.ResultExport.BVR
 
         public Series getSeries(ResultTypeEnum type, TestSettings settings, string ser_name)
         {
-            Series ser = new Series(ser_name);
+            Series ser = new Series() { Name = ser_name };
             int number_of_cells = Cells.Count;
             try
             {
