@@ -82,6 +82,18 @@ namespace DVBWin.Tests.App
         }
 
         [Fact]
+        public void Monitoring_statuses_read_back_as_texts_with_module_scan_and_sample_rate()
+        {
+            var logger = new MonitoringLogger(T0, logType.Started, 60);
+            logger.AddNewLog(logType.NotResponding, T0.AddMinutes(5), 3, 7);
+
+            var status = DataSetExport.newDTStatus(logger._logs);
+
+            Assert.Equal("10:00:00 Monitoring started, sample rate 00:01:00", status.Rows[0][0]);
+            Assert.Equal("10:05:00 Module 3 is not responding [Scan 7]", status.Rows[1][0]);
+        }
+
+        [Fact]
         public void Cell_voltages_are_classed_against_the_end_warning_and_max_limits()
         {
             var settings = AppFixtures.Settings(2);
