@@ -22,7 +22,16 @@ namespace DVBWin.Tests.App
 
         public void Dispose()
         {
+            ForgetAutosave();
             temp.Dispose();
+        }
+
+        /// <summary>TempFile keeps the autosave it read (and its path) in static fields: give them back as the program has them.</summary>
+        private static readonly string programTempPath = TempFile.TempPathFile;
+        private static void ForgetAutosave()
+        {
+            TempFile.TempPathFile = programTempPath;
+            typeof(TempFile).GetField("_model", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
         }
 
         private static void Save(string path, TestSettings settings, params SampleBLU[] samples)
@@ -55,6 +64,7 @@ namespace DVBWin.Tests.App
         [Fact]
         public void The_autosave_file_is_found_read_shown_and_deleted()
         {
+            ForgetAutosave();
             TempFile.TempPathFile = temp.File("TempDCDVVB");
             var settings = AppFixtures.Settings(2);
             settings.Discharge_type = 1;
