@@ -2,11 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using System.ComponentModel;
-using ZALRINIA.Aplikacija.BATApp.UI;
 using System.Runtime.CompilerServices;
 using System.Runtime.Serialization;
 using CommonLayer.BVR;
-using ZALRINIA.Aplikacija.BATApp.Settings;
 using ZALRINIA.Aplikacija.BATApp.ResultExport.SettingsFiles;
 using CommonLayer.Database.ResultExport;
 using CommonLayer.Database;
@@ -265,6 +263,9 @@ namespace ZALRINIA.Aplikacija.BATApp.ResultExport
 
         public bool Demo_version { get; set; }
         public bool FlagCustomLimits { get; set; }
+        public int Test_unit { get; set; }
+        public double BluTotalCapacity { get; set; }
+        public bool Allow_periodic_save { get; set; }
 
         [DisplayName("Cell voltage monitoring mode")]
         public string Cell_device { get { return cell_device; } set { cell_device = value; } }
