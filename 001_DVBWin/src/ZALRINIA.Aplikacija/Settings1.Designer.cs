@@ -232,7 +232,7 @@ namespace ZALRINIA.Aplikacija {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("24")]
         public double CellNumber {
             get {
                 return ((double)(this["CellNumber"]));
@@ -244,7 +244,7 @@ namespace ZALRINIA.Aplikacija {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("2")]
         public double CellVoltage {
             get {
                 return ((double)(this["CellVoltage"]));
@@ -580,7 +580,7 @@ namespace ZALRINIA.Aplikacija {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("1")]
         public double NumberOfDevices {
             get {
                 return ((double)(this["NumberOfDevices"]));
@@ -796,7 +796,7 @@ namespace ZALRINIA.Aplikacija {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("1")]
         public double StringNumber {
             get {
                 return ((double)(this["StringNumber"]));
