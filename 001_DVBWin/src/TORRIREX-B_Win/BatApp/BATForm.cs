@@ -137,7 +137,7 @@ namespace ZALRINIA.Aplikacija.BATApp
         /// <summary>
         /// BVR's database.
         /// </summary>
-        List<global::CommonLayer.BVR.BatteryData> _databaseBVR22;
+        List<global::CommonLayer.BVR.BatteryData> _databaseBVR22 = new List<global::CommonLayer.BVR.BatteryData>();
 
         /// <summary>
         /// Components variable.
