@@ -1,0 +1,115 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Windows.Forms;
+using CommonLayer.Database.ResultExport;
+using NationalInstruments.UI.WindowsForms;
+using Xunit;
+using ZALRINIA.Aplikacija;
+using ZALRINIA.Aplikacija.BATApp;
+using ZALRINIA.Aplikacija.BATApp.MiniForms;
+using ZALRINIA.Aplikacija.BATApp.ResultExport;
+using ZALRINIA.Aplikacija.Resume;
+using ZALRINIA.BLL.Uredjaji;
+using ZALRINIA.BLL.Uredjaji.Demo;
+using ZALRINIA.Komunikacija;
+using static DVBWin.Tests.Start.StartFixtures;
+
+namespace DVBWin.Tests.Start
+{
+    /// <summary>J2–J11, J23: the start dialog, the instrument selection and the test set-up as the program joins them.</summary>
+    [Collection("Start forms")]
+    public class StartTests
+    {
+        [Fact]
+        public void Detection_with_nothing_attached_finds_no_instrument_and_the_dialog_says_so()
+        {
+            ZALRINIA.Komunikacija.Komunikacija.Tip = TipKomunikacije.USB;
+            Assert.Empty(Uredjaj.NadjiKonektovaneBluetoothUredjaje());
+
+            using (var main = MainWindow())
+            {
+                var dialog = new glavniDijalog(main) { MdiParent = main };
+                dialog.Show();
+                var devices = Field<ComboBox>(dialog, "cboUredjaj");
+                Assert.True(PumpUntil(() => devices.Items.Count == 1 && !Field<Control>(dialog, "pbDetect").Visible, 20000));
+
+                string noDevice = (string)typeof(glavniDijalog).Assembly.GetType("ZALRINIA.Aplikacija.aplikacijaResource")
+                    .GetProperty("DeviceSelectionNoDevice", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null, null);
+                Assert.Equal(noDevice, devices.Items[0]);
+                Assert.False(Field<PictureBox>(dialog, "pictureBox1").Enabled);
+            }
+        }
+
+        [Fact]
+        public void Selection_opens_the_set_up_built_for_each_instrument_combination()
+        {
+            using (var main = MainWindow())
+            {
+                var blu = DemoBlu();
+                var bvs = DemoBvs();
+                var bvs2 = DemoBvs();
+                var bvr = DemoBvr();
+                var ibar = new IBAR(new DeviceInfo("IBAR", "1.05G", "17IB001", "", "", ""));
+
+                var cases = new List<Tuple<Action, object[]>>
+                {
+                    Tuple.Create<Action, object[]>(() => main.SelekcijaForme(blu, -1), new object[] { blu, null, null, null, null }),
+                    Tuple.Create<Action, object[]>(() => main.SelekcijaForme(new Uredjaj[] { blu, bvr }), new object[] { blu, bvr, null, null, null }),
+                    Tuple.Create<Action, object[]>(() => main.SelekcijaForme(blu, bvs), new object[] { blu, null, bvs, null, null }),
+                    Tuple.Create<Action, object[]>(() => main.SelekcijaForme(bvr, -1), new object[] { null, bvr, null, null, null }),
+                    Tuple.Create<Action, object[]>(() => main.SelekcijaForme(bvs, -1), new object[] { null, null, bvs, null, null }),
+                    Tuple.Create<Action, object[]>(() => main.SelekcijaForme(bvs, bvs2), new object[] { null, null, bvs, bvs2, null }),
+                    Tuple.Create<Action, object[]>(() => main.SelekcijaForme(ibar, -1), new object[] { null, null, null, null, ibar }),
+                };
+                foreach (var c in cases)
+                {
+                    c.Item1();
+                    var form = main.MdiChildren.OfType<BATForm>().Single();
+                    Assert.Same(c.Item2[0], form.uredjajBLU);
+                    Assert.Same(c.Item2[1], form.uredjajBVR);
+                    Assert.Same(c.Item2[2], form.uredjajBVS);
+                    Assert.Same(c.Item2[3], form.uredjajBVS2);
+                    Assert.Same(c.Item2[4], form.uredjajIBAR);
+                    Assert.True(form.Visible);
+                    form.Dispose();
+                }
+
+                Assert.Throws<NotSupportedException>(() => main.SelekcijaForme(new Uredjaj(), -1));
+            }
+        }
+
+        [Fact]
+        public void Start_on_the_settings_page_sends_the_set_up_to_the_demo_BLU_and_BVS()
+        {
+            using (var main = MainWindow())
+            {
+                var blu = DemoBlu();
+                var bvs = DemoBvs();
+                main.SelekcijaForme(blu, bvs);
+                var form = main.MdiChildren.OfType<BATForm>().Single();
+
+                Click(form, "btnNextInfo_Click");
+                Assert.True(Field<Control>(form, "panelTestSettings").Visible);
+                var start = Field<Button>(form, "btnNextSettings");
+                Assert.True(PumpUntil(() => start.Enabled, 40000), "the set-up never got ready: " + Field<ToolStripStatusLabel>(form, "lblStatus").Text);
+                Field<NumericEdit>(form, "numTestCurrent").Value = 12.5;
+
+                start.PerformClick();
+                Assert.True(PumpUntil(() => Field<int>(blu, "discharge_type") != 0 && Field<int>(bvs, "module_number") != 0, 30000), "the settings were not sent");
+                Assert.True(form.testSettings.Parameter_sent);
+
+                Assert.Equal(1, Field<int>(blu, "discharge_type"));
+                Assert.Equal(12.5, Field<double>(blu, "testValue"));
+                Assert.Equal(form.testSettings.Module_number, Field<int>(bvs, "module_number"));
+                Assert.Equal(form.testSettings._interfaceSettings.Min_voltage, Field<double>(bvs, "min_voltage"));
+                var sampleRate = new TimeSpan((int)Field<NumericEdit>(form, "numSRh").Value, (int)Field<NumericEdit>(form, "numSRm").Value, (int)Field<NumericEdit>(form, "numSRs").Value);
+                Assert.Equal(sampleRate, Field<TimeSpan>(bvs, "_sampleRate"));
+                form.Dispose();
+            }
+        }
+    }
+}
