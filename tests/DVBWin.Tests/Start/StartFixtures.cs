@@ -55,7 +55,8 @@ namespace DVBWin.Tests.Start
 
         public static void Set(object owner, string name, object value)
         {
-            owner.GetType().GetField(name, All).SetValue(owner, value);
+            Type type = owner as Type ?? owner.GetType();
+            type.GetField(name, All).SetValue(owner is Type ? null : owner, value);
         }
 
         public static object Call(object owner, string name, params object[] args)

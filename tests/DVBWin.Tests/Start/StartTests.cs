@@ -32,8 +32,8 @@ namespace DVBWin.Tests.Start
 
             using (var main = MainWindow())
             {
-                var dialog = new glavniDijalog(main) { MdiParent = main };
-                dialog.Show();
+                glavniDijalog dialog = null;
+                Assert.True(PumpUntil(() => (dialog = main.MdiChildren.OfType<glavniDijalog>().FirstOrDefault()) != null, 5000));
                 var devices = Field<ComboBox>(dialog, "cboUredjaj");
                 Assert.True(PumpUntil(() => devices.Items.Count == 1 && !Field<Control>(dialog, "pbDetect").Visible, 20000));
 

@@ -1,0 +1,162 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Windows.Forms;
+using CommonLayer.Database.ResultExport;
+using NationalInstruments.UI.WindowsForms;
+using Xunit;
+using ZALRINIA.Aplikacija;
+using ZALRINIA.Aplikacija.BATApp;
+using ZALRINIA.Aplikacija.BATApp.MiniForms;
+using ZALRINIA.Aplikacija.BATApp.ResultExport;
+using ZALRINIA.Aplikacija.Resume;
+using static DVBWin.Tests.Start.StartFixtures;
+
+namespace DVBWin.Tests.Start
+{
+    /// <summary>J8–J10, J23: the set-up's profile, custom limits and BVR battery list, and the resume offer.</summary>
+    [Collection("Start forms")]
+    public class SetUpTests
+    {
+        private static BATForm OpenSetUp(GlavniForm main, params ZALRINIA.BLL.Uredjaji.Uredjaj[] devices)
+        {
+            main.SelekcijaForme(devices);
+            return main.MdiChildren.OfType<BATForm>().Single();
+        }
+
+        [Fact]
+        public void A_profile_entered_in_LoadProfileView_sets_the_discharge_and_alarm_times()
+        {
+            using (var main = MainWindow())
+            {
+                var form = OpenSetUp(main, DemoBlu());
+                Answer<LoadProfileView>(view =>
+                {
+                    Field<NumericEdit>(view, "numM_end").Value = 10;
+                    Field<NumericEdit>(view, "numS_end").Value = 0;
+                    Field<NumericEdit>(view, "numValue1").Value = 20;
+                    Field<NumericEdit>(view, "numValue2").Value = 20;
+                    Click(view, "btnAdd_Click");
+                    Field<NumericEdit>(view, "numM_end").Value = 20;
+                    Field<NumericEdit>(view, "numS_end").Value = 0;
+                    Field<NumericEdit>(view, "numValue1").Value = 30;
+                    Field<NumericEdit>(view, "numValue2").Value = 30;
+                    Click(view, "btnAdd_Click");
+                    Click(view, "btnOk_Click");
+                });
+
+                Field<ComboBox>(form, "cbDischargeMode").SelectedIndex = 3;
+
+                var profile = Field<ProfileSettings>(form, "profileSettings");
+                Assert.True(profile.CurrentMode);
+                Assert.Equal(2, profile.DataTable.Rows.Count);
+                Assert.Equal(20, Field<NumericEdit>(form, "numMinuteEnd").Value);
+                Assert.Equal(18, Field<NumericEdit>(form, "numMinuteAlarm").Value);
+                Assert.False(Field<NumericEdit>(form, "numMinuteEnd").Enabled);
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void Custom_limits_keep_one_row_a_cell_and_the_start_sends_only_the_changed_cells()
+        {
+            using (var main = MainWindow())
+            {
+                var form = OpenSetUp(main, DemoBlu(), DemoBvs());
+                Field<NumericEdit>(form, "numNumberOfCells").Value = 6;
+                Click(form, "rbCustomLimits_Click");
+                var limits = Application.OpenForms.OfType<CustomizedLimits>().Single();
+                var grid = limits.Controls.OfType<DataGridView>().Single();
+                Assert.Equal(6, grid.Rows.Count);
+
+                grid.Rows[2].Cells[1].Value = (Field<NumericEdit>(form, "numCellEndV").Value + 0.1).ToString();
+                Click(limits, "btnSave_Click");
+
+                Assert.Equal(6, form.testSettings.CustomLimits.Count);
+                Assert.True(form.testSettings.FlagCustomLimits);
+                Call(form, "_updateSettings_AllValues");
+                var sent = (List<CustomLimitsSettings>)Call(form, "FilterCustomLimits");
+                Assert.Equal(new[] { 3 }, sent.Select(l => l.CellNo).ToArray());
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void A_battery_added_to_the_BVR_list_is_listed_and_can_be_deleted()
+        {
+            using (var main = MainWindow())
+            {
+                var bvr = DemoBvr();
+                var form = OpenSetUp(main, bvr);
+                var batteries = Field<ComboBox>(form, "cbBattery");
+
+                Answer<Batery>(view =>
+                {
+                    Field<TextBox>(view, "txtManufacturer").Text = "Hoppecke";
+                    Field<TextBox>(view, "txtModel").Text = "OPzS";
+                    Field<TextBox>(view, "txtType").Text = "VLA";
+                    Field<NumericUpDown>(view, "numCells").Value = 24;
+                    Click(view, "btnOk_Click");
+                });
+                Click(form, "btnNewBattery_Click");
+                Assert.True(PumpUntil(() => batteries.Items.Count == 2, 10000));
+                Assert.Equal(24, bvr.ReadDatabase().Single(b => b.LocationID == 1).NumberOfCells);
+
+                batteries.SelectedIndex = 1;
+                Click(form, "btnDelete_Click");
+                Assert.True(PumpUntil(() => batteries.Items.Count == 1, 10000));
+                Assert.Empty(bvr.ReadDatabase());
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void The_resume_offer_shows_the_interrupted_test_and_no_deletes_its_autosave()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string kept = TempFile.TempPathFile;
+            try
+            {
+                TempFile.TempPathFile = Path.Combine(folder, "TempDCDVVB");
+                var settings = new TestSettings { Cell_number = 24, ProfileValues = new List<string[]>() };
+                var model = new ModelDischargeTest
+                {
+                    testInfoParameters = new TestInfo { Battery_name = "Bank A" },
+                    testSettingsParameters = new TestSettings2(),
+                    testSettings = settings,
+                    blu_samples = new List<SampleBLU> { new SampleBLU { Sample_id = 7, Voltage = 50.5, Current = 20 } },
+                };
+                using (var s = File.Create(TempFile.TempPathFile))
+                    new BinaryFormatter().Serialize(s, model);
+                Set(typeof(TempFile), "_model", null);
+
+                using (var main = MainWindow())
+                {
+                    DataTable lastSample = null;
+                    Answer<ResumeDialog>(dialog =>
+                    {
+                        var tabs = dialog.Controls.OfType<TabControl>().Single();
+                        lastSample = (DataTable)tabs.TabPages[3].Controls.OfType<DataGridView>().Single().DataSource;
+                        dialog.Controls.OfType<Button>().Single(b => b.DialogResult == DialogResult.No).PerformClick();
+                    });
+                    main.PrikaziResume(DemoBlu());
+
+                    Assert.Equal(1, lastSample.Rows.Count);
+                    Assert.Equal(50.5, (double)lastSample.Rows[0][2]);
+                    Assert.False(TempFile.checkRecentTempFile());
+                    Assert.Empty(main.MdiChildren.OfType<BATViewer>());
+                }
+            }
+            finally
+            {
+                TempFile.TempPathFile = kept;
+                Set(typeof(TempFile), "_model", null);
+                Directory.Delete(folder, true);
+            }
+        }
+    }
+}
