@@ -41,6 +41,20 @@ namespace DVBWin.Tests.Start
                     .GetProperty("DeviceSelectionNoDevice", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null, null);
                 Assert.Equal(noDevice, devices.Items[0]);
                 Assert.False(Field<PictureBox>(dialog, "pictureBox1").Enabled);
+
+                string manualStatus = null;
+                bool canChoose = true;
+                Answer<IzborUredjaja>(izbor =>
+                {
+                    Click(izbor, "btnDetect_Click");
+                    manualStatus = Field<Label>(izbor, "lblStatus").Text;
+                    canChoose = Field<Button>(izbor, "btnOk").Enabled;
+                    Click(izbor, "btnCancel_Click");
+                });
+                Click(dialog, "pictureBox3_Click");
+                Assert.Equal(noDevice, manualStatus);
+                Assert.False(canChoose);
+                Assert.Empty(main.MdiChildren.OfType<BATForm>());
             }
         }
 
