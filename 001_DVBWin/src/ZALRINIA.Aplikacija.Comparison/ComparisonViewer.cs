@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using System.Windows.Forms.DataVisualization.Charting;
 using NationalInstruments.UI;
 using NationalInstruments.UI.WindowsForms;
 using ZALRINIA.Aplikacija.Comparison.Common;
@@ -42,8 +41,9 @@ namespace ZALRINIA.Aplikacija.Comparison
         private GroupBox gbResult2;
         private DataGridView dgvResult1;
         private DataGridView dgvResult2;
-        private Chart chartCells;
-        private Chart chartCellsT;
+        private DataGridView dgvCells;
+        private ScatterGraph sgCells;
+        private ScatterGraph sgCellsT;
 
         private CellResultType _cellsTType = CellResultType.Temperature;
 
@@ -73,22 +73,24 @@ namespace ZALRINIA.Aplikacija.Comparison
                 sgCapacity = null;
             }
 
-            if (_presenter.CheckVoltageExistence() || _presenter.CheckIBARVoltageExistence())
+            bool cellVoltages = _presenter.CheckVoltageExistence() || _presenter.CheckIBARVoltageExistence();
+            if (cellVoltages)
                 SetCellsChart();
             else
-                chartCells.Visible = false;
+                sgCells.Visible = false;
 
             if (_presenter.CheckIBARResistanceExistence())
                 _cellsTType = CellResultType.Resistance;
             else if (_presenter.CheckIBARConductanceExistence())
                 _cellsTType = CellResultType.Conductance;
 
-            if (_presenter.CheckTemperatureExistence() || _cellsTType != CellResultType.Temperature)
+            bool cellTemperatures = _presenter.CheckTemperatureExistence() || _cellsTType != CellResultType.Temperature;
+            if (cellTemperatures)
                 SetCellsChartTemperature();
             else
-                chartCellsT.Visible = false;
+                sgCellsT.Visible = false;
 
-            if (!chartCells.Visible && !chartCellsT.Visible)
+            if (!cellVoltages && !cellTemperatures)
                 tabControl.TabPages.Remove(tabCells);
         }
 
@@ -234,67 +236,96 @@ namespace ZALRINIA.Aplikacija.Comparison
 
         private void SetCellsChart()
         {
-            SetCellChart(chartCells, _results.Select(r => r._cellVoltages.Last()).ToList(),
-                _presenter.GetResult1()._maxCellVoltage, _presenter.GetResult1()._minCellVoltage,
+            List<double[]> lastScans = _results.Select(r => r._cellVoltages.Last()).ToList();
+            SetCellChart(sgCells, lastScans, _presenter.GetResult1()._maxCellVoltage, _presenter.GetResult1()._minCellVoltage,
                 _presenter.GetCellVoltageMinimum(), Math.Max(_presenter.GetCellVoltageMaximum(), _presenter.GetResult1()._maxCellVoltage),
                 Resource.cellVoltage + " [V]");
+            AddCellColumns(CellResultType.Voltage, lastScans, "[V]");
         }
 
         private void SetCellsChartTemperature()
         {
             List<double[]> lastScans = _results.Select(r => r._cellTemperatures.Last()).ToList();
             double max = Math.Max(lastScans.Max(s => s.DefaultIfEmpty(0).Max()), _presenter.GetResult1()._maxCellTemperature);
-            string title = _cellsTType == CellResultType.Resistance ? Resource.resistance + " [mΩ]" :
-                           _cellsTType == CellResultType.Conductance ? BATApp.Resources.StringResources.Conductance + " [S]" :
-                           BATApp.Resources.StringResources.Temperature + " [°C]";
-            SetCellChart(chartCellsT, lastScans, _presenter.GetResult1()._maxCellTemperature, _presenter.GetResult1()._minCellTemperature,
-                _presenter.GetCellTemperatureMinimum(), max, title);
+            string title = _cellsTType == CellResultType.Resistance ? Resource.resistance :
+                           _cellsTType == CellResultType.Conductance ? BATApp.Resources.StringResources.Conductance :
+                           BATApp.Resources.StringResources.Temperature;
+            string unit = _cellsTType == CellResultType.Resistance ? "[mΩ]" : _cellsTType == CellResultType.Conductance ? "[S]" : "[°C]";
+            SetCellChart(sgCellsT, lastScans, _presenter.GetResult1()._maxCellTemperature, _presenter.GetResult1()._minCellTemperature,
+                _presenter.GetCellTemperatureMinimum(), max, title + " " + unit);
+            AddCellColumns(_cellsTType, lastScans, unit);
         }
 
-        private void SetCellChart(Chart chart, List<double[]> cellValues, double maxLimit, double minLimit, double axisMin, double axisMax, string title)
+        private void SetCellChart(ScatterGraph graph, List<double[]> cellValues, double maxLimit, double minLimit, double axisMin, double axisMax, string title)
         {
-            ChartArea area = new ChartArea() { Name = "cells" };
-            area.AxisX.Title = BATApp.Resources.StringResources.Cell;
-            area.AxisX.Interval = 1;
-            area.AxisX.MajorGrid.Enabled = false;
-            area.AxisY.Title = title;
-            area.AxisY.Minimum = Math.Floor(axisMin * 10) / 10;
-            area.AxisY.Maximum = Math.Ceiling(axisMax * 1.05 * 10) / 10;
-            chart.ChartAreas.Add(area);
-            chart.Legends.Add(new System.Windows.Forms.DataVisualization.Charting.Legend() { Name = "legend", Docking = Docking.Top });
+            int cells = cellValues.Max(c => c.Length);
+            graph.Caption = title;
+
+            XAxis xAxis = new XAxis();
+            xAxis.Mode = AxisMode.Fixed;
+            xAxis.Range = new Range(0.5, cells + 0.5);
+            xAxis.Caption = BATApp.Resources.StringResources.Cell;
+            graph.XAxes.Add(xAxis);
+
+            YAxis yAxis = new YAxis();
+            yAxis.Mode = AxisMode.Fixed;
+            double margin = Math.Max(0.1, 0.05 * (axisMax - axisMin));
+            yAxis.Range = new Range(axisMin - margin, axisMax + margin);
+            yAxis.Caption = title;
+            graph.YAxes.Add(yAxis);
 
             Color[] colors = new Color[] { Color.RoyalBlue, Color.Orange };
             for (int r = 0; r < cellValues.Count; r++)
             {
-                Series series = new Series() { Name = _legend[r], ChartType = SeriesChartType.Column, Color = colors[r] };
-                for (int cell = 0; cell < cellValues[r].Length; cell++)
-                    series.Points.AddXY(cell + 1, cellValues[r][cell]);
-                chart.Series.Add(series);
+                ScatterPlot plot = new ScatterPlot(xAxis, yAxis);
+                plot.LineColor = colors[r];
+                plot.PointStyle = PointStyle.SolidSquare;
+                graph.Plots.Add(plot);
+                plot.PlotXY(Enumerable.Range(1, cellValues[r].Length).Select(c => (double)c).ToArray(), cellValues[r]);
             }
 
-            int cells = cellValues.Max(c => c.Length);
+            // MAX and MIN (IBAR: fail and warning) limits
             double[] limits = new double[] { maxLimit, minLimit };
             Color[] limitColors = new Color[] { Color.Red, Color.DarkOrange };
             for (int l = 0; l < limits.Length; l++)
             {
-                Series limit = new Series() { Name = _legend[2 + l], ChartType = SeriesChartType.Line, Color = limitColors[l], BorderWidth = 2 };
-                limit.Points.AddXY(0.5, limits[l]);
-                limit.Points.AddXY(cells + 0.5, limits[l]);
-                chart.Series.Add(limit);
+                ScatterPlot limit = new ScatterPlot(xAxis, yAxis);
+                limit.LineColor = limitColors[l];
+                limit.LineStyle = LineStyle.Dash;
+                graph.Plots.Add(limit);
+                limit.PlotXY(new double[] { 0.5, cells + 0.5 }, new double[] { limits[l], limits[l] });
             }
         }
 
-        private void chartCells_MouseClick(object sender, MouseEventArgs e)
+        // One column per result in the cells' table; a double click on a value opens that cell.
+        private void AddCellColumns(CellResultType type, List<double[]> cellValues, string unit)
         {
-            Chart chart = (Chart)sender;
-            HitTestResult hit = chart.HitTest(e.X, e.Y);
-            if (hit.ChartElementType != ChartElementType.DataPoint || chart.Series.IndexOf(hit.Series) > 1)
+            int cells = cellValues.Max(c => c.Length);
+            if (dgvCells.ColumnCount == 0)
+            {
+                dgvCells.Columns.Add("cell", BATApp.Resources.StringResources.Cell);
+                for (int cell = 1; cell <= cells; cell++)
+                    dgvCells.Rows.Add((object)cell);
+            }
+
+            for (int r = 0; r < cellValues.Count; r++)
+            {
+                int column = dgvCells.Columns.Add(type.ToString() + r, _legend[r] + " " + unit);
+                dgvCells.Columns[column].Tag = type;
+                for (int cell = 0; cell < cellValues[r].Length && cell < dgvCells.Rows.Count; cell++)
+                    dgvCells.Rows[cell].Cells[column].Value = cellValues[r][cell];
+            }
+        }
+
+        private void dgvCells_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex < 0)
                 return;
 
-            int cellNumber = (int)hit.Series.Points[hit.PointIndex].XValue;
-            CellResultType type = chart == chartCells ? CellResultType.Voltage : _cellsTType;
+            object type = e.ColumnIndex > 0 ? dgvCells.Columns[e.ColumnIndex].Tag : dgvCells.Columns[1].Tag;
+            int cellNumber = e.RowIndex + 1;
 
-            CellResultViewer cellViewer = new CellResultViewer(_results, cellNumber, type);
+            CellResultViewer cellViewer = new CellResultViewer(_results, cellNumber, (CellResultType)type);
             cellViewer.MdiParent = MdiParent;
             cellViewer.Show();
         }
@@ -305,10 +336,8 @@ namespace ZALRINIA.Aplikacija.Comparison
 
         private void tsbAppearanceSettings_Click(object sender, EventArgs e)
         {
-            AppearanceSettings settings = new AppearanceSettings(cursor1, cursor2, cursorData, sgCapacity, _presenter.GetResultNames(),
-                chartCells.Visible ? chartCells : null);
-            if (chartCellsT.Visible)
-                settings.SetChartTemp(chartCellsT);
+            // the cells are drawn on scatter graphs, not charts: their colours are not among these settings
+            AppearanceSettings settings = new AppearanceSettings(cursor1, cursor2, cursorData, sgCapacity, _presenter.GetResultNames(), null);
             settings.ShowDialog(this);
             sgCapacity?.Invalidate();
         }
@@ -333,8 +362,9 @@ namespace ZALRINIA.Aplikacija.Comparison
             gbResult2 = new GroupBox();
             dgvResult1 = new DataGridView();
             dgvResult2 = new DataGridView();
-            chartCells = new Chart();
-            chartCellsT = new Chart();
+            dgvCells = new DataGridView();
+            sgCells = new ScatterGraph();
+            sgCellsT = new ScatterGraph();
             SuspendLayout();
             //
             // toolStrip
@@ -380,14 +410,23 @@ namespace ZALRINIA.Aplikacija.Comparison
             // tabCells: cell voltages above, cell temperatures (IBAR: resistances or conductances) below
             //
             tabCells.Text = Resource.tabCells;
-            chartCells.Dock = DockStyle.Top;
-            chartCells.Height = 300;
-            chartCells.MouseClick += new MouseEventHandler(chartCells_MouseClick);
-            chartCellsT.Dock = DockStyle.Fill;
-            chartCellsT.MouseClick += new MouseEventHandler(chartCells_MouseClick);
-            tabCells.Controls.Add(chartCellsT);
-            tabCells.Controls.Add(chartCells);
-            tabCells.Resize += delegate { chartCells.Height = chartCellsT.Visible ? tabCells.ClientSize.Height / 2 : tabCells.ClientSize.Height; };
+            dgvCells.Dock = DockStyle.Left;
+            dgvCells.Width = 360;
+            dgvCells.AllowUserToAddRows = false;
+            dgvCells.ReadOnly = true;
+            dgvCells.RowHeadersVisible = false;
+            dgvCells.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
+            dgvCells.BackgroundColor = SystemColors.Window;
+            dgvCells.CellDoubleClick += new DataGridViewCellEventHandler(dgvCells_CellDoubleClick);
+            sgCells.Dock = DockStyle.Top;
+            sgCells.Height = 300;
+            sgCells.PlotAreaColor = Color.Black;
+            sgCellsT.Dock = DockStyle.Fill;
+            sgCellsT.PlotAreaColor = Color.Black;
+            tabCells.Controls.Add(sgCellsT);
+            tabCells.Controls.Add(sgCells);
+            tabCells.Controls.Add(dgvCells);
+            tabCells.Resize += delegate { sgCells.Height = sgCells.Visible && sgCellsT.Visible ? tabCells.ClientSize.Height / 2 : tabCells.ClientSize.Height; };
             //
             // tabControl
             //
