@@ -8,8 +8,6 @@ using System.Globalization;
 using System.Data;
 using ZALRINIA.DAL;
 using CommonLayer.Database.ResultExport;
-using ZALRINIA.DVCommunication;
-using CommonLayer.Options;
 
 
 namespace ZALRINIA.BLL.Uredjaji
@@ -112,11 +110,11 @@ namespace ZALRINIA.BLL.Uredjaji
             string odgovor = "";
             if (!BluetoothFlag)
             {
-                odgovor = ZALRINIA.DVCommunication.Comm.primiBVR();
+                odgovor = Comm.primiBVR();
             }
             else
             {
-                odgovor = ZALRINIA.DVCommunication.BluetoothCommunication.primiBVR();
+                odgovor = BluetoothCommunication.primiBVR();
             }
             return odgovor;
         }
@@ -523,7 +521,7 @@ namespace ZALRINIA.BLL.Uredjaji
             return received;
         }
 
-        public void SetCustomLimits(List<CustomLimitsSettings> listCustomLimits)
+        public virtual void SetCustomLimits(List<CustomLimitsSettings> listCustomLimits)
         {
             string sMessage = "";
             string read_response = "";
@@ -711,11 +709,11 @@ namespace ZALRINIA.BLL.Uredjaji
             byte[] received = null;
             if (!BluetoothFlag)
             {
-                received = ZALRINIA.DVCommunication.Comm.primiBB();
+                received = Comm.primiBB();
             }
             else
             {
-                received = ZALRINIA.DVCommunication.BluetoothCommunication.primiBB();
+                received = BluetoothCommunication.primiBB();
             }
             return received;
         }
