@@ -185,6 +185,11 @@ namespace DVBWin.Tests.Comparison
             Assert.Equal(new[] { 0.55, 0.65 }, cell.GetShadowValuesAvgResistance());
             Assert.Equal(new[] { 0.0, 40.0 }, cell.GetShadowValuesRefDeviation().Select(d => Math.Round(d, 6)));
             Assert.Equal(0.5, cell.ResistanceRefValue);
+
+            using (var viewer = new ComparisonViewer(results))
+                Assert.Contains("ibar 2", viewer.Text);
+            using (var cellViewer = new CellResultViewer(results, 1, CellResultType.Resistance))
+                Assert.Contains("1", cellViewer.Text);
         }
     }
 }
