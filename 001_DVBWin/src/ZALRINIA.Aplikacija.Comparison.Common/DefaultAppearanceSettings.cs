@@ -14,6 +14,8 @@ namespace ZALRINIA.Aplikacija.Comparison.Common
     {
         public static bool _showGrid = true;
 
+        // the graph whose appearance was kept
+        private static ScatterGraph _graph;
         private static Color _cursor1Color;
         private static float _cursor1Width;
         private static Color _cursor2Color;
@@ -29,6 +31,7 @@ namespace ZALRINIA.Aplikacija.Comparison.Common
 
         public static void SetCurrentAppearanceAsDefault(XYCursor cursor1, XYCursor cursor2, ScatterGraph graph, Chart chart, Chart chartT)
         {
+            _graph = graph;
             _cursor1Color = cursor1.Color;
             _cursor1Width = cursor1.LineWidth;
             _cursor2Color = cursor2.Color;
@@ -44,7 +47,7 @@ namespace ZALRINIA.Aplikacija.Comparison.Common
 
         public static void SetDefaultAppearance(XYCursor cursor1, XYCursor cursor2, ScatterGraph graph, Chart chart, Chart chartT)
         {
-            if (graph != null)
+            if (graph != null && graph == _graph)
             {
                 cursor1.Color = _cursor1Color;
                 cursor1.LineWidth = _cursor1Width;

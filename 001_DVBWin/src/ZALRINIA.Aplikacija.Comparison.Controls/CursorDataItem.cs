@@ -52,12 +52,6 @@ namespace ZALRINIA.Aplikacija.Comparison.Controls
                 row.Cells[i + 1].Value = Math.Round(values[i], 3);
         }
 
-        public string GetCursorValue(int cursor, int column)
-        {
-            object value = dgvCursorData.Rows[cursor].Cells[column].Value;
-            return value == null ? string.Empty : value.ToString();
-        }
-
         public void UpdateCursorLegend(Color cursor1, Color cursor2)
         {
             Color[] colors = new Color[] { cursor1, cursor2 };
