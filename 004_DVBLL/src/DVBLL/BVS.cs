@@ -105,7 +105,7 @@ namespace ZALRINIA.BLL.Uredjaji
             }
         }
 
-        public string ProcitajOdgovor()
+        public virtual string ProcitajOdgovor()
         {
             string odgovor = "";
             if (!BluetoothFlag)

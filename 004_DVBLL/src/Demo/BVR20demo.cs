@@ -330,6 +330,29 @@ namespace ZALRINIA.BLL.Uredjaji.Demo
             return BVR20DemoResults.getDMAResults(fileNumber, _CellNumbers);
         }
 
+        public override void ClearBuffer()
+        {
+            Thread.Sleep(100);
+        }
+
+        public override string getVoltageTests()
+        {
+            Thread.Sleep(300);
+            return "M00010001 25-12-2015;14:13 OK END";
+        }
+
+        public override bool Reconnect()
+        {
+            Thread.Sleep(300);
+            return true;
+        }
+
+        public override bool GetTestStatus()
+        {
+            Thread.Sleep(200);
+            return scanStarted;
+        }
+
       public string fixDouble(double number)
         {
             return number.ToString().Replace(',', '.');

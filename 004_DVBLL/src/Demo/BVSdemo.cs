@@ -400,5 +400,17 @@ namespace ZALRINIA.BLL.Uredjaji.Demo
             return "OK";
         }
 
+        public override string ProcitajOdgovor()
+        {
+            Thread.Sleep(100);
+            return "OK";
+        }
+
+        public override bool Reconnect()
+        {
+            Thread.Sleep(300);
+            return true;
+        }
+
     }
 }

@@ -414,7 +414,7 @@ namespace ZALRINIA.BLL.Uredjaji
         /// <summary>
         /// Clears the buffer
         /// </summary>
-        public void ClearBuffer()
+        public virtual void ClearBuffer()
         {
             if (!BluetoothFlag)
             {
@@ -473,7 +473,7 @@ namespace ZALRINIA.BLL.Uredjaji
         /// Dobija status testa ukoliko se proslo vreme od prethone komande
         /// </summary>
         /// <returns></returns>
-        public bool GetTestStatus()
+        public virtual bool GetTestStatus()
         {
             bool status = false;
             String odgovor = "";
@@ -627,7 +627,7 @@ namespace ZALRINIA.BLL.Uredjaji
         /// Reads all the memory results from the BVR
         /// </summary>
         /// <returns></returns>
-        public String getVoltageTests()
+        public virtual String getVoltageTests()
         {
             PosaljiKomandu(Commands.GetTestsVoltage);
             string response = WaitForResponse("END", 10);
@@ -917,7 +917,7 @@ namespace ZALRINIA.BLL.Uredjaji
 
         }
 
-        public void GetFilesName()
+        public virtual void GetFilesName()
         {
             this.PosaljiKomandu(Commands.GetAllResults);
             return;

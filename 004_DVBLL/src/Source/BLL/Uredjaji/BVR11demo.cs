@@ -316,6 +316,23 @@ namespace ZALRINIA.BLL.Uredjaji
             Thread.Sleep(1000);
             return BVR20DemoResults.getDMAResults(fileNumber, _CellNumbers);
         }
+
+        public override void ClearBuffer()
+        {
+            Thread.Sleep(100);
+        }
+
+        public override string getVoltageTests()
+        {
+            Thread.Sleep(300);
+            return "M00010001 25-12-2015;14:13 OK END";
+        }
+
+        public override void GetFilesName()
+        {
+            readType = ReadType.memoryResults;
+            Thread.Sleep(300);
+        }
         public string fixDouble(double number)
         {
             return number.ToString().Replace(',', '.');

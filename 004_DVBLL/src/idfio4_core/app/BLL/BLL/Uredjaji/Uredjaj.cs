@@ -268,7 +268,7 @@ namespace ZALRINIA.BLL.Uredjaji
             return lista.Union(lista_b).ToList();
         }
 
-       public bool Reconnect()
+       public virtual bool Reconnect()
        {
            if (comm != null)
            {
