@@ -121,6 +121,7 @@ namespace DVBWin.Tests.BLL
             var kept = DataSetExport.SplitByDelimeter(250, 251, bvr.readBufferByte()).ToList();
             Assert.StartsWith("M0001", Encoding.ASCII.GetString(kept[0]));
 
+            bvr.ClearBuffer();
             var scan = Assert.Single(BVRImport.toResultBVR_old(new List<string[]> { new[] { bvr.getTestVoltage("1"), "" } }, new TestSettings { Cell_number = 4 }));
             Assert.Equal(1.8, scan.Limit_min);
             Assert.Equal(2.3, scan.Limit_max);
@@ -135,6 +136,42 @@ namespace DVBWin.Tests.BLL
             var dma = bvr.GetDMAData("001002");
             Assert.Equal(4, dma.CellResults.Count);
             Assert.Equal("0002", dma.TestNo);
+        }
+
+        // The BVR11 demo standing for a BVR22: its kept scans asked by file name, or (older firmware) as the text list
+        // that the scan panel splits at "OK " into scan number and date;time.
+        [Fact]
+        public void Bvr11DemoListsItsScansForTheBvr22Download()
+        {
+            Func<string, BVR> bvr22 = firmware => (BVR)Activator.CreateInstance(typeof(BVR).Assembly.GetType("ZALRINIA.BLL.Uredjaji.BVR11demo"),
+                new DeviceInfo("BVR22", firmware, "DEMOver", "", "", ""));
+
+            var bvr = bvr22("1.12");
+            bvr.GetFilesName();
+            var kept = DataSetExport.SplitByDelimeter(250, 251, bvr.readBufferByte()).ToList();
+            Assert.StartsWith("M0003", Encoding.ASCII.GetString(kept[0]));
+
+            var old = bvr22("1.05");
+            Assert.False(old.New_Byte_Results);
+            string[] listed = old.getVoltageTests().Replace("OK ", ">").Replace("END", "").Split('>')[0].Split(' ');
+            Assert.Equal("00010001", listed[0].Substring(1));
+            Assert.Equal(new DateTime(2015, 12, 25, 14, 13, 0), DateTime.ParseExact(listed[1], "dd-MM-yyyy;HH:mm", CultureInfo.InvariantCulture));
+        }
+
+        // After a communication error the viewer reconnects the instrument and asks a BVR whether a test is running.
+        [Fact]
+        public void DemoInstrumentsReconnectAndReportTheirTest()
+        {
+            var bvs = Demo<BVSdemo>();
+            Assert.True(bvs.resetSlaveAddresses());
+            Assert.Contains("K", bvs.ProcitajOdgovor());
+            Assert.True(bvs.Reconnect());
+
+            var bvr = new BVR20demo(new DeviceInfo("BVR20", "1.07", "DEMOver", "", "", ""));
+            Assert.True(bvr.Reconnect());
+            Assert.False(bvr.GetTestStatus());
+            Assert.True(bvr.StartNewScan(2.0, 4, 1.8, 2.3, 7.0).Item2);
+            Assert.True(bvr.GetTestStatus());
         }
 
         [Fact]
