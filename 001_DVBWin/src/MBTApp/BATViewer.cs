@@ -318,7 +318,7 @@ namespace ZALRINIA.Aplikacija.BATApp
                             
                             test_startan_bvs = uredjajBVS.startTest();
                             tmpBVS_odgovor.Clear();
-                            StartUITask(gbBVS._Log_MonitoringCommand, BVR.logType.Started, testSettings.Sample_rate);
+                            StartUITask(gbBVS._Log_MonitoringCommand, ResultExport.BVR.logType.Started, testSettings.Sample_rate);
                             vrijeme_starta = DateTime.Now;
                             maxLimit_BVSZeros = 15;
                             remaining_time = new TimeSpan(0, 0, testSettings.Sample_rate);

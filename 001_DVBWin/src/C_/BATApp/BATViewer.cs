@@ -9,25 +9,16 @@ using System.Threading;
 using System.Timers;
 using System.Windows.Forms;
 using ZALRINIA.Aplikacija.BATApp.Controls;
-using ZALRINIA.Aplikacija.BATApp.PDFExport;
 using ZALRINIA.Aplikacija.BATApp.ResultExport;
 using ZALRINIA.Aplikacija.BATApp.ResultExport.BVR;
 using ZALRINIA.Aplikacija.BATApp.TestPlan;
 using ZALRINIA.BLL.Uredjaji;
 using ZALRINIA.Komunikacija;
-using ZALRINIA.Metodi;
-using ZALRINIA.Metodi.Exceptions;
-using ZALRINIA.Metodi.Logging;
 using CommonLayer;
 using CommonLayer.BVR;
-using CommonLayer.BVS;
-using CommonLayer.Tip_Uredjaja;
-using CommonLayer.Uredjaji;
-using Database;
 using Stimulsoft.Report;
 using System.Text.RegularExpressions;
 using System.Globalization;
-using ZALRINIA.Aplikacija.BATApp.Properties;
 using System.Windows.Forms.DataVisualization.Charting;
 using ClosedXML.Excel;
 
@@ -604,7 +595,7 @@ namespace ZALRINIA.Aplikacija.BATApp
                 StartUITask(gbBVR._form_BVRConnectedNewScan, this, uredjajBVR.HasAmbientalTemperature);
             }
 
-            if (gbBVR.CurrentTestMode == CommonLayer.BVR.TestModeBVR.mode_2)
+            if (gbBVR.CurrentTestMode == global::CommonLayer.BVR.TestModeBVR.mode_2)
             {
                 _setTimerState(TimerType.bvr_test, TimerState.start);
                 return;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using ZALRINIA.Aplikacija.BATApp.BackgroundWork;
 using ZALRINIA.Aplikacija.BATApp.Controls;
 using ZALRINIA.Aplikacija.BATApp.ResultExport;
 using ZALRINIA.BLL;

@@ -10,11 +10,8 @@ using System.Windows.Forms;
 using ZALRINIA.Aplikacija.BATApp.Controls;
 using ZALRINIA.BLL.Uredjaji;
 using ZALRINIA.Aplikacija.BATApp.ResultExport;
-using CommonLayer.Events;
 using CommonLayer;
-using CommonLayer.AuxilliaryComm;
 using ZALRINIA.Aplikacija.BATApp.ResultExport.BLU;
-using ZALRINIA.Aplikacija.BATApp.ResultExport.BVS;
 using System.Timers;
 using DevComponents.DotNetBar;
 
@@ -200,7 +197,7 @@ namespace ZALRINIA.Aplikacija.BATApp {
 
 			trajanjetesta = Convert.ToInt32(testSettings.Time_min);
 
-			if (bvr != null && testSettings.TestModeBVR == CommonLayer.BVR.TestModeBVR.CCPlusScan || blu != null) { 
+			if (bvr != null && testSettings.TestModeBVR == global::CommonLayer.BVR.TestModeBVR.CCPlusScan || blu != null) { 
 				switchButton1.SetValue(true, eEventSource.Code);
 			}
 
@@ -329,7 +326,7 @@ namespace ZALRINIA.Aplikacija.BATApp {
 		}
 
 		//Konstruktor za otvaranje nove datoteke
-		public BATViewer(FileStream _fileStream, String path) {
+		public BATViewer(Stream _fileStream, String path) {
 			#region Open new file
 			InitializeComponent();
 

@@ -157,7 +157,7 @@ namespace ZALRINIA.Aplikacija.BATApp.Controls
             tbMaxD.Text = string.Format(format, max_val);
         }
 
-        private void refreshCellValues(ResultTypeEnum type, List<BVR.CellBVR> cells_bvr)
+        private void refreshCellValues(ResultTypeEnum type, List<ResultExport.BVR.CellBVR> cells_bvr)
         {
             try
             {

@@ -10,7 +10,6 @@ using System.Windows.Forms.DataVisualization.Charting;
 using ZALRINIA.Aplikacija.BATApp.Resources;
 using ZALRINIA.Aplikacija.BATApp.ResultExport;
 using ZALRINIA.Aplikacija.BATApp.ResultExport.BVR;
-using ZALRINIA.Aplikacija.BATApp.ResultExport.BVS;
 using ZALRINIA.Aplikacija.BATApp.UtilityClasses;
 using System.Globalization;
 using System.Threading.Tasks;

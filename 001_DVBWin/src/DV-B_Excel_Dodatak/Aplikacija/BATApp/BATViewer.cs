@@ -1,24 +1,15 @@
 namespace ZALRINIA.Aplikacija.BATApp
 {
-    using ApplicationLayer.Exceptions;
     using ClosedXML.Excel;
     using CommonLayer;
     using CommonLayer.BVR;
-    using CommonLayer.Database.Baza;
     using DevComponents.DotNetBar;
-    using ZALRINIA.Aplikacija.BATApp.DischargeValuesControl;
-    using ZALRINIA.Aplikacija.BATApp.FormManagers.BMS;
-    using ZALRINIA.Aplikacija.BATApp.FormManagers.BVS;
-    using ZALRINIA.Aplikacija.BATApp.FormManagers.DischargeFileStream;
-    using ZALRINIA.Aplikacija.BATApp.Graph;
     using ZALRINIA.Aplikacija.BATApp.ResultExport;
     using ZALRINIA.Aplikacija.BATApp.ResultExport.BVR;
-    using ZALRINIA.Aplikacija.BATApp.ResultExport.FileStreamer;
     using ZALRINIA.Aplikacija.BATApp.ResultExport.TableClasses;
     using ZALRINIA.Aplikacija.BATApp.ResultImport;
     using ZALRINIA.Aplikacija.BATApp.Resources;
     using ZALRINIA.Aplikacija.BATApp.TestPlan;
-    using ZALRINIA.Aplikacija.Export;
     using ZALRINIA.BLL.Uredjaji;
     using NationalInstruments.UI.WindowsForms;
     using System;
@@ -28,8 +19,6 @@ namespace ZALRINIA.Aplikacija.BATApp
     using System.Threading;
     using System.Threading.Tasks;
     using System.Windows.Forms;
-    using Localization;
-    using Encryption;
     
     public partial class BATViewer : Form
     {

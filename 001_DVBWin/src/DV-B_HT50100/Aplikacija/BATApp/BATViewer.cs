@@ -11,7 +11,7 @@ namespace ZALRINIA.Aplikacija.BATApp
 {
 	public partial class BATViewer : Form
 	{
-		private async void LoadBluConfigFile(string configPath, bool import)
+		internal async void LoadBluConfigFile(string configPath, bool import)
 		{
 			IniConfigSource configSource = new IniConfigSource(configPath);
 			results.BLU_ResetBluSamples();
@@ -33,7 +33,7 @@ namespace ZALRINIA.Aplikacija.BATApp
 			}
 			UpdateGUIFromOpenFilestreamConstructor();
 			Task<Results> samplesTask = Task<Results>.Factory.StartNew(() => ImportBLU.getSamplesFromConfigFile(configSource, results));
-			ProgressBarVisible(enable: true, TestPlan.DataSetExport.getLocalizableString("LoadingBLUData"));
+			ProgressBarVisible(true, TestPlan.DataSetExport.getLocalizableString("LoadingBLUData"));
 			results = await samplesTask;
 			testSettings.ProfileValues = ImportBLU.getProfileValuesFromConfigFile(configSource);
 			if (testSettings.ProfileValues.Count > 0)
@@ -41,8 +41,8 @@ namespace ZALRINIA.Aplikacija.BATApp
 				testSettings.Test_value = Convert.ToDouble(testSettings.ProfileValues[0][2].Replace(',', '.'), CultureInfo.InvariantCulture);
 			}
 			exportBLUResult();
-			toolStripControl1.setEnabled(enalbe: true);
-			StartUITask(_enable_BLUControlButtons, enable: false, new List<string>
+			toolStripControl1.setEnabled(true);
+			StartUITask(_enable_BLUControlButtons, false, new List<string>
 			{
 				""
 			});
@@ -50,7 +50,7 @@ namespace ZALRINIA.Aplikacija.BATApp
 			SetStatusBarData();
 			switchButton1.Visible = true;
 			switchButton1.Value = true;
-			ProgressBarVisible(enable: false, TestPlan.DataSetExport.getLocalizableString("GeneratingReport"));
+			ProgressBarVisible(false, TestPlan.DataSetExport.getLocalizableString("GeneratingReport"));
 		}
 	}
 }

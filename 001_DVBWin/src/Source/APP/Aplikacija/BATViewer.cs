@@ -1,13 +1,10 @@
 using ClosedXML.Excel;
 using DevComponents.DotNetBar;
 using ZALRINIA.Aplikacija.BATApp.Args;
-using ZALRINIA.Aplikacija.BATApp.Communications;
 using ZALRINIA.Aplikacija.BATApp.Controls;
 using ZALRINIA.Aplikacija.BATApp.Resources;
 using ZALRINIA.Aplikacija.BATApp.ResultExport;
-using ZALRINIA.Aplikacija.BATApp.ResultExport.BIT;
 using ZALRINIA.Aplikacija.BATApp.ResultExport.BVR;
-using ZALRINIA.Aplikacija.BATApp.ResultExport.Export;
 using ZALRINIA.Aplikacija.BATApp.ResultImport;
 using ZALRINIA.Aplikacija.BATApp.TestEditor;
 using ZALRINIA.Aplikacija.BATApp.TestPlan;

@@ -13,7 +13,6 @@ using ZALRINIA.Aplikacija.BATApp.ResultExport;
 using ZALRINIA.BLL.Uredjaji;
 using ZALRINIA.Aplikacija.BATApp.ResultExport.BVR;
 using System.Text;
-using System.Threading.Tasks.Schedulers;
 using ZALRINIA.Aplikacija.BATApp.TestPlan;
 using DevComponents.DotNetBar.Controls;
 using CommonLayer;

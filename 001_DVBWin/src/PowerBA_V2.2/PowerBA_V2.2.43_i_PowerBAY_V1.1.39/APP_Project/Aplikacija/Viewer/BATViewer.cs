@@ -23,7 +23,6 @@ using ZALRINIA.Aplikacija.BATApp.TestPlan;
 using ZALRINIA.Aplikacija.BATApp;
 using ZALRINIA.Aplikacija.BATApp.Args;
 
-using Microsoft.Threading.Tasks;
 
 using Task = System.Threading.Tasks.Task;
 using TaskScheduler = System.Threading.Tasks.TaskScheduler;
