@@ -78,16 +78,16 @@ namespace ZALRINIA.Aplikacija.BATApp
         }
 
         /// <summary>
-        /// Seconds in one unit of the test's time ("h", "min", else seconds).
+        /// Seconds in one unit of the test's time axis: TestSettings.Test_unit 0 seconds, 1 minutes, 2 hours.
         /// </summary>
-        internal static int timeDivider(string unit)
+        internal static int timeDivider(int unit)
         {
-            switch ((unit ?? "").Trim().ToLower())
+            switch (unit)
             {
-                case "h":
-                    return 3600;
-                case "min":
+                case 1:
                     return 60;
+                case 2:
+                    return 3600;
                 default:
                     return 1;
             }

@@ -521,18 +521,18 @@ namespace ZALRINIA.Aplikacija.BATApp
             if (uredjajBVR != null && uredjajBVR.Tip.BaudrateOpen == 115200)
             {
 
-                _baudrateType = BaudrateType.bits_115200;
+                _baudrateType = BaudrateType.bvr115200;
 
             }
             if (uredjajBVS != null)
             {
                 if (uredjajBVS.Tip.BaudrateOpen == 57600)
                 {
-                    _baudrateType = BaudrateType.bits_57600;
+                    _baudrateType = BaudrateType.b57600;
                 }
                 else
                 {
-                    _baudrateType = BaudrateType.bits_9600;
+                    _baudrateType = BaudrateType.all;
                 }
             }
 

@@ -368,7 +368,7 @@ namespace ZALRINIA.Aplikacija.BATApp
         }
         private List<Uredjaj> DetectBLUDevice()
         {
-            return Uredjaj.NadjiKonektovanUredjajBLUNastavak(uredjajBLU.Comm, false, BaudrateType.Baudrate_115200);
+            return Uredjaj.NadjiKonektovanUredjajBLUNastavak(uredjajBLU.Comm, false, BaudrateType.bvr115200);
         }
 
 

@@ -2,7 +2,7 @@ namespace ZALRINIA.Aplikacija.BATApp
 {
     using ClosedXML.Excel;
     using CommonLayer;
-    using CommonLayer.BVR;
+    using global::CommonLayer.BVR;
     using DevComponents.DotNetBar;
     using ZALRINIA.Aplikacija.BATApp.ResultExport;
     using ZALRINIA.Aplikacija.BATApp.ResultExport.BVR;

@@ -21,6 +21,7 @@ namespace ZALRINIA.BLL.Uredjaji
         IBAR,
         IBARdemo,
         UNKNOWN,
+        BVR12,
     }
 
     public enum BaudrateType
