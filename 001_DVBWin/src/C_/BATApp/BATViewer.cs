@@ -595,7 +595,7 @@ namespace ZALRINIA.Aplikacija.BATApp
                 StartUITask(gbBVR._form_BVRConnectedNewScan, this, uredjajBVR.HasAmbientalTemperature);
             }
 
-            if (gbBVR.CurrentTestMode == global::CommonLayer.BVR.TestModeBVR.mode_2)
+            if (gbBVR.CurrentTestMode == global::CommonLayer.BVR.TestModeBVR.Cell)
             {
                 _setTimerState(TimerType.bvr_test, TimerState.start);
                 return;

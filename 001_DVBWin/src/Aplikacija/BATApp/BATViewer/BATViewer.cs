@@ -197,7 +197,7 @@ namespace ZALRINIA.Aplikacija.BATApp {
 
 			trajanjetesta = Convert.ToInt32(testSettings.Time_min);
 
-			if (bvr != null && testSettings.TestModeBVR == global::CommonLayer.BVR.TestModeBVR.CCPlusScan || blu != null) { 
+			if (bvr != null && testSettings.TestModeBVR == global::CommonLayer.BVR.TestModeBVR.UI || blu != null) { 
 				switchButton1.SetValue(true, eEventSource.Code);
 			}
 

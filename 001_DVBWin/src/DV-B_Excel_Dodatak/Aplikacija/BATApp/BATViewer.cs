@@ -142,7 +142,7 @@ namespace ZALRINIA.Aplikacija.BATApp
 
             SetCorrectViewOfCPValues();
 
-            if (_model.testSettings.TestModeBVR == TestModeBVR.BatteryCharging && _model.testSettings.sample_rate_seconds <= 1)
+            if (_model.testSettings.TestModeBVR == TestModeBVR.UI && _model.testSettings.sample_rate_seconds <= 1)
             {
                 RemoveMultipleIdenticalSamples();
 

@@ -266,6 +266,7 @@ namespace ZALRINIA.Aplikacija.BATApp.ResultExport
         public int Test_unit { get; set; }
         public double BluTotalCapacity { get; set; }
         public bool Allow_periodic_save { get; set; }
+        public string BLU_serial_number { get; set; }
 
         [DisplayName("Cell voltage monitoring mode")]
         public string Cell_device { get { return cell_device; } set { cell_device = value; } }
