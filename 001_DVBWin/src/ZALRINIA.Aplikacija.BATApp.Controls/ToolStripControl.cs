@@ -185,7 +185,7 @@ namespace ZALRINIA.Aplikacija.BATApp.Controls
         /// and charge samples under the names a BLU file is read back by), then one sheet a measured cell value with a
         /// column a scan, the IBAR tests and the UI mode samples.
         /// </summary>
-        internal void ExportExcel(string path)
+        public void ExportExcel(string path)
         {
             Results results = mainForm.results;
             TestSettings settings = mainForm.testSettings;
@@ -246,7 +246,7 @@ namespace ZALRINIA.Aplikacija.BATApp.Controls
             IXLWorksheet ws = wb.Worksheets.Add(name.Length > 31 ? name.Substring(0, 31) : name);
 
             for (int c = 0; c < dt.Columns.Count; c++)
-                ws.Cell(1, c + 1).Value = dt.Columns[c].ColumnName;
+                ws.Cell(1, c + 1).SetValue(dt.Columns[c].ColumnName);
 
             for (int r = 0; r < dt.Rows.Count; r++)
                 for (int c = 0; c < dt.Columns.Count; c++)
@@ -275,7 +275,7 @@ namespace ZALRINIA.Aplikacija.BATApp.Controls
         /// <summary>
         /// Imports a BLU file into the result: an Excel workbook through ImportBLUFile, a BLU configuration (INI) file through LoadBluConfigFile.
         /// </summary>
-        internal void ImportBLU(string path)
+        public void ImportBLU(string path)
         {
             if (Path.GetExtension(path).ToLower() == ".xlsx")
                 mainForm.ImportBLUFile(path, true);
@@ -294,7 +294,7 @@ namespace ZALRINIA.Aplikacija.BATApp.Controls
         /// <summary>
         /// Reads a BVS log and returns the window in which the user chooses which of its scans to import.
         /// </summary>
-        internal ImportBVSLogSelect ImportBVSLogFile(string path)
+        public ImportBVSLogSelect ImportBVSLogFile(string path)
         {
             List<List<byte>> lines = ImportBVSLog.JoinIncomplete(File.ReadAllBytes(path).ToList());
             mainForm.fileChanged = true;
@@ -311,7 +311,7 @@ namespace ZALRINIA.Aplikacija.BATApp.Controls
         /// <summary>
         /// Adds the cell scans of another result after the scans of this one.
         /// </summary>
-        internal void ImportCellResults(string path)
+        public void ImportCellResults(string path)
         {
             foreach (TestBVR test in ImportCellResultsFile.getCellResultsFromFile(path, mainForm.testSettings))
                 mainForm.results.AddTestWithShiftOther(test);
@@ -329,7 +329,7 @@ namespace ZALRINIA.Aplikacija.BATApp.Controls
         /// <summary>
         /// Takes the discharge (BLU) samples and profile of another result into this one.
         /// </summary>
-        internal void ImportDischargeSamples(string path)
+        public void ImportDischargeSamples(string path)
         {
             var imported = ImportCellResultsFile.getDischargeSamplesFromFile(path);
             mainForm.ImportBLUSamples(imported.Item1, imported.Item2);
@@ -345,7 +345,7 @@ namespace ZALRINIA.Aplikacija.BATApp.Controls
             OpenScanViewSettings().ShowDialog(this);
         }
 
-        internal ScanViewSettings OpenScanViewSettings()
+        public ScanViewSettings OpenScanViewSettings()
         {
             List<ResultTypeEnum> types = new[] { ResultTypeEnum.CellVoltage, ResultTypeEnum.IntercellConnectionVoltage,
                 ResultTypeEnum.CellTemperature, ResultTypeEnum.AmbientTemperature, ResultTypeEnum.CellDensity }

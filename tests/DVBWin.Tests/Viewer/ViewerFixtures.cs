@@ -1,0 +1,171 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Globalization;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Threading.Tasks;
+using System.Threading;
+using System.Windows.Forms;
+using ZALRINIA.Aplikacija.BATApp;
+using ZALRINIA.Aplikacija.BATApp.Controls;
+using ZALRINIA.Aplikacija.BATApp.ResultExport;
+using ZALRINIA.Aplikacija.BATApp.ResultExport.BVR;
+
+namespace DVBWin.Tests.Viewer
+{
+    /// <summary>A temp folder for one test, removed afterwards.</summary>
+    public class ViewerTemp : IDisposable
+    {
+        public readonly string Dir = Path.Combine(Path.GetTempPath(), "dvbwin-viewer-" + Guid.NewGuid().ToString("N"));
+
+        public ViewerTemp()
+        {
+            Directory.CreateDirectory(Dir);
+        }
+
+        public string File(string name)
+        {
+            return Path.Combine(Dir, name);
+        }
+
+        public void Dispose()
+        {
+            try
+            {
+                foreach (var f in Directory.GetFiles(Dir)) System.IO.File.SetAttributes(f, FileAttributes.Normal);
+                Directory.Delete(Dir, true);
+            }
+            catch (IOException)
+            {
+            }
+        }
+    }
+
+    internal static class ViewerFixtures
+    {
+        public static readonly DateTime T0 = DateTime.Today.AddHours(10);
+
+        /// <summary>Settings for a string of <paramref name="cells"/> cells: end 1.80 V, warning 1.90 V, max 2.40 V.</summary>
+        public static TestSettings Settings(int cells)
+        {
+            var s = new TestSettings();
+            s.Cell_number = cells;
+            s.Cell_min = 1.80;
+            s.Cell_warn = 1.90;
+            s.Cell_max = 2.40;
+            s.Module_number = cells;
+            s.Warning_limits = true;
+            s._interfaceSettings.Min_voltage = 1.80;
+            s._interfaceSettings.Warn_voltage = 1.90;
+            s._interfaceSettings.Max_voltage = 2.40;
+            s._interfaceSettings.Min_voltageLast = 1.80;
+            s._interfaceSettings.Warn_voltageLast = 1.90;
+            s._interfaceSettings.Max_voltageLast = 2.40;
+            return s;
+        }
+
+        /// <summary>A scan whose cell i+1 reads volts[i].</summary>
+        public static TestBVR Scan(string number, DateTime time, params double[] volts)
+        {
+            var test = new TestBVR(1, 1.80, 2.40, volts.Length);
+            for (int i = 0; i < volts.Length; i++)
+            {
+                test.Cells[i].Cell_voltage = volts[i];
+                test.Cells[i].Time_voltage = time.AddSeconds(i);
+            }
+            test.Scan_number = number;
+            return test;
+        }
+
+        public static List<SampleBLU> Samples(int count)
+        {
+            var list = new List<SampleBLU>();
+            for (int i = 0; i < count; i++)
+            {
+                var s = new SampleBLU(DateTime.Today.AddMinutes(i), 52.0 - 0.5 * i, 20, 0, 1.04 - 0.01 * i, 2.6, i / 3.0);
+                s.Sample_id = i;
+                list.Add(s);
+            }
+            return list;
+        }
+
+        /// <summary>Writes a .dvvb result: BLU samples and two BVR scans of three cells.</summary>
+        public static void SaveResult(string path, List<SampleBLU> samples)
+        {
+            DVVB.SaveResults(
+                new List<TestBVR> { Scan("0001", T0, 2.10, 1.85, 1.75), Scan("0002", T0.AddMinutes(10), 2.05, 1.80, 1.70) },
+                new List<TestIBAR>(), samples, new List<CurrentCharge>(), new List<VoltageCharge>(), new List<byte[]>(),
+                new TestInfo { Battery_name = "Bank A" }, new TestSettings2 { Cell_voltage_monitoring_mode = "BVR" }, Settings(3), path);
+        }
+
+        /// <summary>
+        /// The viewer's state without its window: Mono's DataVisualization cannot build the Chart of the cell tabs
+        /// (Chart.BeginInit and ChartAreas.Add throw NotImplementedException), so BATViewer's constructor cannot run
+        /// there. The viewer's fields are set as its constructor for an opened result sets them, and its toolbar is
+        /// joined to it as setParents joins it.
+        /// </summary>
+        public static BATViewer Offline(TestSettings settings)
+        {
+            if (!(SynchronizationContext.Current is WindowsFormsSynchronizationContext))
+                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            var viewer = (BATViewer)FormatterServices.GetUninitializedObject(typeof(BATViewer));
+            GC.SuppressFinalize(viewer);
+            Set(viewer, "uiSch", TaskScheduler.FromCurrentSynchronizationContext());
+            Set(viewer, "currentCulture", CultureInfo.CurrentUICulture);
+            Set(viewer, "_lockObjAutoSave", new object());
+            Set(viewer, "_bgwResetEventAutoSave", new ManualResetEventSlim(false));
+            var results = new Results();
+            results.ResetClass();
+            Set(viewer, "results", results);
+            Set(viewer, "testSettings", settings);
+            Set(viewer, "test_info", new TestInfo { Battery_name = "Bank A" });
+            Set(viewer, "test_settings", new TestSettings2 { Cell_voltage_monitoring_mode = "BVR" });
+            Set(viewer, "_path", "");
+            var toolStrip = new ToolStripControl();
+            toolStrip.setParent(viewer);
+            Set(viewer, "toolStripControl1", toolStrip);
+            return viewer;
+        }
+
+        public static ToolStripControl Toolbar(BATViewer viewer)
+        {
+            return Field<ToolStripControl>(viewer, "toolStripControl1");
+        }
+
+        public static Results ResultsOf(BATViewer viewer)
+        {
+            return Field<Results>(viewer, "results");
+        }
+
+        public static void Set(object owner, string name, object value)
+        {
+            owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(owner, value);
+        }
+
+        public static object Call(object owner, string name, params object[] args)
+        {
+            var m = owner.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public)
+                .First(x => x.Name == name && x.GetParameters().Length == args.Length);
+            return m.Invoke(owner, args);
+        }
+
+        /// <summary>Runs the message loop (and the UI tasks queued on it) for a while.</summary>
+        public static void Pump(int ms)
+        {
+            var end = DateTime.Now.AddMilliseconds(ms);
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        public static T Field<T>(object owner, string name)
+        {
+            var f = owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            return (T)f.GetValue(owner);
+        }
+    }
+}
