@@ -129,6 +129,22 @@ namespace DVBWin.Tests.Viewer
             return viewer;
         }
 
+        /// <summary>Opens a saved result as the start dialog's OtvoriFajl does, shows it and lets its UI tasks run.</summary>
+        public static BATViewer Open(string path)
+        {
+            if (!(SynchronizationContext.Current is WindowsFormsSynchronizationContext))
+                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            BATViewer viewer;
+            using (Stream fStream = System.IO.File.OpenRead(path))
+            {
+                fStream.Position = 0;
+                viewer = new BATViewer(fStream, path);
+            }
+            viewer.Show();
+            Pump(1500);
+            return viewer;
+        }
+
         public static ToolStripControl Toolbar(BATViewer viewer)
         {
             return Field<ToolStripControl>(viewer, "toolStripControl1");
