@@ -39,7 +39,6 @@ namespace ZALRINIA.Aplikacija.BATApp.Controls
         public ToolStripControl()
         {
             InitializeComponent();
-            setEnabled(false);
         }
 
         /// <summary>
