@@ -29,28 +29,28 @@ namespace DVBWin.Tests.Viewer
             temp.Dispose();
         }
 
-        /// <summary>A viewer holding five BLU samples, a two-step profile and two scans of three cells.</summary>
-        private static BATViewer ViewerWithResult()
+        /// <summary>The viewer opened on a result of five BLU samples, a two-step profile and two scans of three cells.</summary>
+        private BATViewer ViewerWithResult()
         {
             var settings = ViewerFixtures.Settings(3);
             settings.ProfileValues = new List<string[]> { new[] { "0", "600", "20", "20" }, new[] { "600", "1200", "30", "30" } };
-            var viewer = ViewerFixtures.Offline(settings);
-            var results = ViewerFixtures.ResultsOf(viewer);
-            results.Blu_samples.AddRange(ViewerFixtures.Samples(5));
-            results.AddTest(ViewerFixtures.Scan("0001", ViewerFixtures.T0, 2.10, 1.85, 1.75));
-            results.AddTest(ViewerFixtures.Scan("0002", ViewerFixtures.T0.AddMinutes(10), 2.05, 1.80, 1.70));
-            return viewer;
+            string path = temp.File("opened.dvvb");
+            ViewerFixtures.SaveResult(path, ViewerFixtures.Samples(5), settings,
+                ViewerFixtures.Scan("0001", ViewerFixtures.T0, 2.10, 1.85, 1.75), ViewerFixtures.Scan("0002", ViewerFixtures.T0.AddMinutes(10), 2.05, 1.80, 1.70));
+            return ViewerFixtures.Open(path);
         }
 
         [Fact]
         public void Save_writes_the_result_into_its_dvvb_file_and_clears_the_changed_mark()
         {
             var viewer = ViewerWithResult();
-            string path = temp.File("bank.dvvb");
-            ViewerFixtures.Set(viewer, "_path", path);
+            string path = ViewerFixtures.Field<string>(viewer, "_path");
+            File.Delete(path);
             ViewerFixtures.Set(viewer, "fileChanged", true);
 
             ViewerFixtures.Toolbar(viewer).performSave();
+            bool changed = ViewerFixtures.Field<bool>(viewer, "fileChanged");
+            ViewerFixtures.Close(viewer);
 
             ModelDischargeTest model;
             using (var s = File.OpenRead(path))
@@ -60,7 +60,7 @@ namespace DVBWin.Tests.Viewer
             Assert.Equal(1.70, model.cell_results[1].Cells[2].Cell_voltage);
             Assert.Equal("Bank A", model.testInfoParameters.Battery_name);
             Assert.Equal("600", model.testSettings.ProfileValues[1][0]);
-            Assert.False(ViewerFixtures.Field<bool>(viewer, "fileChanged"));
+            Assert.False(changed);
         }
 
         [Fact]
@@ -71,6 +71,7 @@ namespace DVBWin.Tests.Viewer
             TempFile.deleteTempFileIfExists();
 
             ViewerFixtures.Call(viewer, "timerAutoSave_Elapsed", null, null);
+            ViewerFixtures.Close(viewer);
 
             Assert.True(TempFile.checkRecentTempFile());
             using (var s = File.OpenRead(TempFile.TempPathFile))
@@ -84,6 +85,7 @@ namespace DVBWin.Tests.Viewer
             string path = temp.File("bank.xlsx");
 
             ViewerFixtures.Toolbar(viewer).ExportExcel(path);
+            ViewerFixtures.Close(viewer);
 
             using (var wb = new XLWorkbook(path))
             {
@@ -105,7 +107,9 @@ namespace DVBWin.Tests.Viewer
         public void A_BLU_workbook_is_read_back_into_samples_and_profile()
         {
             string path = temp.File("blu.xlsx");
-            ViewerFixtures.Toolbar(ViewerWithResult()).ExportExcel(path);
+            var viewer = ViewerWithResult();
+            ViewerFixtures.Toolbar(viewer).ExportExcel(path);
+            ViewerFixtures.Close(viewer);
             var include = new List<short> { (short)DataSetExport.DataTablesEnum.BLUProfile, (short)DataSetExport.DataTablesEnum.BLU_Samples };
             var steps = new List<int>();
 
@@ -135,7 +139,9 @@ namespace DVBWin.Tests.Viewer
         [Fact]
         public void A_BVS_log_opens_its_scan_choice_and_imports_the_chosen_scans()
         {
-            var viewer = ViewerFixtures.Offline(ViewerFixtures.Settings(2));
+            string opened = temp.File("bvs.dvvb");
+            ViewerFixtures.SaveResult(opened, ViewerFixtures.Samples(2), ViewerFixtures.Settings(2));
+            var viewer = ViewerFixtures.Open(opened);
             string path = temp.File("bvs.log");
             var log = new List<byte>(Encoding.ASCII.GetBytes("01-03-24\r\n"));
             log.AddRange(ScanLine("10:00:00", new byte[] { 5, 2, 5, 0, 0, 1, 0, 21, 50, 0 }, new byte[] { 6, 1, 95, 0, 0, 2, 0, 22, 0, 0 }));
@@ -153,10 +159,12 @@ namespace DVBWin.Tests.Viewer
                 ViewerFixtures.Call(select, "button2_Click", select, EventArgs.Empty);
             }
 
+            ViewerFixtures.Pump(500);
             var tests = ViewerFixtures.ResultsOf(viewer).Tests;
             Assert.Equal(2, tests.Count);
             Assert.Equal(2.20, tests[1].Cells[0].Cell_voltage, 6);
             Assert.True(ViewerFixtures.Field<bool>(viewer, "fileChanged"));
+            ViewerFixtures.Close(viewer);
         }
     }
 }

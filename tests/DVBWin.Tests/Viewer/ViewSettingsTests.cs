@@ -14,14 +14,26 @@ namespace DVBWin.Tests.Viewer
 {
     /// <summary>J16, J18, J20 and the rules the cell views rest on: limits, classification, time axis.</summary>
     [Collection("App static results")]
-    public class ViewSettingsTests
+    public class ViewSettingsTests : IDisposable
     {
+        private readonly ViewerTemp temp = new ViewerTemp();
+
+        public void Dispose()
+        {
+            temp.Dispose();
+        }
+
+        private BATViewer OpenResult(TestSettings settings)
+        {
+            string path = temp.File("opened.dvvb");
+            ViewerFixtures.SaveResult(path, ViewerFixtures.Samples(3), settings, ViewerFixtures.Scan("0001", ViewerFixtures.T0, 2.10, 1.85, 1.75));
+            return ViewerFixtures.Open(path);
+        }
+
         [Fact]
         public void Scan_view_settings_saved_from_the_toolbar_change_the_viewer_limits()
         {
-            var viewer = ViewerFixtures.Offline(ViewerFixtures.Settings(3));
-            ViewerFixtures.ResultsOf(viewer).AddTest(ViewerFixtures.Scan("0001", ViewerFixtures.T0, 2.10, 1.85, 1.75));
-            ViewerFixtures.Set(viewer, "tbMain", new TabControl());
+            var viewer = OpenResult(ViewerFixtures.Settings(3));
 
             using (ScanViewSettings form = ViewerFixtures.Toolbar(viewer).OpenScanViewSettings())
             {
@@ -30,7 +42,8 @@ namespace DVBWin.Tests.Viewer
                 ViewerFixtures.Call(form, "btnSave_Click", form, EventArgs.Empty);
             }
 
-            var limits = ViewerFixtures.Field<TestSettings>(viewer, "testSettings")._interfaceSettings;
+            var limits = ViewerFixtures.SettingsOf(viewer)._interfaceSettings;
+            ViewerFixtures.Close(viewer);
             Assert.Equal(45, limits.Max_temperature);
             Assert.Equal(1.21, limits.Warn_density);
         }
@@ -42,7 +55,8 @@ namespace DVBWin.Tests.Viewer
             settings.Cell_resistanceRef = 0.3;
             settings.Cell_resistanceWarn = 0.4;
             settings.Cell_resistanceFail = 0.5;
-            var viewer = ViewerFixtures.Offline(settings);
+            var viewer = OpenResult(settings);
+            settings = ViewerFixtures.SettingsOf(viewer);
 
             using (var cancelled = new IBARSettings(viewer, ResultTypeEnum.Resistance))
             {
@@ -61,6 +75,7 @@ namespace DVBWin.Tests.Viewer
             Assert.Equal(0.45, settings.Cell_resistanceWarn);
             Assert.Equal(0.6, settings.Cell_resistanceFail);
             Assert.Equal(0.6, settings._interfaceSettings.Fail_resistance);
+            ViewerFixtures.Close(viewer);
         }
 
         [Fact]

@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Globalization;
 using System.Reflection;
-using System.Runtime.Serialization;
-using System.Threading.Tasks;
 using System.Threading;
 using System.Windows.Forms;
 using ZALRINIA.Aplikacija.BATApp;
@@ -94,39 +91,13 @@ namespace DVBWin.Tests.Viewer
         /// <summary>Writes a .dvvb result: BLU samples and two BVR scans of three cells.</summary>
         public static void SaveResult(string path, List<SampleBLU> samples)
         {
-            DVVB.SaveResults(
-                new List<TestBVR> { Scan("0001", T0, 2.10, 1.85, 1.75), Scan("0002", T0.AddMinutes(10), 2.05, 1.80, 1.70) },
-                new List<TestIBAR>(), samples, new List<CurrentCharge>(), new List<VoltageCharge>(), new List<byte[]>(),
-                new TestInfo { Battery_name = "Bank A" }, new TestSettings2 { Cell_voltage_monitoring_mode = "BVR" }, Settings(3), path);
+            SaveResult(path, samples, Settings(3), Scan("0001", T0, 2.10, 1.85, 1.75), Scan("0002", T0.AddMinutes(10), 2.05, 1.80, 1.70));
         }
 
-        /// <summary>
-        /// The viewer's state without its window: Mono's DataVisualization cannot build the Chart of the cell tabs
-        /// (Chart.BeginInit and ChartAreas.Add throw NotImplementedException), so BATViewer's constructor cannot run
-        /// there. The viewer's fields are set as its constructor for an opened result sets them, and its toolbar is
-        /// joined to it as setParents joins it.
-        /// </summary>
-        public static BATViewer Offline(TestSettings settings)
+        public static void SaveResult(string path, List<SampleBLU> samples, TestSettings settings, params TestBVR[] scans)
         {
-            if (!(SynchronizationContext.Current is WindowsFormsSynchronizationContext))
-                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-            var viewer = (BATViewer)FormatterServices.GetUninitializedObject(typeof(BATViewer));
-            GC.SuppressFinalize(viewer);
-            Set(viewer, "uiSch", TaskScheduler.FromCurrentSynchronizationContext());
-            Set(viewer, "currentCulture", CultureInfo.CurrentUICulture);
-            Set(viewer, "_lockObjAutoSave", new object());
-            Set(viewer, "_bgwResetEventAutoSave", new ManualResetEventSlim(false));
-            var results = new Results();
-            results.ResetClass();
-            Set(viewer, "results", results);
-            Set(viewer, "testSettings", settings);
-            Set(viewer, "test_info", new TestInfo { Battery_name = "Bank A" });
-            Set(viewer, "test_settings", new TestSettings2 { Cell_voltage_monitoring_mode = "BVR" });
-            Set(viewer, "_path", "");
-            var toolStrip = new ToolStripControl();
-            toolStrip.setParent(viewer);
-            Set(viewer, "toolStripControl1", toolStrip);
-            return viewer;
+            DVVB.SaveResults(scans.ToList(), new List<TestIBAR>(), samples, new List<CurrentCharge>(), new List<VoltageCharge>(), new List<byte[]>(),
+                new TestInfo { Battery_name = "Bank A" }, new TestSettings2 { Cell_voltage_monitoring_mode = "BVR" }, settings, path);
         }
 
         /// <summary>Opens a saved result as the start dialog's OtvoriFajl does, shows it and lets its UI tasks run.</summary>
@@ -145,6 +116,14 @@ namespace DVBWin.Tests.Viewer
             return viewer;
         }
 
+        /// <summary>Closes a viewer without its question to save.</summary>
+        public static void Close(BATViewer viewer)
+        {
+            Set(viewer, "fileChanged", false);
+            ResultsOf(viewer).updated = false;
+            viewer.Dispose();
+        }
+
         public static ToolStripControl Toolbar(BATViewer viewer)
         {
             return Field<ToolStripControl>(viewer, "toolStripControl1");
@@ -153,6 +132,11 @@ namespace DVBWin.Tests.Viewer
         public static Results ResultsOf(BATViewer viewer)
         {
             return Field<Results>(viewer, "results");
+        }
+
+        public static TestSettings SettingsOf(BATViewer viewer)
+        {
+            return Field<TestSettings>(viewer, "testSettings");
         }
 
         public static void Set(object owner, string name, object value)
