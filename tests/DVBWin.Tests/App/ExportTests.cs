@@ -50,6 +50,19 @@ namespace DVBWin.Tests.App
         }
 
         [Fact]
+        public void Each_scan_becomes_a_chart_line_of_its_cell_voltages()
+        {
+            var results = Result();
+
+            var lines = results.getAllSeriesLine(ResultTypeEnum.CellVoltage);
+            var single = Result().Tests[1].getSeries(ResultTypeEnum.CellVoltage, AppFixtures.Settings(2), "last");
+
+            Assert.Equal(2, lines.Count);
+            Assert.Equal(new[] { 2.05, 1.85 }, lines[1].Points.Select(p => p.YValues[0]).ToArray());
+            Assert.Equal(new[] { 1.0, 2.0 }, single.Points.Select(p => p.XValue).ToArray());
+        }
+
+        [Fact]
         public void Clamp_current_samples_give_capacity_and_the_UI_mode_table()
         {
             var results = Result();
@@ -66,6 +79,18 @@ namespace DVBWin.Tests.App
             Assert.Equal(72.0, table.Rows[2][2]);
             Assert.Equal("-", table.Rows[2][3]);
             Assert.Equal(0.3.ToString("0.0000"), table.Rows[2][4]);
+        }
+
+        [Fact]
+        public void Monitoring_statuses_read_back_as_texts_with_module_scan_and_sample_rate()
+        {
+            var logger = new MonitoringLogger(T0, logType.Started, 60);
+            logger.AddNewLog(logType.NotResponding, T0.AddMinutes(5), 3, 7);
+
+            var status = DataSetExport.newDTStatus(logger._logs);
+
+            Assert.Equal("10:00:00 Monitoring started, sample rate 00:01:00", status.Rows[0][0]);
+            Assert.Equal("10:05:00 Module 3 is not responding [Scan 7]", status.Rows[1][0]);
         }
 
         [Fact]
