@@ -1,0 +1,49 @@
+using System;
+using System.Linq;
+using NationalInstruments.UI;
+using Xunit;
+using ZALRINIA.Aplikacija.BATApp;
+using ZALRINIA.Aplikacija.BATApp.Controls;
+
+namespace DVBWin.Tests.Viewer
+{
+    /// <summary>J19: the discharge graph's filter shows the current smoothed over neighbouring samples.</summary>
+    [Collection("App static results")]
+    public class GraphToolsTests : IDisposable
+    {
+        private readonly ViewerTemp temp = new ViewerTemp();
+
+        public void Dispose()
+        {
+            temp.Dispose();
+        }
+
+        [Fact]
+        public void The_filter_button_shows_the_smoothed_current_and_hides_it_again()
+        {
+            var samples = ViewerFixtures.Samples(7);
+            for (int i = 0; i < samples.Count; i++)
+                samples[i].Current = i % 2 == 0 ? 18 : 22;
+            string path = temp.File("filter.dvvb");
+            ViewerFixtures.SaveResult(path, samples);
+            var viewer = ViewerFixtures.Open(path);
+            var blu = ViewerFixtures.Field<BLUPanel>(viewer, "bluPanel1");
+            var filtered = ViewerFixtures.Field<ScatterPlot>(blu, "scatterPlotCFilter");
+            Assert.False(filtered.Visible);
+
+            ViewerFixtures.Call(blu, "btnFilter_Click", blu, EventArgs.Empty);
+            ViewerFixtures.Pump(300);
+
+            Assert.True(filtered.Visible);
+            var y = filtered.GetYData();
+            Assert.Equal(7, y.Length);
+            Assert.Equal(19.6, y[2], 6);
+            Assert.Equal(20.4, y[3], 6);
+            Assert.Equal(new[] { 18.0, 22.0, 18.0 }, ViewerFixtures.Field<ScatterPlot>(blu, "scatterPlotC").GetYData().Take(3).ToArray());
+
+            ViewerFixtures.Call(blu, "btnFilter_Click", blu, EventArgs.Empty);
+            Assert.False(filtered.Visible);
+            ViewerFixtures.Close(viewer);
+        }
+    }
+}
