@@ -43,7 +43,7 @@ namespace ZALRINIA.Aplikacija.BATApp.Controls
             _listviewModel = new BindingList<IbarResultViewModel>();
             foreach (var res in listIBARResult)
             {
-                string tTypeOutput=mainForm.testSettings.MeasuresConductance && res.TypeOfTest==IbarTestType.UG ? "UG" : res.TypeOfTest.ToString();
+                string tTypeOutput=mainForm.testSettings.MeasuresConductance && res.TypeOfTest==IbarTestType.UG ? "UG" : res.TypeOfTest==IbarTestType.Voltage ? "U" : "UR";
                 _listviewModel.Add(new IbarResultViewModel(res.TestNumber, tTypeOutput, res.DateOfTest));
             }
         }
