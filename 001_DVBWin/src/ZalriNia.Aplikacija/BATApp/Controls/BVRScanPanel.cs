@@ -13,7 +13,6 @@ using ZALRINIA.Aplikacija.BATApp.ResultExport;
 using ZALRINIA.BLL.Uredjaji;
 using ZALRINIA.Aplikacija.BATApp.ResultExport.BVR;
 using System.Text;
-using System.Threading.Tasks.Schedulers;
 using ZALRINIA.Aplikacija.BATApp.TestPlan;
 using DevComponents.DotNetBar.Controls;
 using CommonLayer;
@@ -70,7 +69,7 @@ namespace ZALRINIA.Aplikacija.BATApp.Controls
         public BVRScanPanel()
         {
             InitializeComponent();
-            CurrentTestMode = TestModeBVR.bvr_scan;
+            CurrentTestMode = TestModeBVR.Cell;
         }
 
         /// <summary>
@@ -116,7 +115,7 @@ namespace ZALRINIA.Aplikacija.BATApp.Controls
                 tbBVRScan.TabPages.Remove(this.tbCPMode);
 
                 //offline mode
-                if (mainForm.testSettings.TestModeBVR == TestModeBVR.bvr_scan)
+                if (mainForm.testSettings.TestModeBVR == TestModeBVR.Cell)
                 {
                     tbBVRScan.TabPages.Remove(this.tabPageOnlineScanBVR);
                 }
@@ -353,7 +352,7 @@ namespace ZALRINIA.Aplikacija.BATApp.Controls
         }
         private void btnNewScan_Click(object sender, EventArgs e)
         {
-            CurrentTestMode = TestModeBVR.bvr_scan;
+            CurrentTestMode = TestModeBVR.Cell;
             _form_BVRConnectedNewScan(mainForm, true);
             mainForm._setTimerState(TimerType.bvr_test, TimerState.manual_stop);
 
@@ -1700,7 +1699,7 @@ namespace ZALRINIA.Aplikacija.BATApp.Controls
         }
         private void btnStartCurrent_Click(object sender, EventArgs e)
         {
-            CurrentTestMode = TestModeBVR.bvr_cp;
+            CurrentTestMode = TestModeBVR.UI;
             if (!mainForm.SaveBVRResultAfterStart())
             {
                 return;
