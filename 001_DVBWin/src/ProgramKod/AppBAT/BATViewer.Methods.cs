@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using ZALRINIA.Aplikacija.BATApp.BackgroundWork;
 using ZALRINIA.Aplikacija.BATApp.Controls;
 using ZALRINIA.Aplikacija.BATApp.ResultExport;
 using ZALRINIA.BLL;
@@ -369,7 +368,7 @@ namespace ZALRINIA.Aplikacija.BATApp
         }
         private List<Uredjaj> DetectBLUDevice()
         {
-            return Uredjaj.NadjiKonektovanUredjajBLUNastavak(uredjajBLU.Comm, false, BaudrateType.Baudrate_115200);
+            return Uredjaj.NadjiKonektovanUredjajBLUNastavak(uredjajBLU.Comm, false, BaudrateType.bvr115200);
         }
 
 

@@ -582,7 +582,7 @@ namespace ZALRINIA.Aplikacija.BATApp
         internal void _show_Message2(string message_text, string messageNotification)
         {
             msg.Close();
-            msg = new BATApp.MiniForms.Message(message_text);
+            msg = new BATApp.Message(message_text);
             msg.SetNotificationLabel(true, messageNotification);
             msg.ChangeFontNotificationlabel();
             msg.ShowDialog();
@@ -601,7 +601,7 @@ namespace ZALRINIA.Aplikacija.BATApp
         internal void _show_Message2(string message_text, bool visible_YesNoButtons, string messageNotification)
         {
             msg.Close();
-            msg = new BATApp.MiniForms.Message(message_text, visible_YesNoButtons);
+            msg = new BATApp.Message(message_text, visible_YesNoButtons);
             msg.SetNotificationLabel(true, messageNotification);
             msg.ChangeFontNotificationlabel();
             msg.ShowDialog();

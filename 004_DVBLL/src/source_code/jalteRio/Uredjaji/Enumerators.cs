@@ -29,6 +29,7 @@ namespace ZALRINIA.BLL.Uredjaji
         BVR_B_H2_2_10,
         BA_R_PhoenixOmicron,
         BA_R_PhoenixRohm,
+        BVR12,
     }
 
     public enum BaudrateType
