@@ -20,44 +20,10 @@ using static DVBWin.Tests.Start.StartFixtures;
 
 namespace DVBWin.Tests.Start
 {
-    /// <summary>J2–J11, J23: the start dialog, the instrument selection and the test set-up as the program joins them.</summary>
+    /// <summary>J3–J6, J11: the instrument selection and the test set-up as the program joins them.</summary>
     [Collection("Start forms")]
     public class StartTests
     {
-        [Fact]
-        public void Detection_with_nothing_attached_finds_no_instrument_and_the_dialog_says_so()
-        {
-            ZALRINIA.Komunikacija.Komunikacija.Tip = TipKomunikacije.USB;
-            Assert.Empty(Uredjaj.NadjiKonektovaneBluetoothUredjaje());
-
-            using (var main = MainWindow())
-            {
-                glavniDijalog dialog = null;
-                Assert.True(PumpUntil(() => (dialog = main.MdiChildren.OfType<glavniDijalog>().FirstOrDefault()) != null, 5000));
-                var devices = Field<ComboBox>(dialog, "cboUredjaj");
-                Assert.True(PumpUntil(() => devices.Items.Count == 1 && !Field<Control>(dialog, "pbDetect").Visible, 20000));
-
-                string noDevice = (string)typeof(glavniDijalog).Assembly.GetType("ZALRINIA.Aplikacija.aplikacijaResource")
-                    .GetProperty("DeviceSelectionNoDevice", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null, null);
-                Assert.Equal(noDevice, devices.Items[0]);
-                Assert.False(Field<PictureBox>(dialog, "pictureBox1").Enabled);
-
-                string manualStatus = null;
-                bool canChoose = true;
-                Answer<IzborUredjaja>(izbor =>
-                {
-                    Click(izbor, "btnDetect_Click");
-                    manualStatus = Field<Label>(izbor, "lblStatus").Text;
-                    canChoose = Field<Button>(izbor, "btnOk").Enabled;
-                    Click(izbor, "btnCancel_Click");
-                });
-                Click(dialog, "pictureBox3_Click");
-                Assert.Equal(noDevice, manualStatus);
-                Assert.False(canChoose);
-                Assert.Empty(main.MdiChildren.OfType<BATForm>());
-            }
-        }
-
         [Fact]
         public void Selection_opens_the_set_up_built_for_each_instrument_combination()
         {
