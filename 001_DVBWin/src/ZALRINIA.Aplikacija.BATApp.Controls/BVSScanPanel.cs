@@ -48,7 +48,7 @@ namespace ZALRINIA.Aplikacija.BATApp.Controls
             cellStop = 0;
             btnStart.Enabled = false;
             btnStop.Enabled = true;
-            mainForm._setTimerState(TimerType.bvs_test, TimerState.start);
+            ((BATViewer)FindForm())._setTimerState(TimerType.bvs_test, TimerState.start);
         }
 
         /// <summary>
