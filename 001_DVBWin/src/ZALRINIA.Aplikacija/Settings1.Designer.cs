@@ -868,7 +868,7 @@ namespace ZALRINIA.Aplikacija {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("1")]
         public double TestEndH {
             get {
                 return ((double)(this["TestEndH"]));

@@ -7,6 +7,6 @@ namespace ZALRINIA.Aplikacija.BATApp
         test_pause, 
         test_discharge,
         test_continue,
-        none
+        none = test_new
     }
 }
