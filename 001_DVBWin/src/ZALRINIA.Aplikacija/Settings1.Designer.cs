@@ -760,7 +760,7 @@ namespace ZALRINIA.Aplikacija {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("100")]
         public double StringEndCapacity {
             get {
                 return ((double)(this["StringEndCapacity"]));
