@@ -39,6 +39,7 @@ namespace DVBWin.Tests.Viewer
         [Fact]
         public void The_tests_kept_on_the_IBAR_are_listed_and_the_chosen_one_imported()
         {
+            ViewerFixtures.UseTestContext();
             var ibar = new IBAR(new DeviceInfo("IBAR", "1.0", "", "", "", ""));
             typeof(Uredjaj).GetField("comm", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ibar, new DVBWin.Tests.BLL.TestLink(IbarReply));
             var viewer = new BATViewer(null, new TestInfo(), new TestSettings2 { Cell_voltage_monitoring_mode = "" }, ibar, ViewerFixtures.Settings(2));
