@@ -1,4 +1,3 @@
-using dvbll.BazaPodataka.UI;
 
 namespace ZALRINIA.Aplikacija.DataBase.Presenters
 {

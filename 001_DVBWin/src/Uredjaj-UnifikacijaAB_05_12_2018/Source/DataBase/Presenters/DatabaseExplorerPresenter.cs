@@ -8,10 +8,8 @@ using ZALRINIA.BLL.Database;
 using ZALRINIA.CommonLayer.Database.ResultExport;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
-using ZALRINIA.Aplikacija.BATApp.Adapters;
 using ZALRINIA.Aplikacija.DataBase.Resources;
 using ZALRINIA.BLL.Uredjaji;
-using ZALRINIA.BLL.Communication;
 
 namespace ZALRINIA.Aplikacija.DataBase.Presenters
 {

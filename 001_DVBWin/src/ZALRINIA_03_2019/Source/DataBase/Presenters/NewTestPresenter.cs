@@ -1,17 +1,11 @@
-using ZALRINIA.BLL.Communication;
-using ZALRINIA.BLL.Signali;
-using ZALRINIA.BLL.TestParametri;
 using ZALRINIA.BLL.Uredjaji;
 using ZALRINIA.BLL.Database;
-using ZALRINIA.BLL.Korisnici;
 using ZALRINIA.CommonLayer.Database.ResultExport;
-using ZALRINIA.CommonLayer.TestParametri;
 using CommonLayer.Database;
 using System;
 using System.Data;
 using System.Linq;
 using ZALRINIA.Aplikacija.DataBase.Resources;
-using ZALRINIA.CommonLayer.Signali.BaterijskiSignali;
 
 namespace ZALRINIA.Aplikacija.DataBase.Presenters
 {
