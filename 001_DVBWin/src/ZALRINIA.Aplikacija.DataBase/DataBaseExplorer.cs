@@ -235,7 +235,8 @@ namespace ZALRINIA.Aplikacija.DataBase
             tsbTrending = NewButton("Trending", tsbTrending_Click);
             tsbNewTest = NewButton("New test", tsbNewTest_Click);
             tsbShowAll = NewButton("Show all", tsbShowAll_Click);
-            toolStripDatabase = new ToolStrip(tsbNewBattery, tsbEditBattery, tsbDelete, tsbImport, tsbFilters, tsbTrending, tsbNewTest, tsbShowAll);
+            toolStripDatabase = new ToolStrip();
+            toolStripDatabase.Items.AddRange(new ToolStripItem[] { tsbNewBattery, tsbEditBattery, tsbDelete, tsbImport, tsbFilters, tsbTrending, tsbNewTest, tsbShowAll });
             toolStripDatabase.Name = "toolStripDatabase";
 
             cbSearchFilter = new ComboBox() { Name = "cbSearchFilter", DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(6, 6), Size = new Size(180, 21) };
@@ -248,7 +249,9 @@ namespace ZALRINIA.Aplikacija.DataBase
             pnlSearch.Controls.Add(btnSearch);
 
             dgvDatabase = NewGrid("dgvDatabase");
+            dgvDatabase.DataBindingComplete += delegate { SetDgvDatabaseColumnVisibility(); };
             dgvResults = NewGrid("dgvResults");
+            dgvResults.DataBindingComplete += delegate { SetDgvResultsColumnVisibility(); };
             tabPageBatteries = new TabPage(DBResource.batteryInfoTabPageName) { Name = "tabPageBatteries" };
             tabPageBatteries.Controls.Add(dgvDatabase);
             tabPageResults = new TabPage("Results") { Name = "tabPageResults" };

@@ -164,7 +164,7 @@ namespace ZALRINIA.Aplikacija.DataBase
             pnlRight.Controls.Add(gbTestSettings);
             pnlRight.Controls.Add(pnlTest);
 
-            GroupBox gbSetParameters = new GroupBox() { Name = "gbSetParameters", Text = DBResource.referentValuesHeaderName, Dock = DockStyle.Left, Width = 360 };
+            GroupBox gbSetParameters = new GroupBox() { Name = "gbSetParameters", Text = DBResource.batteryInfoTabPageName, Dock = DockStyle.Left, Width = 360 };
             gbSetParameters.Controls.Add(dgvSetParameters);
 
             btnSave = new Button() { Name = "btnSave", Text = "Save", Size = new Size(90, 26), Anchor = AnchorStyles.Top | AnchorStyles.Right };

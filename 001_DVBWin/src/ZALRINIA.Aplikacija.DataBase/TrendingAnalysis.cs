@@ -70,7 +70,10 @@ namespace ZALRINIA.Aplikacija.DataBase
         public void SetSignalItems()
         {
             for (int i = 0; i < clbSignals.Items.Count && i < cbActiveResult.Items.Count; i++)
+            {
                 clbSignals.Items[i] = (i + 1) + ": " + cbActiveResult.GetItemText(cbActiveResult.Items[i]);
+                clbSignals.SetItemChecked(i, _voltagePlots[i].Visible);
+            }
         }
 
         public void PlotSignals(List<double[]> time, List<double[]> data)

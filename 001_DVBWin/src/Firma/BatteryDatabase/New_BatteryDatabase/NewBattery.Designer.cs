@@ -115,9 +115,13 @@ namespace ZALRINIA.Aplikacija.DataBase
         private void ApplyControlResources(ComponentResourceManager resources, Control control, string name)
         {
             resources.ApplyResources(control, name);
-            errorProviderLocation.SetError(control, resources.GetString(name + ".Error"));
-            errorProviderLocation.SetIconAlignment(control, (ErrorIconAlignment)resources.GetObject(name + ".IconAlignment"));
-            errorProviderLocation.SetIconPadding(control, (int)resources.GetObject(name + ".IconPadding"));
+            // A tab page shows no error; under Mono an error icon would have to be added to its TabControl, which takes only tab pages.
+            if (!(control is TabPage))
+            {
+                errorProviderLocation.SetError(control, resources.GetString(name + ".Error"));
+                errorProviderLocation.SetIconAlignment(control, (ErrorIconAlignment)resources.GetObject(name + ".IconAlignment"));
+                errorProviderLocation.SetIconPadding(control, (int)resources.GetObject(name + ".IconPadding"));
+            }
             control.Name = name;
         }
 
