@@ -4,7 +4,6 @@ using System.Timers;
 using System.Collections.Generic;
 using System.Threading;
 using System.Text;
-using ZALRINIA.BLL.Komunikacija;
 using System.Collections;
 using System.Globalization;
 using CommonLayer.DMA;
@@ -722,7 +721,7 @@ namespace ZALRINIA.BLL.Uredjaji
         /// </summary>
         /// <param name="number"></param>
         /// <returns></returns>
-        public string getTestCPCurrent(string number)
+        public virtual string getTestCPCurrent(string number)
         {
             PosaljiKomandu(Commands.GetTestCPCurrent + number.PadLeft(4, '0'));
             string response = WaitForResponse("OK", 10);
@@ -868,7 +867,7 @@ namespace ZALRINIA.BLL.Uredjaji
         /// Reads the location numbers that correspond to record in the database
         /// </summary>
         /// <returns></returns>
-        public List<CommonLayer.BVR.BatteryData> ReadDatabase()
+        public virtual List<global::CommonLayer.BVR.BatteryData> ReadDatabase()
         {
             StopTest();
             ClearBuffer(); // prepare buffer for response
@@ -886,7 +885,7 @@ namespace ZALRINIA.BLL.Uredjaji
         }
 
 
-        private List<CommonLayer.BVR.BatteryData> ParseDatabaseResponse(string response)
+        private List<global::CommonLayer.BVR.BatteryData> ParseDatabaseResponse(string response)
         {
             var locationList = response.Split(';').ToList();
             
@@ -894,7 +893,7 @@ namespace ZALRINIA.BLL.Uredjaji
 
 
 
-            List<CommonLayer.BVR.BatteryData> msg = new List<CommonLayer.BVR.BatteryData>(); 
+            List<global::CommonLayer.BVR.BatteryData> msg = new List<global::CommonLayer.BVR.BatteryData>(); 
 
             foreach (String temp in locationList)
             {
@@ -903,11 +902,11 @@ namespace ZALRINIA.BLL.Uredjaji
             }
             return msg;
         }
-        private CommonLayer.BVR.BatteryData GetLocationInfo(string location)
+        private global::CommonLayer.BVR.BatteryData GetLocationInfo(string location)
         {
             var msg = location.Split(',').ToList();
 
-            CommonLayer.BVR.BatteryData parametar = new CommonLayer.BVR.BatteryData();
+            global::CommonLayer.BVR.BatteryData parametar = new global::CommonLayer.BVR.BatteryData();
             parametar.LocationID = Convert.ToInt32(msg[0].Split(':')[0].Split('L')[1]);
             parametar.NumberOfCells = Convert.ToInt32(msg[0].Split(':')[1]);
             parametar.Manufacturer = msg[1];
@@ -932,7 +931,7 @@ namespace ZALRINIA.BLL.Uredjaji
         /// <param name="manufacturer"></param>
         /// <param name="model"></param>
         /// <param name="type"></param>
-        public void CreateNewBattery(int id,int cellNumber, String manufacturer, String model, String type)
+        public virtual void CreateNewBattery(int id,int cellNumber, String manufacturer, String model, String type)
         {
             string data = Commands.CreateNewBatery + ":" + id.ToString("000") + ";" + cellNumber.ToString("000") + "," + manufacturer + "," + model + "," + type;
             PosaljiKomandu(data);
@@ -953,7 +952,7 @@ namespace ZALRINIA.BLL.Uredjaji
         /// Sets the test mode that will be used when scanning 
         /// </summary>
         /// <param name="mode"></param>
-        public void SetTestMode(int mode)
+        public virtual void SetTestMode(int mode)
         {
             testMode = mode;
             ClearBuffer();
@@ -968,7 +967,7 @@ namespace ZALRINIA.BLL.Uredjaji
         /// </summary>
         /// <param name="location"></param>
 
-        public void DeleteBattery(int location)
+        public virtual void DeleteBattery(int location)
         {
             ClearBuffer();
             string response = Commands.Delete + location.ToString("0000");
@@ -993,7 +992,7 @@ namespace ZALRINIA.BLL.Uredjaji
             return WaitForResponse("OK", 100);
         }
 
-        public DMAModel GetDMAData(String fileNumber)
+        public virtual DMAModel GetDMAData(String fileNumber)
         {
             DMAModel dma = new DMAModel();
             string TestNumber = fileNumber.Substring(1).PadLeft(7, '0');
@@ -1079,7 +1078,7 @@ namespace ZALRINIA.BLL.Uredjaji
             int min = Convert.ToInt32(m);
             int ss  = Convert.ToInt32(s);
 
-            DateTime dt = new DateTime(dd, mm, yyyy, hh, min, ss);
+            DateTime dt = new DateTime(yyyy, mm, dd, hh, min, ss);
             
             return dt;
         }
