@@ -72,19 +72,19 @@ namespace ZALRINIA.Aplikacija.DataBase.Presenters
 
         public void SearchBatteriesByManufacturingDate(string value)
         {
-            var searchResults = _batteries.Where(b => b.batteryInfo.ManufacturingDate.Equals(value));
+            var searchResults = _batteries.Where(b => b.batteryInfo.ManufacturingDate.ToString().Equals(value));
             UpdateBatteries(searchResults.ToList());
         }
 
         public void SearchBatteriesByNumberOfCells(string value)
         {
-            var searchResults = _batteries.Where(b => b.batteryInfo.NumberOfCells.Equals(value));
+            var searchResults = _batteries.Where(b => b.batteryInfo.NumberOfCells.ToString().Equals(value));
             UpdateBatteries(searchResults.ToList());
         }
 
         public void SearchBatteriesByCommisionDate(string value)
         {
-            var searchResults = _batteries.Where(b => b.batteryInfo.CommisionDate.Equals(value));
+            var searchResults = _batteries.Where(b => b.batteryInfo.CommisionDate.ToString().Equals(value));
             UpdateBatteries(searchResults.ToList());
         }
 
@@ -96,7 +96,7 @@ namespace ZALRINIA.Aplikacija.DataBase.Presenters
 
         public void SearchBatteriesByCellVoltage(string value)
         {
-            var searchResults = _batteries.Where(b => b.batteryInfo.CellVoltage.Equals(value));
+            var searchResults = _batteries.Where(b => b.batteryInfo.CellVoltage.ToString().Equals(value));
             UpdateBatteries(searchResults.ToList());
         }
 
@@ -108,7 +108,7 @@ namespace ZALRINIA.Aplikacija.DataBase.Presenters
 
         public void SearchBatteriesByRatedCapacity(string value)
         {
-            var searchResults = _batteries.Where(b => b.batteryInfo.RatedCapacity.Equals(value));
+            var searchResults = _batteries.Where(b => b.batteryInfo.RatedCapacity.ToString().Equals(value));
             UpdateBatteries(searchResults.ToList());
         }
 
@@ -160,7 +160,7 @@ namespace ZALRINIA.Aplikacija.DataBase.Presenters
 
         public void SearchResultsByTestType(string value)
         {
-            var tempResults = _results.Where(r => r.type.Equals(value)).ToList();
+            var tempResults = _results.Where(r => r.type.ToString().Equals(value)).ToList();
             UpdateResults(tempResults.ToList()); 
         }
 
