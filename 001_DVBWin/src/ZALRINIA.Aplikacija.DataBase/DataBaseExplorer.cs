@@ -123,7 +123,7 @@ namespace ZALRINIA.Aplikacija.DataBase
         private void ShowChild(Form form)
         {
             form.MdiParent = MdiParent;
-            form.FormClosed += delegate { LoadData(); };
+            form.FormClosed += delegate { if (!IsDisposed) LoadData(); };
             form.Show();
         }
 
