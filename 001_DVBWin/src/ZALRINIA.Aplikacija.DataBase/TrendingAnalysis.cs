@@ -3,8 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using NationalInstruments.UI;
-using NationalInstruments.UI.WindowsForms;
+using System.Windows.Forms.DataVisualization.Charting;
 using ZALRINIA.Aplikacija.DataBase.Presenters;
 using ZALRINIA.Aplikacija.DataBase.Resources;
 using ZALRINIA.CommonLayer.Database.ResultExport;
@@ -17,18 +16,15 @@ namespace ZALRINIA.Aplikacija.DataBase
     /// </summary>
     public class TrendingAnalysis : Form, ITrendingAnalysisView
     {
-        private static readonly Color[] PlotColors = { Color.Red, Color.Lime, Color.Yellow, Color.Cyan, Color.Magenta, Color.Orange, Color.White };
+        private static readonly Color[] PlotColors = { Color.Red, Color.Blue, Color.Green, Color.DarkOrange, Color.Purple, Color.Brown, Color.Black };
 
         private ITrendingAnalysisPresenter _presenter;
-        private List<ScatterPlot> _voltagePlots = new List<ScatterPlot>();
-        private List<ScatterPlot> _capacityPlots = new List<ScatterPlot>();
+        private List<Series> _voltagePlots = new List<Series>();
+        private List<Series> _capacityPlots = new List<Series>();
 
-        private ScatterGraph graphVoltage;
-        private ScatterGraph graphCapacity;
-        private XAxis xAxisVoltage;
-        private YAxis yAxisVoltage;
-        private XAxis xAxisCapacity;
-        private YAxis yAxisCapacity;
+        private Chart chartTrending;
+        private ChartArea chartAreaVoltage;
+        private ChartArea chartAreaCapacity;
         private ComboBox cbActiveResult;
         private CheckedListBox clbSignals;
         private TrackBar trackBarPanX;
@@ -52,10 +48,10 @@ namespace ZALRINIA.Aplikacija.DataBase
         public void AddPlotToGraph(int ordinal)
         {
             Color color = PlotColors[(ordinal - 1) % PlotColors.Length];
-            ScatterPlot voltagePlot = new ScatterPlot(xAxisVoltage, yAxisVoltage) { LineColor = color };
-            ScatterPlot capacityPlot = new ScatterPlot(xAxisCapacity, yAxisCapacity) { LineColor = color };
-            graphVoltage.Plots.Add(voltagePlot);
-            graphCapacity.Plots.Add(capacityPlot);
+            Series voltagePlot = new Series(DBResource.voltageSignalName + " " + ordinal) { ChartType = SeriesChartType.Line, ChartArea = chartAreaVoltage.Name, Color = color };
+            Series capacityPlot = new Series(DBResource.capacitySignalName + " " + ordinal) { ChartType = SeriesChartType.Line, ChartArea = chartAreaCapacity.Name, Color = color };
+            chartTrending.Series.Add(voltagePlot);
+            chartTrending.Series.Add(capacityPlot);
             _voltagePlots.Add(voltagePlot);
             _capacityPlots.Add(capacityPlot);
         }
@@ -72,7 +68,7 @@ namespace ZALRINIA.Aplikacija.DataBase
             for (int i = 0; i < clbSignals.Items.Count && i < cbActiveResult.Items.Count; i++)
             {
                 clbSignals.Items[i] = (i + 1) + ": " + cbActiveResult.GetItemText(cbActiveResult.Items[i]);
-                clbSignals.SetItemChecked(i, _voltagePlots[i].Visible);
+                clbSignals.SetItemChecked(i, _voltagePlots[i].Enabled);
             }
         }
 
@@ -82,10 +78,11 @@ namespace ZALRINIA.Aplikacija.DataBase
             for (int i = 0; i < data.Count; i++)
             {
                 if (i < resultsCount)
-                    _voltagePlots[i].PlotXY(time[i], data[i]);
+                    _voltagePlots[i].Points.DataBindXY(time[i], data[i]);
                 else
-                    _capacityPlots[i - resultsCount].PlotXY(time[i], data[i]);
+                    _capacityPlots[i - resultsCount].Points.DataBindXY(time[i], data[i]);
             }
+            chartTrending.Invalidate();
         }
 
         public void SetNumericalResultsDatasource(DataTable data)
@@ -110,45 +107,33 @@ namespace ZALRINIA.Aplikacija.DataBase
 
         private void clbSignals_ItemCheck(object sender, ItemCheckEventArgs e)
         {
-            _voltagePlots[e.Index].Visible = e.NewValue == CheckState.Checked;
-            _capacityPlots[e.Index].Visible = e.NewValue == CheckState.Checked;
+            _voltagePlots[e.Index].Enabled = e.NewValue == CheckState.Checked;
+            _capacityPlots[e.Index].Enabled = e.NewValue == CheckState.Checked;
+            chartTrending.Invalidate();
         }
 
         private void cbActiveResult_SelectedIndexChanged(object sender, EventArgs e)
         {
             for (int i = 0; i < _voltagePlots.Count; i++)
             {
-                _voltagePlots[i].LineWidth = i == cbActiveResult.SelectedIndex ? 3F : 1F;
-                _capacityPlots[i].LineWidth = i == cbActiveResult.SelectedIndex ? 3F : 1F;
+                _voltagePlots[i].BorderWidth = i == cbActiveResult.SelectedIndex ? 3 : 1;
+                _capacityPlots[i].BorderWidth = i == cbActiveResult.SelectedIndex ? 3 : 1;
             }
+            chartTrending.Invalidate();
         }
 
         // The sliders move the end of the time axes and of the voltage axis.
         private void trackBarPanX_Scroll(object sender, EventArgs e)
         {
-            foreach (XAxis axis in new[] { xAxisVoltage, xAxisCapacity })
-            {
-                axis.Mode = AxisMode.Fixed;
-                axis.Range = new Range(Math.Min(axis.Range.Minimum, trackBarPanX.Value - 1), trackBarPanX.Value);
-            }
+            chartAreaVoltage.AxisX.Maximum = trackBarPanX.Value;
+            chartAreaCapacity.AxisX.Maximum = trackBarPanX.Value;
+            chartTrending.Invalidate();
         }
 
         private void trackBarPanY_Scroll(object sender, EventArgs e)
         {
-            double maximum = trackBarPanY.Value / 100.0;
-            yAxisVoltage.Mode = AxisMode.Fixed;
-            yAxisVoltage.Range = new Range(Math.Min(yAxisVoltage.Range.Minimum, maximum - 0.01), maximum);
-        }
-
-        private static ScatterGraph NewGraph(string name, XAxis xAxis, YAxis yAxis, string caption)
-        {
-            xAxis.Mode = AxisMode.AutoScaleExact;
-            yAxis.Mode = AxisMode.AutoScaleExact;
-            yAxis.Caption = caption;
-            ScatterGraph graph = new ScatterGraph() { Name = name, Dock = DockStyle.Fill };
-            graph.XAxes.Add(xAxis);
-            graph.YAxes.Add(yAxis);
-            return graph;
+            chartAreaVoltage.AxisY.Maximum = trackBarPanY.Value / 100.0;
+            chartTrending.Invalidate();
         }
 
         private static DataGridView NewGrid(string name)
@@ -168,32 +153,22 @@ namespace ZALRINIA.Aplikacija.DataBase
 
         private void InitializeComponent()
         {
-            xAxisVoltage = new XAxis();
-            yAxisVoltage = new YAxis();
-            xAxisCapacity = new XAxis();
-            yAxisCapacity = new YAxis();
-            graphVoltage = NewGraph("graphVoltage", xAxisVoltage, yAxisVoltage, DBResource.voltageSignalName);
-            graphCapacity = NewGraph("graphCapacity", xAxisCapacity, yAxisCapacity, DBResource.capacitySignalName);
+            chartAreaVoltage = new ChartArea("Voltage");
+            chartAreaVoltage.AxisY.Title = DBResource.voltageSignalName;
+            chartAreaCapacity = new ChartArea("Capacity");
+            chartAreaCapacity.AxisY.Title = DBResource.capacitySignalName;
+            chartTrending = new Chart() { Name = "chartTrending", Dock = DockStyle.Fill };
+            chartTrending.ChartAreas.Add(chartAreaVoltage);
+            chartTrending.ChartAreas.Add(chartAreaCapacity);
 
-            Label lblVoltage = new Label() { Text = DBResource.voltageSignalName, Dock = DockStyle.Top, Height = 18 };
-            Label lblCapacity = new Label() { Text = DBResource.capacitySignalName, Dock = DockStyle.Top, Height = 18 };
             trackBarPanX = new TrackBar() { Name = "trackBarPanX", Dock = DockStyle.Bottom, TickStyle = TickStyle.None };
             trackBarPanX.Scroll += trackBarPanX_Scroll;
             trackBarPanY = new TrackBar() { Name = "trackBarPanY", Dock = DockStyle.Right, Orientation = Orientation.Vertical, TickStyle = TickStyle.None };
             trackBarPanY.Scroll += trackBarPanY_Scroll;
 
-            TableLayoutPanel tlpGraphs = new TableLayoutPanel() { Name = "tlpGraphs", Dock = DockStyle.Fill, ColumnCount = 1, RowCount = 2 };
-            tlpGraphs.RowStyles.Add(new RowStyle(SizeType.Percent, 50F));
-            tlpGraphs.RowStyles.Add(new RowStyle(SizeType.Percent, 50F));
-            Panel pnlVoltage = new Panel() { Dock = DockStyle.Fill };
-            pnlVoltage.Controls.Add(graphVoltage);
-            pnlVoltage.Controls.Add(trackBarPanY);
-            pnlVoltage.Controls.Add(lblVoltage);
-            Panel pnlCapacity = new Panel() { Dock = DockStyle.Fill };
-            pnlCapacity.Controls.Add(graphCapacity);
-            pnlCapacity.Controls.Add(lblCapacity);
-            tlpGraphs.Controls.Add(pnlVoltage, 0, 0);
-            tlpGraphs.Controls.Add(pnlCapacity, 0, 1);
+            Panel pnlGraphs = new Panel() { Name = "pnlGraphs", Dock = DockStyle.Fill };
+            pnlGraphs.Controls.Add(chartTrending);
+            pnlGraphs.Controls.Add(trackBarPanY);
 
             cbActiveResult = new ComboBox() { Name = "cbActiveResult", Dock = DockStyle.Top, DropDownStyle = ComboBoxStyle.DropDownList };
             cbActiveResult.SelectedIndexChanged += cbActiveResult_SelectedIndexChanged;
@@ -213,7 +188,7 @@ namespace ZALRINIA.Aplikacija.DataBase
             pnlLeft.Controls.Add(clbSignals);
             pnlLeft.Controls.Add(cbActiveResult);
 
-            Controls.Add(tlpGraphs);
+            Controls.Add(pnlGraphs);
             Controls.Add(trackBarPanX);
             Controls.Add(pnlLeft);
             Name = "TrendingAnalysis";

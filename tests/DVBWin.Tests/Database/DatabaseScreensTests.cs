@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using CommonLayer.Database;
 using DVBWin.Tests.DAL;
+using System.Windows.Forms.DataVisualization.Charting;
 using NationalInstruments.UI.WindowsForms;
 using Xunit;
 using ZALRINIA.Aplikacija.DataBase;
@@ -259,14 +260,15 @@ namespace DVBWin.Tests.Database
 
             var trending = Open(new TrendingAnalysis(ids[0], results));
 
-            var voltage = Find<ScatterGraph>(trending, "graphVoltage").Plots;
-            var capacity = Find<ScatterGraph>(trending, "graphCapacity").Plots;
+            var series = Find<Chart>(trending, "chartTrending").Series;
+            var voltage = series.Where(s => s.ChartArea == "Voltage").ToList();
+            var capacity = series.Where(s => s.ChartArea == "Capacity").ToList();
             Assert.Equal(2, voltage.Count);
-            Assert.Equal(new[] { 480.0, 490.0, 500.0 }, voltage[0].GetXData());
-            Assert.Equal(new[] { 2.15, 2.05, 1.95 }, voltage[0].GetYData());
-            Assert.Equal(new[] { 540.0, 550.0 }, voltage[1].GetXData());
-            Assert.Equal(new[] { 2.12, 1.98 }, voltage[1].GetYData());
-            Assert.Equal(new[] { 10.0, 20.0 }, capacity[1].GetYData());
+            Assert.Equal(new[] { 480.0, 490.0, 500.0 }, voltage[0].Points.Select(p => p.XValue));
+            Assert.Equal(new[] { 2.15, 2.05, 1.95 }, voltage[0].Points.Select(p => p.YValues[0]));
+            Assert.Equal(new[] { 540.0, 550.0 }, voltage[1].Points.Select(p => p.XValue));
+            Assert.Equal(new[] { 2.12, 1.98 }, voltage[1].Points.Select(p => p.YValues[0]));
+            Assert.Equal(new[] { 10.0, 20.0 }, capacity[1].Points.Select(p => p.YValues[0]));
             Assert.Equal(new[] { "2023", "2024" }, Find<ComboBox>(trending, "cbActiveResult").Items.Cast<string>());
             Assert.Equal(2 * 5, Find<DataGridView>(trending, "dgvNumericalResults").Rows.Count);
         }
