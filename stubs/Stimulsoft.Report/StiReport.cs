@@ -97,6 +97,30 @@ namespace Stimulsoft.Report
 			Rendered?.Invoke(this, EventArgs.Empty);
 		}
 
+		/// <summary>For reading what the rendered pages show: their texts and table cells' texts, in order.</summary>
+		public List<string> GetRenderedTexts()
+		{
+			var texts = new List<string>();
+			foreach (StiComponent component in RenderedPages.SelectMany(p => p.Components))
+			{
+				if (component is StiText text)
+				{
+					texts.Add(text.Text.Value);
+				}
+				else if (component is Components.Table.StiTable table)
+				{
+					texts.AddRange(table.Components.OfType<Components.Table.StiTableCell>().Select(c => c.Text.Value));
+				}
+			}
+			return texts;
+		}
+
+		/// <summary>For reading what the rendered pages show: the pictures (images, drawn charts) of the named component.</summary>
+		public List<System.Drawing.Image> GetRenderedImages(string componentName)
+		{
+			return RenderedPages.SelectMany(p => p.Components).OfType<StiImage>().Where(i => i.Name == componentName).Select(i => i.Image).ToList();
+		}
+
 		/// <summary>Every component of the report, pages included, in layout order.</summary>
 		public StiComponentsCollection GetComponents()
 		{

@@ -384,6 +384,65 @@ namespace ZALRINIA.Aplikacija.BATApp.TestPlan
 			}
 		}
 
+		private void ShowBLUGraphicalResults()
+		{
+			stiReport1.GetComponents()["DataBandDiscGraph"].Enabled = cbGraphicalResults.Checked && blu.Tables["dtResults"].Rows.Count > 0;
+			stiReport1.GetComponents()["DataBandChargeGraph"].Enabled = cbGraphicalResults.Checked && blu.Tables.Contains("dtUIMode") && blu.Tables["dtUIMode"].Rows.Count > 0;
+		}
+
+		private void ShowCellGraphicalResults()
+		{
+			stiReport1.GetComponents()["DataBandCellGraph"].Enabled = cbGraphicalResults.Checked;
+			ResultTypeEnum[] types = new ResultTypeEnum[4]
+			{
+				ResultTypeEnum.CellVoltage,
+				ResultTypeEnum.CellTemperature,
+				ResultTypeEnum.AmbientTemperature,
+				ResultTypeEnum.IntercellConnectionVoltage
+			};
+			string[] tables = new string[4] { "dtBVR_v", "dtBVR_t", "dtBVR_at", "dtBVR_mV" };
+			string[] charts = new string[4] { "V", "T", "AT", "mV" };
+			for (int i = 0; i < types.Length; i++)
+			{
+				bool hasValues = dataReport.Tables[tables[i]].Rows.Count > 0;
+				stiReport1.GetComponents()["ChartScan" + charts[i]].Enabled = hasValues;
+				stiReport1.GetComponents()["ChartLine" + charts[i]].Enabled = hasValues;
+				if (hasValues)
+				{
+					CheckChart("ChartScan" + charts[i], types[i]);
+					CheckChartLine("ChartLine" + charts[i], types[i]);
+				}
+			}
+			stiReport1.GetComponents()["ChartScanD"].Enabled = dataReport.Tables["dtBVR_d"].Rows.Count > 0;
+			CheckChartLine("ChartScanD", ResultTypeEnum.CellDensity);
+		}
+
+		private void IBARGraph()
+		{
+			stiReport1.GetComponents()["DataBandIBARGraph"].Enabled = cbGraphicalResults.Checked;
+			string[] tables = new string[4] { "dtIBAR_r", "dtIBAR_v", "dtIBAR_t", "dtIBAR_d" };
+			foreach (string table in tables)
+			{
+				stiReport1.GetComponents()[table.Replace("dt", "Chart")].Enabled = blu.Tables[table].Rows.Count > 0;
+			}
+			if (blu.Tables["dtIBAR_r"].Rows.Count > 0)
+			{
+				CheckIBARChart("ChartIBAR_r", settings.MeasuresConductance ? ResultTypeEnum.Conductance : ResultTypeEnum.Resistance);
+			}
+			if (blu.Tables["dtIBAR_v"].Rows.Count > 0)
+			{
+				CheckIBARChart("ChartIBAR_v", ResultTypeEnum.Voltage);
+			}
+			if (blu.Tables["dtIBAR_t"].Rows.Count > 0)
+			{
+				CheckIBARChart("ChartIBAR_t", ResultTypeEnum.Temperature);
+			}
+			if (blu.Tables["dtIBAR_d"].Rows.Count > 0)
+			{
+				CheckIBARDeviationGraph("ChartIBAR_d");
+			}
+		}
+
 		private void ShowCellNumericalResults()
 		{
 			StiComponent stiComponent = stiReport1.GetComponents()["DataBandCell"];
