@@ -6,8 +6,9 @@ namespace ZALRINIA.Aplikacija.BATApp.TestPlan.Reports
     /// <summary>
     /// Skup tabela izvjestaja (CRViewer): tabele koje izvjestaj cita, sa kolonama kakve pravi DataSetExport.
     /// Izvjestaj ga ima kao izvor podataka iz dizajnera; podaci rezultata (RegData) zamjenjuju tabele istog imena.
+    /// Slike grafika (tabela images) CRViewer dodaje sam.
     /// </summary>
-    public class dataBLU : DataSet
+    public partial class dataBLU : DataSet
     {
         public dataBLU()
         {
@@ -18,7 +19,9 @@ namespace ZALRINIA.Aplikacija.BATApp.TestPlan.Reports
             this.Tables.Add(CopyOf("GeneralData", "GeneralDataField"));
             AddTable("HeaderInfo", "CompanyName", "Address", "Contact", "Comments", "Alerts");
             this.Tables.Add(CopyOf("HeaderInfo", "HeaderInfoField"));
-            AddTable("ReportHeaders", "TestPlanReport", "BatteryData", "Note");
+            AddTable("ReportHeaders", "TestPlanReport", "BatteryData", "Note", "TestDeviceSettings", "CellMeasurement", "Min", "Max", "ATemperature",
+                "DischargeLimits", "Time", "String", "Capacity", "Cell", "VoltageV", "TestReport", "TestResults", "DischargeGraph", "Warning",
+                "LoadProfileConfiguration", "MonitoringStatuses", "LoadProfileGraph", "BvrResults", "UIMode", "Scan", "IBARHeader");
             AddTable("SettingsData", "TestMode", "DischargeMode", "TestValue", "NumberBLUdevices", "CellMeasurementMode");
             this.Tables.Add(CopyOf("SettingsData", "SettingsDataField"));
             AddTable("dtLimits", "Limits", "Time", "Cell", "String", "Capacity");
@@ -47,12 +50,6 @@ namespace ZALRINIA.Aplikacija.BATApp.TestPlan.Reports
                 values.Columns.Add("Color", typeof(string));
                 this.Tables.Add(values);
             }
-            DataTable images = new DataTable("images");
-            for (int i = 1; i <= 9; i++)
-            {
-                images.Columns.Add("image" + i, typeof(byte[]));
-            }
-            this.Tables.Add(images);
         }
 
         private DataTable AddTable(string name, params string[] columns)
