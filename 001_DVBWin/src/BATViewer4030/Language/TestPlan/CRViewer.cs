@@ -387,7 +387,7 @@ namespace ZALRINIA.Aplikacija.BATApp.TestPlan
 		private void ShowBLUGraphicalResults()
 		{
 			stiReport1.GetComponents()["DataBandDiscGraph"].Enabled = cbGraphicalResults.Checked && blu.Tables["dtResults"].Rows.Count > 0;
-			stiReport1.GetComponents()["DataBandChargeGraph"].Enabled = cbGraphicalResults.Checked && blu.Tables.Contains("dtUIMode") && blu.Tables["dtUIMode"].Rows.Count > 0;
+			stiReport1.GetComponents()["DataBandChargeGraph"].Enabled = cbGraphicalResults.Checked && !stiReport1.GetComponents()["DataBandDiscGraph"].Enabled && blu.Tables.Contains("dtUIMode") && blu.Tables["dtUIMode"].Rows.Count > 0;
 		}
 
 		private void ShowCellGraphicalResults()
