@@ -2,9 +2,7 @@ using DevComponents.DotNetBar.Controls;
 using ZALRINIA.Aplikacija.BATApp.ResultExport.BVR;
 using ZALRINIA.Aplikacija.BATApp.Resources;
 using ZALRINIA.Aplikacija.IBARForms.ViewModels;
-using ZALRINIA.BLL.IBARUredjaj.ResultModel;
 using ZALRINIA.BLL.Testiranje;
-using ZALRINIA.BLL.Testiranje.Enums;
 using ZALRINIA.CommonLayer.IBAR.Enums;
 using System;
 using System.Collections.Generic;
@@ -45,7 +43,7 @@ namespace ZALRINIA.Aplikacija.BATApp.Controls
             _listviewModel = new BindingList<IbarResultViewModel>();
             foreach (var res in listIBARResult)
             {
-                string tTypeOutput=mainForm.testSettings.MeasuresConductance && res.TypeOfTest==IbarTestType.UG ? "UG" : res.TypeOfTest.ToString();
+                string tTypeOutput=mainForm.testSettings.MeasuresConductance && res.TypeOfTest==IbarTestType.UG ? "UG" : res.TypeOfTest==IbarTestType.Voltage ? "U" : "UR";
                 _listviewModel.Add(new IbarResultViewModel(res.TestNumber, tTypeOutput, res.DateOfTest));
             }
         }
