@@ -355,10 +355,13 @@ namespace ZALRINIA.Aplikacija.BATApp.Controls
         #endregion
 
         /// <summary>
-        /// The report (CRViewer) is joined to this button in the report issue.
+        /// Opens the report (CRViewer) of the open result: its tables from DataSetExport, the discharge graph and its legend.
         /// </summary>
         private void btnReport_Click(object sender, EventArgs e)
         {
+            var graphs = mainForm.bluPanel1.getImages();
+            new CRViewer(TestPlan.Reports.dataBLU.FromResult(mainForm.results, mainForm.testSettings, mainForm.test_settings, mainForm.test_info),
+                DataSetExport.createImageTable(null, graphs.Item1, graphs.Item2), mainForm._path, mainForm.testSettings, mainForm.test_settings, mainForm.test_info, mainForm).Show();
         }
 
         private void InitializeComponent()
