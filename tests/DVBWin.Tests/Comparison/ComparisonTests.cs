@@ -12,7 +12,6 @@ using ZALRINIA.CommonLayer.IBAR.Enums;
 
 namespace DVBWin.Tests.Comparison
 {
-    [Collection("App static results")]
     public class ComparisonTests : IDisposable
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), "dvbwin-comparison-" + Guid.NewGuid().ToString("N"));
