@@ -31,6 +31,7 @@ namespace ZALRINIA.BLL.Uredjaji.Demo
         {
 
             _memoryLocation = 4;
+            HasAmbientalTemperature = false;
             double _version = 0;
             if (double.TryParse(_deviceInfo._firmwareVersion, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out _version) && _version >= 1.07)
             {
