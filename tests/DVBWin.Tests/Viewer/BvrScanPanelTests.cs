@@ -11,12 +11,12 @@ using ZALRINIA.BLL.Uredjaji.Demo;
 
 namespace DVBWin.Tests.Viewer
 {
-    /// <summary>J14, J15: the BVR scan panel of a viewer opened online for a demo BVR20.</summary>
+    /// <summary>J14, J15: the BVR scan panel of a viewer opened online for a demo BVR.</summary>
     public class BvrScanPanelTests
     {
         // As BATForm does for a BVR alone: the demo's link opened, the settings sent in _form_PrepareTesting,
         // then the viewer made in _form_ViewerReady with no BLU.
-        private static BATViewer OpenOnline(BVR20demo bvr)
+        private static BATViewer OpenOnline(BVR bvr)
         {
             ViewerFixtures.UseTestContext();
             bvr.OtvoriDemoKomunikaciju();
@@ -36,7 +36,7 @@ namespace DVBWin.Tests.Viewer
         }
 
         // Answers Yes to the question the panel asks (MessageBox) once it is shown.
-        private static void AnswerYes()
+        private static Timer AnswerYes()
         {
             var timer = new Timer { Interval = 200 };
             timer.Tick += (s, e) =>
@@ -49,6 +49,7 @@ namespace DVBWin.Tests.Viewer
                 }
             };
             timer.Start();
+            return timer;
         }
 
         [Fact]
@@ -65,11 +66,35 @@ namespace DVBWin.Tests.Viewer
             Assert.Equal("0004", scan.Scan_number);
             Assert.True(bvr.GetTestStatus());
 
-            AnswerYes();
-            ViewerFixtures.Call(panel, "btnEnd_Click", panel, EventArgs.Empty);
+            using (AnswerYes())
+                ViewerFixtures.Call(panel, "btnEnd_Click", panel, EventArgs.Empty);
             WaitFor(() => ViewerFixtures.Field<Button>(panel, "btnNewScan").Enabled);
             Assert.False(btnEnd.Enabled);
             Assert.False(bvr.GetTestStatus());
+            ViewerFixtures.Close(viewer);
+        }
+
+        [Fact]
+        public void The_clamp_current_is_measured_from_start_to_stop()
+        {
+            var bvr = (BVR)Activator.CreateInstance(typeof(BVR).Assembly.GetType("ZALRINIA.BLL.Uredjaji.BVR11demo"), new DeviceInfo("BVR11", "1.05", "DEMOver", "", "", ""));
+            var viewer = OpenOnline(bvr);
+            var panel = ViewerFixtures.Field<BVRScanPanel>(viewer, "gbBVR");
+            var btnStart = ViewerFixtures.Field<Button>(panel, "btnStartCP");
+            var current = ViewerFixtures.ResultsOf(viewer).ChargeValues;
+
+            ViewerFixtures.Call(panel, "btnStartCurrent_Click", panel, EventArgs.Empty);
+            WaitFor(() => current.Count > 1);
+            Assert.NotEmpty(current);
+            Assert.False(btnStart.Enabled);
+            Assert.All(current, c => Assert.InRange(c.CP_current, 1.0, 10.0));
+
+            ViewerFixtures.Call(panel, "btnStopCP_Click", panel, EventArgs.Empty);
+            WaitFor(() => btnStart.Enabled);
+            Assert.False(ViewerFixtures.Field<Button>(panel, "btnStopCP").Enabled);
+            int kept = current.Count;
+            ViewerFixtures.Pump(1500);
+            Assert.Equal(kept, current.Count);
             ViewerFixtures.Close(viewer);
         }
 
