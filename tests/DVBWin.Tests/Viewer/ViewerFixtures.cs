@@ -103,8 +103,7 @@ namespace DVBWin.Tests.Viewer
         /// <summary>Opens a saved result as the start dialog's OtvoriFajl does, shows it and lets its UI tasks run.</summary>
         public static BATViewer Open(string path)
         {
-            if (!(SynchronizationContext.Current is WindowsFormsSynchronizationContext))
-                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            UseTestContext();
             BATViewer viewer;
             using (Stream fStream = System.IO.File.OpenRead(path))
             {
@@ -151,13 +150,59 @@ namespace DVBWin.Tests.Viewer
             return m.Invoke(owner, args);
         }
 
-        /// <summary>Runs the message loop (and the UI tasks queued on it) for a while.</summary>
+        /// <summary>
+        /// The UI tasks the viewer queues (TaskScheduler.FromCurrentSynchronizationContext) run on the test's thread
+        /// when Pump runs: Mono's WindowsFormsSynchronizationContext sends every post to the thread that first used it,
+        /// which under the test runner may be another test's thread, and a new control would install it again.
+        /// </summary>
+        public static void UseTestContext()
+        {
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            SynchronizationContext.SetSynchronizationContext(context = new PumpContext());
+        }
+
+        private static PumpContext context;
+
+        private class PumpContext : SynchronizationContext
+        {
+            private readonly Queue<KeyValuePair<SendOrPostCallback, object>> queue = new Queue<KeyValuePair<SendOrPostCallback, object>>();
+
+            public override void Post(SendOrPostCallback d, object state)
+            {
+                lock (queue)
+                    queue.Enqueue(new KeyValuePair<SendOrPostCallback, object>(d, state));
+            }
+
+            public override SynchronizationContext CreateCopy()
+            {
+                return this;
+            }
+
+            public void Run()
+            {
+                while (true)
+                {
+                    KeyValuePair<SendOrPostCallback, object> item;
+                    lock (queue)
+                    {
+                        if (queue.Count == 0)
+                            return;
+                        item = queue.Dequeue();
+                    }
+                    item.Key(item.Value);
+                }
+            }
+        }
+
+        /// <summary>Runs the message loop and the UI tasks queued for it for a while.</summary>
         public static void Pump(int ms)
         {
             var end = DateTime.Now.AddMilliseconds(ms);
             while (DateTime.Now < end)
             {
                 Application.DoEvents();
+                if (context != null)
+                    context.Run();
                 Thread.Sleep(10);
             }
         }
