@@ -83,14 +83,14 @@ namespace DVBWin.Tests.Start
             return done();
         }
 
-        /// <summary>Answers the next dialog of type T that the code opens with ShowDialog, as a user would.</summary>
-        public static void Answer<T>(Action<T> answer) where T : Form
+        /// <summary>Answers the next dialog of type T that the code opens with ShowDialog, as a user would (once it is ready).</summary>
+        public static void Answer<T>(Action<T> answer, Func<T, bool> ready = null) where T : Form
         {
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
                 T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (dialog == null)
+                if (dialog == null || (ready != null && !ready(dialog)))
                     return;
                 timer.Stop();
                 timer.Dispose();
