@@ -78,7 +78,7 @@ namespace DVBWin.Tests.Start
                     results.updated = false;
                     viewer.Close();
                     Assert.True(PumpUntil(() => viewer.IsDisposed, 10000), "the viewer did not close");
-                    form.Dispose();
+                    Close(form);
                 }
             }
             finally

@@ -56,7 +56,7 @@ namespace DVBWin.Tests.Start
                 Assert.Equal(20, Field<NumericEdit>(form, "numMinuteEnd").Value);
                 Assert.Equal(18, Field<NumericEdit>(form, "numMinuteAlarm").Value);
                 Assert.False(Field<NumericEdit>(form, "numMinuteEnd").Enabled);
-                form.Dispose();
+                Close(form);
             }
         }
 
@@ -80,7 +80,7 @@ namespace DVBWin.Tests.Start
                 Call(form, "_updateSettings_AllValues");
                 var sent = (List<CustomLimitsSettings>)Call(form, "FilterCustomLimits");
                 Assert.Equal(new[] { 3 }, sent.Select(l => l.CellNo).ToArray());
-                form.Dispose();
+                Close(form);
             }
         }
 
@@ -109,12 +109,27 @@ namespace DVBWin.Tests.Start
                 Click(form, "btnDelete_Click");
                 Assert.True(PumpUntil(() => batteries.Items.Count == 1, 10000));
                 Assert.Empty(bvr.ReadDatabase());
-                form.Dispose();
+                Close(form);
             }
         }
 
-        [Fact]
-        public void The_resume_offer_shows_the_interrupted_test_and_no_deletes_its_autosave()
+        // An autosave as an interrupted run leaves it: 24 cells, one BLU sample of 50.5 V.
+        private static void WriteAutosave()
+        {
+            var settings = new TestSettings { Cell_number = 24, ProfileValues = new List<string[]>() };
+            var model = new ModelDischargeTest
+            {
+                testInfoParameters = new TestInfo { Battery_name = "Bank A" },
+                testSettingsParameters = new TestSettings2(),
+                testSettings = settings,
+                blu_samples = new List<SampleBLU> { new SampleBLU { Sample_id = 7, Voltage = 50.5, Current = 20 } },
+            };
+            using (var s = File.Create(TempFile.TempPathFile))
+                new BinaryFormatter().Serialize(s, model);
+            Set(typeof(TempFile), "_model", null);
+        }
+
+        private static void WithAutosave(Action test)
         {
             string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
@@ -122,18 +137,22 @@ namespace DVBWin.Tests.Start
             try
             {
                 TempFile.TempPathFile = Path.Combine(folder, "TempDCDVVB");
-                var settings = new TestSettings { Cell_number = 24, ProfileValues = new List<string[]>() };
-                var model = new ModelDischargeTest
-                {
-                    testInfoParameters = new TestInfo { Battery_name = "Bank A" },
-                    testSettingsParameters = new TestSettings2(),
-                    testSettings = settings,
-                    blu_samples = new List<SampleBLU> { new SampleBLU { Sample_id = 7, Voltage = 50.5, Current = 20 } },
-                };
-                using (var s = File.Create(TempFile.TempPathFile))
-                    new BinaryFormatter().Serialize(s, model);
+                WriteAutosave();
+                test();
+            }
+            finally
+            {
+                TempFile.TempPathFile = kept;
                 Set(typeof(TempFile), "_model", null);
+                Directory.Delete(folder, true);
+            }
+        }
 
+        [Fact]
+        public void The_resume_offer_shows_the_interrupted_test_and_no_deletes_its_autosave()
+        {
+            WithAutosave(() =>
+            {
                 using (var main = MainWindow())
                 {
                     DataTable lastSample = null;
@@ -150,13 +169,29 @@ namespace DVBWin.Tests.Start
                     Assert.False(TempFile.checkRecentTempFile());
                     Assert.Empty(main.MdiChildren.OfType<BATViewer>());
                 }
-            }
-            finally
+            });
+        }
+
+        [Fact]
+        public void Yes_to_the_resume_offer_rebuilds_the_viewer_of_the_interrupted_test_from_its_autosave()
+        {
+            WithAutosave(() =>
             {
-                TempFile.TempPathFile = kept;
-                Set(typeof(TempFile), "_model", null);
-                Directory.Delete(folder, true);
-            }
+                using (var main = MainWindow())
+                {
+                    var blu = DemoBlu();
+                    Answer<ResumeDialog>(dialog => dialog.Controls.OfType<Button>().Single(b => b.DialogResult == DialogResult.Yes).PerformClick());
+                    main.PrikaziResume(blu);
+
+                    var viewer = main.MdiChildren.OfType<BATViewer>().Single();
+                    var results = Field<Results>(viewer, "results");
+                    Assert.Equal(new[] { 50.5 }, results.Blu_samples.Select(s => s.Voltage).ToArray());
+                    Assert.Equal(24, Field<TestSettings>(viewer, "testSettings").Cell_number);
+                    Assert.Same(blu, Field<ZALRINIA.BLL.Uredjaji.BLU>(viewer, "uredjajBLU"));
+                    Assert.True(TempFile.checkRecentTempFile());
+                    Close(viewer);
+                }
+            });
         }
     }
 }

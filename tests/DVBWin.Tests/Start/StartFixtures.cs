@@ -83,6 +83,13 @@ namespace DVBWin.Tests.Start
             return done();
         }
 
+        /// <summary>Disposes a form with its polling timers stopped.</summary>
+        public static void Close(Form form)
+        {
+            DVBWin.Tests.Viewer.ViewerFixtures.StopTimers(form);
+            form.Dispose();
+        }
+
         /// <summary>Answers the next dialog of type T that the code opens with ShowDialog, as a user would (once it is ready).</summary>
         public static void Answer<T>(Action<T> answer, Func<T, bool> ready = null) where T : Form
         {

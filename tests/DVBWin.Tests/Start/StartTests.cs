@@ -55,7 +55,7 @@ namespace DVBWin.Tests.Start
                     Assert.Same(c.Item2[3], form.uredjajBVS2);
                     Assert.Same(c.Item2[4], form.uredjajIBAR);
                     Assert.True(form.Visible);
-                    form.Dispose();
+                    Close(form);
                 }
 
                 Assert.Throws<NotSupportedException>(() => main.SelekcijaForme(new Uredjaj(), -1));
@@ -88,7 +88,11 @@ namespace DVBWin.Tests.Start
                 Assert.Equal(form.testSettings._interfaceSettings.Min_voltage, Field<double>(bvs, "min_voltage"));
                 var sampleRate = new TimeSpan((int)Field<NumericEdit>(form, "numSRh").Value, (int)Field<NumericEdit>(form, "numSRm").Value, (int)Field<NumericEdit>(form, "numSRs").Value);
                 Assert.Equal(sampleRate, Field<TimeSpan>(bvs, "_sampleRate"));
-                form.Dispose();
+
+                // The start goes on to open the viewer online; it is closed with its timers, which would go on sampling.
+                Assert.True(PumpUntil(() => main.MdiChildren.OfType<BATViewer>().Any(), 30000), "no viewer");
+                Close(main.MdiChildren.OfType<BATViewer>().Single());
+                Close(form);
             }
         }
     }

@@ -38,11 +38,11 @@ namespace DVBWin.Tests.Viewer
             ViewerFixtures.Close(source);
 
             var viewer = OpenResult("target.dvvb", 2);
+            var plotV = ViewerFixtures.Field<ScatterPlot>(ViewerFixtures.Field<BLUPanel>(viewer, "bluPanel1"), "scatterPlotV");
             ViewerFixtures.Toolbar(viewer).ImportBLU(workbook);
-            ViewerFixtures.Pump(2500);
+            ViewerFixtures.PumpUntil(() => plotV.GetYData().Length == 5, 30000);
 
             var results = ViewerFixtures.ResultsOf(viewer);
-            var plotV = ViewerFixtures.Field<ScatterPlot>(ViewerFixtures.Field<BLUPanel>(viewer, "bluPanel1"), "scatterPlotV");
             Assert.Equal(new[] { 52.0, 51.5, 51.0, 50.5, 50.0 }, results.Blu_samples.Select(s => s.Voltage).ToArray());
             Assert.Equal(new[] { 52.0, 51.5, 51.0, 50.5, 50.0 }, plotV.GetYData());
             Assert.True(ViewerFixtures.Field<bool>(viewer, "fileChanged"));
@@ -62,7 +62,7 @@ namespace DVBWin.Tests.Viewer
             var viewer = OpenResult("target.dvvb", 2);
 
             ViewerFixtures.Toolbar(viewer).ImportBLU(ini);
-            ViewerFixtures.Pump(1500);
+            ViewerFixtures.PumpUntil(() => ViewerFixtures.ResultsOf(viewer).Blu_samples.Count == 3, 30000);
 
             var results = ViewerFixtures.ResultsOf(viewer);
             Assert.Equal(new[] { 6.3, 6.2, 6.1 }, results.Blu_samples.Select(s => s.Voltage).ToArray());

@@ -56,8 +56,7 @@ namespace DVBWin.Tests.Viewer
             listed.Selected = true;
             ViewerFixtures.Call(panel, "btnImport_Click_1", panel, EventArgs.Empty);
             var tests = ViewerFixtures.ResultsOf(viewer).IbarTests;
-            for (int i = 0; i < 25 && tests.Count == 0; i++)
-                ViewerFixtures.Pump(200);
+            ViewerFixtures.PumpUntil(() => tests.Count > 0, 30000);
 
             var test = Assert.Single(tests);
             Assert.Equal(new[] { 1, 2 }, test.Cells.Select(c => c.CellNumber).ToArray());

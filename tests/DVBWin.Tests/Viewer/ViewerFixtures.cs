@@ -120,7 +120,20 @@ namespace DVBWin.Tests.Viewer
         {
             Set(viewer, "fileChanged", false);
             ResultsOf(viewer).updated = false;
+            StopTimers(viewer);
             viewer.Dispose();
+        }
+
+        /// <summary>
+        /// Stops the form's polling timers, which Dispose leaves running: left over, they would keep the thread pool busy
+        /// with the instruments' calls in the tests that follow. (The form's own closing stops them too, but waits for
+        /// a first tick of each, which a test may close before.)
+        /// </summary>
+        public static void StopTimers(Form form)
+        {
+            foreach (var f in form.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public))
+                if (f.FieldType == typeof(System.Timers.Timer))
+                    ((System.Timers.Timer)f.GetValue(form))?.Stop();
         }
 
         public static ToolStripControl Toolbar(BATViewer viewer)
@@ -197,14 +210,23 @@ namespace DVBWin.Tests.Viewer
         /// <summary>Runs the message loop and the UI tasks queued for it for a while.</summary>
         public static void Pump(int ms)
         {
+            PumpUntil(() => false, ms);
+        }
+
+        /// <summary>Runs the message loop and the UI tasks queued for it until the condition holds or the time is out.</summary>
+        public static bool PumpUntil(Func<bool> done, int ms)
+        {
             var end = DateTime.Now.AddMilliseconds(ms);
             while (DateTime.Now < end)
             {
                 Application.DoEvents();
                 if (context != null)
                     context.Run();
+                if (done())
+                    return true;
                 Thread.Sleep(10);
             }
+            return done();
         }
 
         public static T Field<T>(object owner, string name)
