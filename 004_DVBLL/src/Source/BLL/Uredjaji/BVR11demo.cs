@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO.Ports;
 using System.Linq;
 using System.Threading;
@@ -12,7 +11,7 @@ namespace ZALRINIA.BLL.Uredjaji
     /// <summary>
     /// Demo verzija uređaja BVR bez komunikacije
     /// </summary>
-    class BVR11demo : BVR
+    class BVR11demo : Demo.BVRdemo
     {
         private double cell_voltage = 0;
 
@@ -35,7 +34,6 @@ namespace ZALRINIA.BLL.Uredjaji
 
         private int cell_number = 1;
         private TimeSpan _sampleRate = new TimeSpan();
-        private List<global::CommonLayer.BVR.BatteryData> _batteries = new List<global::CommonLayer.BVR.BatteryData>();
         /// <summary>
         /// Constructor
         /// </summary>
@@ -274,58 +272,10 @@ namespace ZALRINIA.BLL.Uredjaji
             return BVR11DemoResults.getVoltageResults(Convert.ToInt32(number),_CellNumbers,cell_min,cell_max);
         }
 
-        public override void SetTestMode(int mode)
-        {
-            Thread.Sleep(200);
-        }
-
-        public override List<global::CommonLayer.BVR.BatteryData> ReadDatabase()
-        {
-            StopTest();
-            Thread.Sleep(500);
-            return new List<global::CommonLayer.BVR.BatteryData>(_batteries);
-        }
-
-        public override void CreateNewBattery(int id, int cellNumber, String manufacturer, String model, String type)
-        {
-            _batteries.RemoveAll(x => x.LocationID == id);
-            _batteries.Add(new global::CommonLayer.BVR.BatteryData() { LocationID = id, NumberOfCells = cellNumber, Manufacturer = manufacturer, Model = model, BateryType = type });
-            Thread.Sleep(300);
-        }
-
-        public override void DeleteBattery(int location)
-        {
-            _batteries.RemoveAll(x => x.LocationID == location);
-            Thread.Sleep(300);
-        }
-
-        public override string getTemperatureTests()
-        {
-            Thread.Sleep(300);
-            return "T00010001 25-12-2015;14:14 OK END";
-        }
-
-        public override string getTestCPCurrent(string number)
-        {
-            Thread.Sleep(1000);
-            return BVR20DemoResults.getCurrentResults(Convert.ToInt32(number), 10, 1.0, 10.0);
-        }
-
         public override DMAModel GetDMAData(String fileNumber)
         {
             Thread.Sleep(1000);
             return BVR20DemoResults.getDMAResults(fileNumber, _CellNumbers);
-        }
-
-        public override void ClearBuffer()
-        {
-            Thread.Sleep(100);
-        }
-
-        public override string getVoltageTests()
-        {
-            Thread.Sleep(300);
-            return "M00010001 25-12-2015;14:13 OK END";
         }
 
         public override void GetFilesName()
