@@ -10,7 +10,7 @@ namespace DVBWin.Tests.App
     [CollectionDefinition("App static results", DisableParallelization = true)]
     public class AppStaticResultsCollection { }
 
-    /// <summary>A temp folder for one test class, removed afterwards.</summary>
+    /// <summary>A temp folder for one test, removed afterwards.</summary>
     public class TempFolder : IDisposable
     {
         public readonly string Dir = Path.Combine(Path.GetTempPath(), "dvbwin-app-" + Guid.NewGuid().ToString("N"));
@@ -27,8 +27,14 @@ namespace DVBWin.Tests.App
 
         public void Dispose()
         {
-            foreach (var f in Directory.GetFiles(Dir)) System.IO.File.SetAttributes(f, FileAttributes.Normal);
-            Directory.Delete(Dir, true);
+            try
+            {
+                foreach (var f in Directory.GetFiles(Dir)) System.IO.File.SetAttributes(f, FileAttributes.Normal);
+                Directory.Delete(Dir, true);
+            }
+            catch (IOException)
+            {
+            }
         }
     }
 

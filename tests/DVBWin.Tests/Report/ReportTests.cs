@@ -14,6 +14,7 @@ using ZALRINIA.Aplikacija.BATApp;
 using ZALRINIA.Aplikacija.BATApp.MiniForms;
 using ZALRINIA.Aplikacija.BATApp.ResultExport;
 using ZALRINIA.Aplikacija.BATApp.TestPlan;
+using DVBWin.Tests.App;
 
 namespace DVBWin.Tests.Report
 {
@@ -21,7 +22,7 @@ namespace DVBWin.Tests.Report
     [Collection("App static results")]
     public class ReportTests : IDisposable
     {
-        private readonly ViewerTemp temp = new ViewerTemp();
+        private readonly TempFolder temp = new TempFolder();
 
         private BATViewer viewer;
 

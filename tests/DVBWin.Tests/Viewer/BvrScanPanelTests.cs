@@ -29,12 +29,6 @@ namespace DVBWin.Tests.Viewer
             return viewer;
         }
 
-        private static void WaitFor(Func<bool> done)
-        {
-            for (int i = 0; i < 50 && !done(); i++)
-                ViewerFixtures.Pump(200);
-        }
-
         // Answers Yes to the question the panel asks (MessageBox) once it is shown.
         private static Timer AnswerYes()
         {
@@ -61,14 +55,14 @@ namespace DVBWin.Tests.Viewer
             var btnEnd = ViewerFixtures.Field<Button>(panel, "btnEnd");
 
             ViewerFixtures.Call(panel, "btnNewScan_Click", panel, EventArgs.Empty);
-            WaitFor(() => btnEnd.Enabled);
+            ViewerFixtures.PumpUntil(() => btnEnd.Enabled, 10000);
             var scan = Assert.Single(ViewerFixtures.ResultsOf(viewer).Tests);
             Assert.Equal("0004", scan.Scan_number);
             Assert.True(bvr.GetTestStatus());
 
             using (AnswerYes())
                 ViewerFixtures.Call(panel, "btnEnd_Click", panel, EventArgs.Empty);
-            WaitFor(() => ViewerFixtures.Field<Button>(panel, "btnNewScan").Enabled);
+            ViewerFixtures.PumpUntil(() => ViewerFixtures.Field<Button>(panel, "btnNewScan").Enabled, 10000);
             Assert.False(btnEnd.Enabled);
             Assert.False(bvr.GetTestStatus());
             ViewerFixtures.Close(viewer);
@@ -84,13 +78,13 @@ namespace DVBWin.Tests.Viewer
             var current = ViewerFixtures.ResultsOf(viewer).ChargeValues;
 
             ViewerFixtures.Call(panel, "btnStartCurrent_Click", panel, EventArgs.Empty);
-            WaitFor(() => current.Count > 1);
+            ViewerFixtures.PumpUntil(() => current.Count > 1, 10000);
             Assert.NotEmpty(current);
             Assert.False(btnStart.Enabled);
             Assert.All(current, c => Assert.InRange(c.CP_current, 1.0, 10.0));
 
             ViewerFixtures.Call(panel, "btnStopCP_Click", panel, EventArgs.Empty);
-            WaitFor(() => btnStart.Enabled);
+            ViewerFixtures.PumpUntil(() => btnStart.Enabled, 10000);
             Assert.False(ViewerFixtures.Field<Button>(panel, "btnStopCP").Enabled);
             int kept = current.Count;
             ViewerFixtures.Pump(1500);
@@ -106,13 +100,13 @@ namespace DVBWin.Tests.Viewer
             var list = ViewerFixtures.Field<DataGridView>(panel, "dgvDownload");
 
             ViewerFixtures.Call(panel, "btnDownloadLast_Click", panel, EventArgs.Empty);
-            WaitFor(() => list.Rows.Count > 0 && list.Enabled);
+            ViewerFixtures.PumpUntil(() => list.Rows.Count > 0 && list.Enabled, 10000);
             DataGridViewRow row = list.Rows.Cast<DataGridViewRow>().Single(r => "Test0002".Equals(r.Cells[1].Value) && "Voltage".Equals(r.Cells[4].Value));
             row.Cells[0].Value = true;
 
             ViewerFixtures.Call(panel, "btnGetNew_Click", panel, EventArgs.Empty);
             var tests = ViewerFixtures.ResultsOf(viewer).Tests;
-            WaitFor(() => tests.Count > 0);
+            ViewerFixtures.PumpUntil(() => tests.Count > 0, 10000);
 
             var scan = Assert.Single(tests);
             Assert.Equal("0002", scan.Scan_number);

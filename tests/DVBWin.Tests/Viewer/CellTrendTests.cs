@@ -5,6 +5,7 @@ using System.Windows.Forms.DataVisualization.Charting;
 using Xunit;
 using ZALRINIA.Aplikacija.BATApp;
 using ZALRINIA.Aplikacija.BATApp.Controls;
+using DVBWin.Tests.App;
 
 namespace DVBWin.Tests.Viewer
 {
@@ -12,7 +13,7 @@ namespace DVBWin.Tests.Viewer
     [Collection("App static results")]
     public class CellTrendTests : IDisposable
     {
-        private readonly ViewerTemp temp = new ViewerTemp();
+        private readonly TempFolder temp = new TempFolder();
 
         public void Dispose()
         {

@@ -4,6 +4,7 @@ using NationalInstruments.UI;
 using Xunit;
 using ZALRINIA.Aplikacija.BATApp;
 using ZALRINIA.Aplikacija.BATApp.Controls;
+using DVBWin.Tests.App;
 
 namespace DVBWin.Tests.Viewer
 {
@@ -11,7 +12,7 @@ namespace DVBWin.Tests.Viewer
     [Collection("App static results")]
     public class GraphToolsTests : IDisposable
     {
-        private readonly ViewerTemp temp = new ViewerTemp();
+        private readonly TempFolder temp = new TempFolder();
 
         public void Dispose()
         {

@@ -8,6 +8,7 @@ using NationalInstruments.UI.WindowsForms;
 using Xunit;
 using ZALRINIA.Aplikacija.BATApp;
 using ZALRINIA.Aplikacija.BATApp.Controls;
+using DVBWin.Tests.App;
 
 namespace DVBWin.Tests.Viewer
 {
@@ -15,7 +16,7 @@ namespace DVBWin.Tests.Viewer
     [Collection("App static results")]
     public class ImportAndEntryTests : IDisposable
     {
-        private readonly ViewerTemp temp = new ViewerTemp();
+        private readonly TempFolder temp = new TempFolder();
 
         public void Dispose()
         {

@@ -15,6 +15,7 @@ using ZALRINIA.Aplikacija.BATApp.ResultImport;
 using ZALRINIA.Aplikacija.BATApp.TestEditor.UI;
 using ZALRINIA.Aplikacija.BATApp.TestPlan;
 using ZALRINIA.Aplikacija.Resume;
+using DVBWin.Tests.App;
 
 namespace DVBWin.Tests.Viewer
 {
@@ -22,7 +23,7 @@ namespace DVBWin.Tests.Viewer
     [Collection("App static results")]
     public class ToolbarTests : IDisposable
     {
-        private readonly ViewerTemp temp = new ViewerTemp();
+        private readonly TempFolder temp = new TempFolder();
 
         public void Dispose()
         {

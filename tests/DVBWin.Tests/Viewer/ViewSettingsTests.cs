@@ -9,6 +9,7 @@ using ZALRINIA.Aplikacija.BATApp.MiniForms;
 using ZALRINIA.Aplikacija.BATApp.ResultExport;
 using ZALRINIA.Aplikacija.BATApp.UtilityClasses;
 using ZALRINIA.Aplikacija.Comparison.Controls;
+using DVBWin.Tests.App;
 
 namespace DVBWin.Tests.Viewer
 {
@@ -16,7 +17,7 @@ namespace DVBWin.Tests.Viewer
     [Collection("App static results")]
     public class ViewSettingsTests : IDisposable
     {
-        private readonly ViewerTemp temp = new ViewerTemp();
+        private readonly TempFolder temp = new TempFolder();
 
         public void Dispose()
         {

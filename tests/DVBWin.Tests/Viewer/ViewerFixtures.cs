@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using DVBWin.Tests.App;
 using ZALRINIA.Aplikacija.BATApp;
 using ZALRINIA.Aplikacija.BATApp.Controls;
 using ZALRINIA.Aplikacija.BATApp.ResultExport;
@@ -12,66 +13,22 @@ using ZALRINIA.Aplikacija.BATApp.ResultExport.BVR;
 
 namespace DVBWin.Tests.Viewer
 {
-    /// <summary>A temp folder for one test, removed afterwards.</summary>
-    public class ViewerTemp : IDisposable
-    {
-        public readonly string Dir = Path.Combine(Path.GetTempPath(), "dvbwin-viewer-" + Guid.NewGuid().ToString("N"));
-
-        public ViewerTemp()
-        {
-            Directory.CreateDirectory(Dir);
-        }
-
-        public string File(string name)
-        {
-            return Path.Combine(Dir, name);
-        }
-
-        public void Dispose()
-        {
-            try
-            {
-                foreach (var f in Directory.GetFiles(Dir)) System.IO.File.SetAttributes(f, FileAttributes.Normal);
-                Directory.Delete(Dir, true);
-            }
-            catch (IOException)
-            {
-            }
-        }
-    }
-
     internal static class ViewerFixtures
     {
         public static readonly DateTime T0 = DateTime.Today.AddHours(10);
 
-        /// <summary>Settings for a string of <paramref name="cells"/> cells: end 1.80 V, warning 1.90 V, max 2.40 V.</summary>
+        /// <summary>AppFixtures' settings, one module a cell.</summary>
         public static TestSettings Settings(int cells)
         {
-            var s = new TestSettings();
-            s.Cell_number = cells;
-            s.Cell_min = 1.80;
-            s.Cell_warn = 1.90;
-            s.Cell_max = 2.40;
+            var s = AppFixtures.Settings(cells);
             s.Module_number = cells;
-            s.Warning_limits = true;
-            s._interfaceSettings.Min_voltage = 1.80;
-            s._interfaceSettings.Warn_voltage = 1.90;
-            s._interfaceSettings.Max_voltage = 2.40;
-            s._interfaceSettings.Min_voltageLast = 1.80;
-            s._interfaceSettings.Warn_voltageLast = 1.90;
-            s._interfaceSettings.Max_voltageLast = 2.40;
             return s;
         }
 
-        /// <summary>A scan whose cell i+1 reads volts[i].</summary>
+        /// <summary>AppFixtures' scan, numbered.</summary>
         public static TestBVR Scan(string number, DateTime time, params double[] volts)
         {
-            var test = new TestBVR(1, 1.80, 2.40, volts.Length);
-            for (int i = 0; i < volts.Length; i++)
-            {
-                test.Cells[i].Cell_voltage = volts[i];
-                test.Cells[i].Time_voltage = time.AddSeconds(i);
-            }
+            var test = AppFixtures.Scan(time, volts);
             test.Scan_number = number;
             return test;
         }
