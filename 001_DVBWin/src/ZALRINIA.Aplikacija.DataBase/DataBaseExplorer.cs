@@ -20,6 +20,7 @@ namespace ZALRINIA.Aplikacija.DataBase
         private IDatabaseExplorerPresenter _presenter;
         private ISearchDatabasePresenter _searchPresenter;
         private List<int> _searchFilterIndexes = new List<int>();
+        private List<bool>[] _tabFiltersChecked = new List<bool>[2];
 
         private ToolStrip toolStripDatabase;
         private ToolStripButton tsbNewBattery;
@@ -120,6 +121,15 @@ namespace ZALRINIA.Aplikacija.DataBase
             return _presenter.ReadBatteries().FindIndex(b => b.batteryInfo == selected);
         }
 
+        // The results grid shows rows of a table, which a search may have filtered: the selected row's result is found
+        // in the full list by its creation date, test type and battery.
+        private int SelectedResultIndex()
+        {
+            DataRow row = ((DataRowView)dgvResults.CurrentRow.DataBoundItem).Row;
+            return _presenter.ReadResults().FindIndex(r => r.creationDate == row[11] as string && r.type.ToString() == row[12] as string
+                && _presenter.ReadBatteryByID(r.batteryID).batteryInfo.BatteryId == row[0] as string);
+        }
+
         private void ShowChild(Form form)
         {
             form.MdiParent = MdiParent;
@@ -129,7 +139,15 @@ namespace ZALRINIA.Aplikacija.DataBase
 
         private void tabCtrlDatabase_SelectedIndexChanged(object sender, EventArgs e)
         {
-            Filters.SetFilters(tabCtrlDatabase.SelectedIndex);
+            int tab = tabCtrlDatabase.SelectedIndex;
+            _tabFiltersChecked[1 - tab] = Filters.filtersChecked;
+            if (_tabFiltersChecked[tab] == null)
+            {
+                Filters.filtersChecked = new List<bool>();
+                Filters.SetFilters(tab);
+            }
+            else
+                Filters.filtersChecked = _tabFiltersChecked[tab];
             _presenter.UpdateFilters();
         }
 
@@ -169,7 +187,10 @@ namespace ZALRINIA.Aplikacija.DataBase
             {
                 if (dgvResults.CurrentRow == null)
                     return;
-                _presenter.DeleteResult(dgvResults.CurrentRow.Index);
+                int index = SelectedResultIndex();
+                if (index < 0)
+                    return;
+                _presenter.DeleteResult(index);
             }
             LoadData();
         }

@@ -178,6 +178,33 @@ namespace DVBWin.Tests.Database
         }
 
         [Fact]
+        public void Delete_after_a_search_by_location_deletes_the_result_shown()
+        {
+            var batteries = new BatteryAdapter();
+            batteries.SaveModel(Battery("B-1", "Varta"), 0);
+            batteries.SaveModel(Battery("B-2", "Hoppecke"), 0);
+            var ids = batteries.ReadItems().Select(b => b.ID).ToList();
+            for (int i = 0; i < 2; i++)
+            {
+                var result = Discharge("result " + i, new DateTime(2024, 1, 1 + i, 8, 0, 0), 2.1);
+                result.creationDate = "0" + (i + 1) + ".01.2024 08:00";
+                new ResultAdapter().SaveModel(result, ids[i]);
+            }
+            var explorer = Open(new DataBaseExplorer(null));
+            Find<TabControl>(explorer, "tabCtrlDatabase").SelectedIndex = 1;
+            var filter = Find<ComboBox>(explorer, "cbSearchFilter");
+            filter.SelectedIndex = filter.Items.IndexOf(Filters.filtersName[13]);
+            Find<TextBox>(explorer, "tbSearchValue").Text = "L-B-2";
+            Find<Button>(explorer, "btnSearch").PerformClick();
+            var grid = Find<DataGridView>(explorer, "dgvResults");
+            grid.CurrentCell = grid.Rows[0].Cells[0];
+
+            Find<ToolStrip>(explorer, "toolStripDatabase").Items.Cast<ToolStripItem>().Single(b => b.Text == "Delete").PerformClick();
+
+            Assert.Equal(new[] { ids[0] }, new ResultAdapter().ReadItems().Select(r => r.batteryID));
+        }
+
+        [Fact]
         public void A_search_by_number_of_cells_compares_with_the_number_as_the_grid_shows_it()
         {
             var batteries = new BatteryAdapter();
