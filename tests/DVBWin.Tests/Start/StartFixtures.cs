@@ -96,8 +96,8 @@ namespace DVBWin.Tests.Start
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
-                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (dialog == null || (ready != null && !ready(dialog)))
+                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (ready == null || ready(f)));
+                if (dialog == null)
                     return;
                 timer.Stop();
                 timer.Dispose();

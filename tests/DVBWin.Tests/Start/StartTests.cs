@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -12,6 +13,7 @@ using ZALRINIA.Aplikacija;
 using ZALRINIA.Aplikacija.BATApp;
 using ZALRINIA.Aplikacija.BATApp.MiniForms;
 using ZALRINIA.Aplikacija.BATApp.ResultExport;
+using ZALRINIA.Aplikacija.Podesavanje;
 using ZALRINIA.Aplikacija.Resume;
 using ZALRINIA.BLL.Uredjaji;
 using ZALRINIA.BLL.Uredjaji.Demo;
@@ -20,7 +22,7 @@ using static DVBWin.Tests.Start.StartFixtures;
 
 namespace DVBWin.Tests.Start
 {
-    /// <summary>J3–J6, J11: the instrument selection and the test set-up as the program joins them.</summary>
+    /// <summary>J3–J6, J11, J34: the instrument selection, the test set-up and the settings as the program joins them.</summary>
     [Collection("Start forms")]
     public class StartTests
     {
@@ -94,6 +96,24 @@ namespace DVBWin.Tests.Start
                 Close(main.MdiChildren.OfType<BATViewer>().Single());
                 Close(form);
             }
+        }
+
+        [Fact]
+        public void Settings_keep_a_changed_length_with_the_language_left_as_it_was()
+        {
+            var settings = (ApplicationSettingsBase)typeof(GlavniForm).Assembly.GetType("ZALRINIA.Aplikacija.Properties.Settings").GetProperty("Default").GetValue(null, null);
+            int length = 1 - (int)settings["GeneralSettings_Units_Length"];
+            using (var dialog = new generalSettings())
+            {
+                dialog.Show();
+                Field<ComboBox>(dialog, "comboBoxLength").SelectedIndex = length;
+                Answer<Form>(box => box.DialogResult = DialogResult.OK, box => box.Modal);
+                Click(dialog, "btnOK_Click");
+            }
+            settings.Reload();
+            Assert.Equal(length, settings["GeneralSettings_Units_Length"]);
+            settings["GeneralSettings_Units_Length"] = 1 - length;
+            settings.Save();
         }
     }
 }

@@ -446,6 +446,7 @@ namespace ZALRINIA.Aplikacija.Podesavanje
             this.jeziciIKultureBindingSource.DataSource = KultureIJezici.sviImplementiraniJezici();
             this.lstJezici.DisplayMember = "NazivJezika";
             this.lstJezici.ValueMember = "KodJezika";
+            this.lstJezici.SelectedValue = Settings.Default.Language;
         }
 
         #endregion
