@@ -301,7 +301,8 @@ namespace ZALRINIA.Aplikacija
         /// <param name="e">N/A</param>
         private void pictureBox1_MouseLeave( object sender, EventArgs e )
         {
-            pictureBox1.BorderStyle = BorderStyle.None;
+            if ( !pictureBox1.Bounds.Contains( pictureBox1.Parent.PointToClient( MousePosition ) ) )
+                pictureBox1.BorderStyle = BorderStyle.None;
         }
         /// <summary>
         /// PictureBox event handler - Cursor hover.
@@ -319,7 +320,8 @@ namespace ZALRINIA.Aplikacija
         /// <param name="e">N/A</param>
         private void pictureBox2_MouseLeave( object sender, EventArgs e )
         {
-            pictureBox2.BorderStyle = BorderStyle.None;
+            if ( !pictureBox2.Bounds.Contains( pictureBox2.Parent.PointToClient( MousePosition ) ) )
+                pictureBox2.BorderStyle = BorderStyle.None;
         }
         /// <summary>
         /// PictureBox event handler - Klik na dugme za Uporedna snimanja.
