@@ -1,3 +1,5 @@
+using System.Windows.Forms;
+
 namespace ZALRINIA.Aplikacija
 {
     public partial class GlavniForm
@@ -7,6 +9,12 @@ namespace ZALRINIA.Aplikacija
         /// </summary>
         partial void PrikaziGlavniDijalog()
         {
+            Form otvoren = glavniDijalog.IsFormAlreadyOpen(typeof(glavniDijalog));
+            if (otvoren != null)
+            {
+                otvoren.Activate();
+                return;
+            }
             glavniDijalog dijalog = new glavniDijalog(this);
             dijalog.MdiParent = this;
             dijalog.Show();
