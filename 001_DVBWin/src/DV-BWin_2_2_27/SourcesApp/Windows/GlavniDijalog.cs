@@ -569,6 +569,7 @@ namespace ZALRINIA.Aplikacija
         /// </summary>
         private void glavniDijalog_Load( object sender, EventArgs e )
         {
+            switchIndia.Value = DeviceSettings.Default.IndiaVersion;
             #region Async Find Devices
 
             var task = TaskScheduler.FromCurrentSynchronizationContext();
