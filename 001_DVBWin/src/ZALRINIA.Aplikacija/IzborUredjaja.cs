@@ -15,6 +15,7 @@ namespace ZALRINIA.Aplikacija
     {
         private bool prespajanje;
         private List<Uredjaj> device_list = new List<Uredjaj>();
+        private TipKomunikacije pocetniTip = Komunikacija.Komunikacija.Tip;
 
         private Label lblConnection;
         private ComboBox cboConnection;
@@ -93,6 +94,7 @@ namespace ZALRINIA.Aplikacija
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
+            Komunikacija.Komunikacija.Tip = pocetniTip;
             this.DialogResult = DialogResult.Cancel;
         }
 
