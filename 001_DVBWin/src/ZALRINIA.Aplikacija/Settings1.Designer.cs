@@ -448,7 +448,7 @@ namespace ZALRINIA.Aplikacija {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("20")]
         public double HighCellmV {
             get {
                 return ((double)(this["HighCellmV"]));
@@ -460,7 +460,7 @@ namespace ZALRINIA.Aplikacija {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("45")]
         public double HighCellT {
             get {
                 return ((double)(this["HighCellT"]));
@@ -520,7 +520,7 @@ namespace ZALRINIA.Aplikacija {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("0.01")]
         public double LowCellmV {
             get {
                 return ((double)(this["LowCellmV"]));
@@ -532,7 +532,7 @@ namespace ZALRINIA.Aplikacija {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("10")]
         public double LowCellT {
             get {
                 return ((double)(this["LowCellT"]));
@@ -736,7 +736,7 @@ namespace ZALRINIA.Aplikacija {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("90")]
         public double StringAlarmCapacity {
             get {
                 return ((double)(this["StringAlarmCapacity"]));
@@ -976,7 +976,7 @@ namespace ZALRINIA.Aplikacija {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("1")]
         public double WarnCellmV {
             get {
                 return ((double)(this["WarnCellmV"]));
@@ -988,7 +988,7 @@ namespace ZALRINIA.Aplikacija {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("35")]
         public double WarnCellT {
             get {
                 return ((double)(this["WarnCellT"]));
