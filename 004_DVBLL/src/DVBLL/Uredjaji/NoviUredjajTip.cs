@@ -60,6 +60,10 @@ namespace ZALRINIA.BLL.Uredjaji
                     return TipUredjajaEnum.BVR20;
                 case "BVR22":
                     return TipUredjajaEnum.BVR22;
+                case "BVR200":
+                    return TipUredjajaEnum.BVR200;
+                case "BVR200_LT":
+                    return TipUredjajaEnum.BVR200_LT;
                 case "BVS":
                     return TipUredjajaEnum.BVS;
                 case "BLU200A":
