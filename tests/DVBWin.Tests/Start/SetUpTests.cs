@@ -28,6 +28,34 @@ namespace DVBWin.Tests.Start
         }
 
         [Fact]
+        public void Set_ups_opened_again_with_the_kept_values_get_ready_and_the_viewer_offers_only_Start_at_idle()
+        {
+            using (var main = MainWindow())
+            {
+                // Closing the first set-up keeps its values in Settings1; the second starts from them, as after a restart.
+                for (int run = 1; run <= 2; run++)
+                {
+                    var form = OpenSetUp(main, DemoBlu(), DemoBvs());
+                    Click(form, "btnNextInfo_Click");
+                    var start = Field<Button>(form, "btnNextSettings");
+                    Assert.True(PumpUntil(() => start.Enabled, 40000), "set-up " + run + " never got ready: '" + Field<ToolStripStatusLabel>(form, "lblStatus").Text + "'");
+                    start.PerformClick();
+                    Assert.True(PumpUntil(() => main.MdiChildren.OfType<BATViewer>().Any(), 30000), "set-up " + run + " opened no viewer");
+
+                    var viewer = main.MdiChildren.OfType<BATViewer>().Single();
+                    var voltage = Field<Label>(Field<Control>(viewer, "dischargeValues"), "lblVoltage");
+                    Assert.True(PumpUntil(() => voltage.Text.Any(char.IsDigit), 10000), "no idle voltage");
+                    var offered = new[] { "btnStart", "btnNewTest", "btnStopBlu", "btnCooling", "btnPause", "btnSet", "btnResume" }
+                        .Where(b => Field<Button>(viewer, b).Visible && Field<Button>(viewer, b).Enabled);
+                    Assert.Equal(new[] { "btnStart" }, offered.ToArray());
+                    Close(viewer);
+                    Call(form, "BATForm_FormClosing", form, new FormClosingEventArgs(CloseReason.UserClosing, false));
+                    Close(form);
+                }
+            }
+        }
+
+        [Fact]
         public void A_profile_entered_in_LoadProfileView_sets_the_discharge_and_alarm_times()
         {
             using (var main = MainWindow())
