@@ -2,7 +2,8 @@
 // X and Y axes and cursors. It fits AutoScaleExact axes to their plots' data, raises PlotDataChanged,
 // XAxisRangeChanged and AfterMoveCursor, zooms and resets the axes' ranges, and draws each visible plot
 // as a plain line in its LineColor and LineWidth over the plot area (other styling is kept, not drawn).
-// A click in the plot area moves the cursors to the plotted point nearest the clicked X.
+// A click in the plot area moves the cursors to the plotted point nearest the clicked X. In the ZoomXY interaction
+// mode a rectangle dragged over the plot area is zoomed to; in PanXY (PanX) dragging moves the axes' ranges along.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -21,6 +22,9 @@ namespace NationalInstruments.UI.WindowsForms
         private readonly List<XYCursor> cursorsWatched = new List<XYCursor>();
         private Color plotAreaColor = Color.Black;
         private string caption = string.Empty;
+        private Point dragFrom;
+        private bool dragging, dragged;
+        private Rectangle zoomBox;
 
         public ScatterGraph()
         {
@@ -155,22 +159,68 @@ namespace NationalInstruments.UI.WindowsForms
                 image.Save(fileName, format);
         }
 
+        // The clipboard keeps the image until another one replaces it: whoever pastes reads it then.
         public void ToClipboard()
         {
-            using (Image image = ToImage())
-                Clipboard.SetImage(image);
+            Clipboard.SetImage(ToImage());
         }
 
         protected override void OnPaint(PaintEventArgs e)
         {
             Draw(e.Graphics, ClientRectangle);
+            if (!zoomBox.IsEmpty)
+                e.Graphics.DrawRectangle(SystemPens.ControlDarkDark, zoomBox);
             base.OnPaint(e);
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            dragged = false;
+            dragging = e.Button == MouseButtons.Left && InteractionModeDefault != GraphDefaultInteractionMode.None
+                && PlotArea(ClientRectangle).Contains(e.Location);
+            dragFrom = e.Location;
+            base.OnMouseDown(e);
+        }
+
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            if (dragging && e.Location != dragFrom)
+            {
+                dragged = true;
+                Rectangle area = PlotArea(ClientRectangle);
+                if (InteractionModeDefault == GraphDefaultInteractionMode.ZoomXY)
+                    zoomBox = Rectangle.Intersect(area, Rectangle.FromLTRB(Math.Min(dragFrom.X, e.X), Math.Min(dragFrom.Y, e.Y),
+                        Math.Max(dragFrom.X, e.X), Math.Max(dragFrom.Y, e.Y)));
+                else
+                {
+                    // the view moves against the drag: right shows earlier values, down shows higher ones
+                    double up = InteractionModeDefault == GraphDefaultInteractionMode.PanX ? 0 : (double)(e.Y - dragFrom.Y) / area.Height;
+                    ZoomXY((double)(dragFrom.X - e.X) / area.Width, up, 1, 1);
+                    dragFrom = e.Location;
+                }
+                Invalidate();
+            }
+            base.OnMouseMove(e);
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            if (dragging && zoomBox.Width > 2 && zoomBox.Height > 2)
+            {
+                Rectangle area = PlotArea(ClientRectangle);
+                ZoomXY((double)(zoomBox.Left - area.Left) / area.Width, (double)(area.Bottom - zoomBox.Bottom) / area.Height,
+                    (double)zoomBox.Width / area.Width, (double)zoomBox.Height / area.Height);
+            }
+            dragging = false;
+            zoomBox = Rectangle.Empty;
+            Invalidate();
+            base.OnMouseUp(e);
         }
 
         protected override void OnMouseClick(MouseEventArgs e)
         {
             Rectangle area = PlotArea(ClientRectangle);
-            if (area.Contains(e.Location))
+            if (area.Contains(e.Location) && !dragged)
             {
                 foreach (XYCursor cursor in Cursors)
                 {
@@ -314,9 +364,13 @@ namespace NationalInstruments.UI.WindowsForms
                 yield return axis;
         }
 
-        private static Rectangle PlotArea(Rectangle bounds)
+        // The plot area within the bounds, below the caption if there is one.
+        private Rectangle PlotArea(Rectangle bounds)
         {
-            return Rectangle.Inflate(bounds, -Margin, -Margin);
+            Rectangle area = Rectangle.Inflate(bounds, -Margin, -Margin);
+            if (string.IsNullOrEmpty(caption))
+                return area;
+            return Rectangle.FromLTRB(area.Left, area.Top + Font.Height + 2, area.Right, area.Bottom);
         }
 
         private void Draw(Graphics g, Rectangle bounds)
@@ -324,12 +378,8 @@ namespace NationalInstruments.UI.WindowsForms
             g.Clear(BackColor);
             Rectangle area = PlotArea(bounds);
             if (!string.IsNullOrEmpty(caption))
-            {
-                int captionHeight = Font.Height + 2;
-                TextRenderer.DrawText(g, caption, Font, new Rectangle(bounds.Left, bounds.Top + 2, bounds.Width, captionHeight), ForeColor,
+                TextRenderer.DrawText(g, caption, Font, new Rectangle(bounds.Left, bounds.Top + 2, bounds.Width, Font.Height + 2), ForeColor,
                     TextFormatFlags.HorizontalCenter);
-                area = Rectangle.FromLTRB(area.Left, area.Top + captionHeight, area.Right, area.Bottom);
-            }
             if (area.Width <= 0 || area.Height <= 0)
                 return;
             using (Brush brush = new SolidBrush(plotAreaColor))
