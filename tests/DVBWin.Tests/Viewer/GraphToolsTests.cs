@@ -1,4 +1,6 @@
 using System;
+using System.Configuration;
+using System.Drawing;
 using System.Linq;
 using NationalInstruments.UI;
 using Xunit;
@@ -8,7 +10,7 @@ using DVBWin.Tests.App;
 
 namespace DVBWin.Tests.Viewer
 {
-    /// <summary>J19: the discharge graph's filter shows the current smoothed over neighbouring samples.</summary>
+    /// <summary>J19: the discharge graph's filter shows the current smoothed over neighbouring samples; its colours are kept.</summary>
     [Collection("App static results")]
     public class GraphToolsTests : IDisposable
     {
@@ -45,6 +47,27 @@ namespace DVBWin.Tests.Viewer
             ViewerFixtures.Call(blu, "btnFilter_Click", blu, EventArgs.Empty);
             Assert.False(filtered.Visible);
             ViewerFixtures.Close(viewer);
+        }
+
+        [Fact]
+        public void A_new_viewer_draws_the_graph_in_the_colours_kept_in_the_settings()
+        {
+            var kept = (ApplicationSettingsBase)Type.GetType("CommonLayer.Database.ResultExport.Settings2, CommonLayer").GetProperty("Default").GetValue(null);
+            object colour = kept["LineVColor"];
+            kept["LineVColor"] = Color.DarkViolet;
+            string path = temp.File("colours.dvvb");
+            ViewerFixtures.SaveResult(path, ViewerFixtures.Samples(3));
+            var viewer = ViewerFixtures.Open(path);
+            try
+            {
+                var blu = ViewerFixtures.Field<BLUPanel>(viewer, "bluPanel1");
+                Assert.Equal(Color.DarkViolet, ViewerFixtures.Field<ScatterPlot>(blu, "scatterPlotV").LineColor);
+            }
+            finally
+            {
+                kept["LineVColor"] = colour;
+                ViewerFixtures.Close(viewer);
+            }
         }
     }
 }

@@ -56,6 +56,7 @@ namespace ZALRINIA.Aplikacija.BATApp.Controls
             _mainForm = parent as BATViewer;
             SetVisibilityStringBvsGraphs(_mainForm.testSettings.StringCurrentBVS, _mainForm.testSettings.StringVoltageBVS);
             SetCheckedStateStringBvsBox(_mainForm.testSettings.StringCurrentBVS, _mainForm.testSettings.StringVoltageBVS);
+            LoadSettings();
         }
 
         private void SetVisibilityStringBvsGraphs(bool stringCurrentBVS, bool stringVoltageBVS)
