@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -8,11 +10,16 @@ using NationalInstruments.UI.WindowsForms;
 using Xunit;
 using ZALRINIA.Aplikacija.BATApp;
 using ZALRINIA.Aplikacija.BATApp.Controls;
+using ZALRINIA.Aplikacija.BATApp.MiniForms;
+using ZALRINIA.Aplikacija.BATApp.ResultExport;
+using ZALRINIA.Aplikacija.BATApp.ResultExport.BVR;
 using DVBWin.Tests.App;
+using DVBWin.Tests.Start;
 
 namespace DVBWin.Tests.Viewer
 {
-    /// <summary>J24, J26: BLU files and another result imported into an opened result; J17: a cell value entered by hand.</summary>
+    /// <summary>J24, J26: BLU files and another result imported into an opened result; J17: a cell value entered by hand;
+    /// J16: new IBAR resistance limits recolour the cells.</summary>
     [Collection("App static results")]
     public class ImportAndEntryTests : IDisposable
     {
@@ -108,6 +115,45 @@ namespace DVBWin.Tests.Viewer
             Assert.Contains("1.950", grid.Rows.Cast<DataGridViewRow>().SelectMany(r => r.Cells.Cast<DataGridViewCell>()).Select(c => Convert.ToString(c.Value)));
             Assert.True(ViewerFixtures.Field<bool>(viewer, "fileChanged"));
             ViewerFixtures.Close(viewer);
+        }
+
+        [Fact]
+        public void New_IBAR_resistance_limits_recolour_the_cells_by_their_deviation_from_the_new_reference()
+        {
+            var settings = ViewerFixtures.Settings(2);
+            settings.Cell_resistanceRef = settings._interfaceSettings.Ref_resistance = 0.5;
+            settings.Cell_resistanceWarn = settings._interfaceSettings.Warn_resistance = 10;
+            settings.Cell_resistanceFail = settings._interfaceSettings.Fail_resistance = 30;
+            var test = new TestIBAR("1", 1, 1, 2, ViewerFixtures.T0);
+            test.Cells[0] = new CellIBAR { CellNumber = 1, CellResistancemOhm = 0.5, CellTime = ViewerFixtures.T0 };
+            test.Cells[1] = new CellIBAR { CellNumber = 2, CellResistancemOhm = 0.62, CellTime = ViewerFixtures.T0 };
+            test.RefreshResistanceValues(0.5);
+            string path = temp.File("ibar.dvvb");
+            DVVB.SaveResults(new List<TestBVR>(), new List<TestIBAR> { test }, ViewerFixtures.Samples(2), new List<CurrentCharge>(), new List<VoltageCharge>(),
+                new List<byte[]>(), new TestInfo(), new TestSettings2 { Cell_voltage_monitoring_mode = "IBAR" }, settings, path);
+            var viewer = ViewerFixtures.Open(path);
+            try
+            {
+                var tab = ViewerFixtures.Field<TabCellResistanceMeasurment>(viewer, "tabIBARResistance");
+                var grid = ViewerFixtures.Field<DataGridView>(tab, "dgvIBARValues");
+                Func<int[]> colours = () => ((DataTable)grid.DataSource).Rows.Cast<DataRow>().Select(r => (int)r["ColorCode0"]).ToArray();
+                Assert.Equal(new[] { 3, 2 }, colours());
+
+                StartFixtures.Answer<IBARSettings>(form =>
+                {
+                    form.num1.Value = 0.62M;
+                    form.AcceptButton.PerformClick();
+                });
+                ViewerFixtures.Field<ToolStripButton>(tab, "tsbSettings").PerformClick();
+                ViewerFixtures.Pump(300);
+
+                Assert.Equal(new[] { 19.35, 0 }, ViewerFixtures.ResultsOf(viewer).IbarTests[0].Cells.Select(c => c.CellResistanceRefDeviation).ToArray());
+                Assert.Equal(new[] { 2, 3 }, colours());
+            }
+            finally
+            {
+                ViewerFixtures.Close(viewer);
+            }
         }
     }
 }

@@ -897,6 +897,14 @@ namespace ZALRINIA.Aplikacija.BATApp.Controls {
       settings = new IBARSettings(mainForm, rtype);
 
       if (settings.ShowDialog() == DialogResult.OK) {
+        foreach (TestIBAR test in mainForm.results.IbarTests) {
+          if (rtype == ResultTypeEnum.Conductance) {
+            test.RefreshConductanceValues(mainForm.testSettings.Cell_conductanceRef);
+          }
+          else {
+            test.RefreshResistanceValues(mainForm.testSettings.Cell_resistanceRef);
+          }
+        }
         RefreshCellView(cbActiveTest.SelectedIndex);
       }
     }
