@@ -39,6 +39,7 @@ namespace DVBWin.Tests.Viewer
                 var shown = grid.Rows.Cast<DataGridViewRow>().SelectMany(r => r.Cells.Cast<DataGridViewCell>()).Select(c => Convert.ToString(c.Value)).ToList();
                 Assert.Contains("1.700", shown);
                 Assert.Equal("result", viewer.Text);
+                Assert.False(ViewerFixtures.Field<Control>(viewer, "pLoadData").Visible);
             }
             finally
             {

@@ -358,7 +358,7 @@ namespace ZALRINIA.Aplikacija.BATApp
 
         private void BATViewer_Load(object sender, EventArgs e)
         {
-            this.StartUITask(_showLoadingData, true);
+            _showLoadingData(true);
 
             Icon = Icon.Clone() as Icon;
 
