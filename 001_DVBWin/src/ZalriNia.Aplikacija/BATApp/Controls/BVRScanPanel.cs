@@ -134,6 +134,10 @@ namespace ZALRINIA.Aplikacija.BATApp.Controls
                 //sakrivati tabPageOnlineScan
                 tbBVRScan.TabPages.Remove(this.tabPageOnlineScanBVR);
             }
+
+            //ponovo izabrati online stranicu: Mono ne prikazuje stranicu na mestu uklonjene izabrane
+            tbBVRScan.SelectedIndex = -1;
+            tbBVRScan.SelectedIndex = 0;
         }
 
         #endregion
