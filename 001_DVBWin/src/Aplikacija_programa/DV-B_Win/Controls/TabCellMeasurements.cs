@@ -923,7 +923,7 @@ namespace ZALRINIA.Aplikacija.BATApp.Controls
         private void ChangeRowsStyle()
         {
             double rowHeightRaw = (this.dgvVoltages.Size.Height / (this.dgvVoltages.Rows.Count + 1));
-            int rowHeight = (int)Math.Floor(rowHeightRaw);
+            int rowHeight = Math.Max((int)Math.Floor(rowHeightRaw), 22); //Mono ne crta tekst u nizim redovima
             float fromHeight = (((rowHeight < 40) && (rowHeight >= 20)) ? 13.5f : ((rowHeight < 20) ? 10.5f : 17.5f));
             this.dgvVoltages.RowTemplate.Height = rowHeight;
             (from DataGridViewRow x in this.dgvVoltages.Rows select x).ToList().ForEach(x => x.Height = rowHeight);
