@@ -20,6 +20,8 @@ namespace ZALRINIA.Aplikacija.BATApp.Controls
     public class ToolStripControl : UserControl
     {
         private BATViewer mainForm;
+        private string openPath;
+        private bool opening;
 
         private ToolStrip toolStrip1;
         internal ToolStripButton btnOpen;
@@ -47,6 +49,8 @@ namespace ZALRINIA.Aplikacija.BATApp.Controls
         public void setParent(Form parent)
         {
             mainForm = parent as BATViewer;
+            mainForm.FormClosing += mainForm_FormClosing;
+            mainForm.FormClosed += mainForm_FormClosed;
         }
 
         /// <summary>
@@ -152,18 +156,36 @@ namespace ZALRINIA.Aplikacija.BATApp.Controls
         private void btnOpen_Click(object sender, EventArgs e)
         {
             openFileDialog1.Filter = "Battery testing devices format (*.dvvb)|*.dvvb";
-            if (openFileDialog1.ShowDialog(this) != DialogResult.OK)
-                return;
+            if (openFileDialog1.ShowDialog(this) == DialogResult.OK)
+                OpenFile(openFileDialog1.FileName);
+        }
 
-            BATViewer viewer;
-            using (Stream fStream = File.OpenRead(openFileDialog1.FileName))
-            {
-                fStream.Position = 0;
-                viewer = new BATViewer(fStream, openFileDialog1.FileName);
-            }
-            viewer.MdiParent = mainForm.MdiParent;
-            viewer.Show();
-            viewer.WindowState = FormWindowState.Maximized;
+        /// <summary>
+        /// Opens a saved result in place of this one (the results are kept once, for one viewer): the viewer closes
+        /// through its own closing, which asks to save a changed result, and once it has closed the file opens as the
+        /// start dialog opens it. A cancelled closing opens nothing.
+        /// </summary>
+        public void OpenFile(string path)
+        {
+            openPath = path;
+            opening = true;
+            mainForm.Close();
+            opening = false;
+        }
+
+        private void mainForm_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            // The viewer's own closing cancels each close and closes again when it is done (not cancelled then):
+            // a close asked later than an Open whose closing was cancelled drops that Open.
+            if (e.Cancel && !opening)
+                openPath = null;
+        }
+
+        private void mainForm_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            GlavniForm glavni = mainForm.MdiParent as GlavniForm;
+            if (openPath != null && glavniDijalog.OtvoriRezultat(openPath, glavni))
+                glavni.OnemoguciMeniItems();
         }
 
         #endregion

@@ -116,53 +116,66 @@ namespace ZALRINIA.Aplikacija
                 if ( ( Path.GetExtension( fajlOpen.FileName ) == ".dvvb" ) || ( Path.GetExtension( fajlOpen.FileName ) == ".DVVB" ) )
                 {
                     glavni.OnemoguciMeniItems();
+                    if ( OtvoriRezultat( fajlOpen.FileName, glavni ) )
+                        this.Close();
+                }
+            }
+        }
+        /// <summary>
+        /// Metoda OtvoriRezultat - otvara sacuvani rezultat u pregledu (BATViewer): binarni .dvvb, inace stari
+        /// XML DataSet rezultat verzije 7, inace BLU fajl. Koriste je pocetni dijalog i toolbar pregleda.
+        /// </summary>
+        /// <param name="putanja">Putanja fajla.</param>
+        /// <param name="glavni">Glavna forma, u kojoj se pregled otvara.</param>
+        /// <returns>Da li je pregled otvoren.</returns>
+        public static bool OtvoriRezultat( string putanja, GlavniForm glavni )
+        {
+            try
+            {
+                using ( Stream fStream = File.OpenRead( putanja ) )
+                {                            
+                    fStream.Position = 0;
+                                           
+                    BATViewer prozor = new BATViewer( fStream, putanja );
+                    
+                    prozor.MdiParent = glavni;
+                    prozor.Show();
+                    prozor.WindowState = FormWindowState.Maximized;
+                    return true;
+                }                        
+            }
+            catch
+            {
+                try
+                {
+                    System.Data.DataSet ds = new System.Data.DataSet();
+                    ds.ReadXml( putanja );
+                    if ( ds.Tables[0].Rows[0].ItemArray[1].ToString() == "7" )                        
+                    {
+                        BATViewer _wndw1 = new BATViewer( putanja );
+                        _wndw1.MdiParent = glavni;
+                        _wndw1.Show();
+                        _wndw1.WindowState = FormWindowState.Maximized;
+                        return true;
+                    }
+                }
+                catch
+                {
                     try
                     {
-                        using ( Stream fStream = File.OpenRead( fajlOpen.FileName ) )
-                        {                            
-                            fStream.Position = 0;
-                                                   
-                            BATViewer prozor = new BATViewer( fStream, fajlOpen.FileName );
-                            
-                            prozor.MdiParent = glavni;
-                            prozor.Show();
-                            prozor.WindowState = FormWindowState.Maximized;
-                            this.Close();
-                        }                        
+                        BATViewer _wndw2 = new BATViewer( putanja, true );
+                        _wndw2.MdiParent = glavni;
+                        _wndw2.Show();
+                        _wndw2.WindowState = FormWindowState.Maximized;
+                        return true;
                     }
                     catch
                     {
-                        try
-                        {
-                            System.Data.DataSet ds = new System.Data.DataSet();
-                            ds.ReadXml( fajlOpen.FileName );
-                            if ( ds.Tables[0].Rows[0].ItemArray[1].ToString() == "7" )                        
-                            {
-                                BATViewer _wndw1 = new BATViewer( fajlOpen.FileName );
-                                _wndw1.MdiParent = glavni;
-                                _wndw1.Show();
-                                _wndw1.WindowState = FormWindowState.Maximized;
-                                this.Close();
-                            }
-                        }
-                        catch
-                        {
-                            try
-                            {
-                                BATViewer _wndw2 = new BATViewer( fajlOpen.FileName, true );
-                                _wndw2.MdiParent = glavni;
-                                _wndw2.Show();
-                                _wndw2.WindowState = FormWindowState.Maximized;
-                                this.Close();
-                            }
-                            catch
-                            {
-                                MessageBox.Show( BATApp.Resources.StringResources.FailedToOpen, BATApp.Resources.StringResources.Failed, MessageBoxButtons.OK, MessageBoxIcon.Error );
-                            }
-                        }
+                        MessageBox.Show( BATApp.Resources.StringResources.FailedToOpen, BATApp.Resources.StringResources.Failed, MessageBoxButtons.OK, MessageBoxIcon.Error );
                     }
                 }
             }
+            return false;
         }
         /// <summary>
         /// Metoda ProvjeriKompresiju - obavlja proveru formata .TCP fajla.
