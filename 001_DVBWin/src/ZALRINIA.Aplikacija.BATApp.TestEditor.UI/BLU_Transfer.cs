@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using ClosedXML.Excel;
 
 namespace ZALRINIA.Aplikacija.BATApp.TestEditor.UI
@@ -11,7 +12,9 @@ namespace ZALRINIA.Aplikacija.BATApp.TestEditor.UI
         public static XLWorkbook OpenBLUFile(string path, Action<string, int> progress)
         {
             progress(path, 0);
-            XLWorkbook wb = new XLWorkbook(path);
+            XLWorkbook wb;
+            using (Stream stream = File.OpenRead(path))
+                wb = new XLWorkbook(stream);
             progress(path, 100);
             return wb;
         }
