@@ -7,6 +7,9 @@ using System.IO;
 using Xunit;
 using ZALRINIA.DAL;
 using ZALRINIA.DAL.Testiranje;
+using ZALRINIA.Aplikacija.BATApp.ResultExport;
+using ZALRINIA.Aplikacija.BATApp.ResultExport.BVR;
+using ZALRINIA.Aplikacija.Resume;
 
 namespace DVBWin.Tests.DAL
 {
@@ -198,6 +201,43 @@ namespace DVBWin.Tests.DAL
                 }
             }
             return rows;
+        }
+    }
+
+    // J22, J23, J40 on a new Linux profile (no ~/.local/share, no ~/.config): the program, started in a domain of its
+    // own, makes the autosave's and the transformer-test database's folders before it writes into them.
+    public class NewProfileTests
+    {
+        [Fact]
+        public void On_a_new_profile_the_autosave_and_the_transformer_database_are_written_into_folders_made_for_them()
+        {
+            string profile = Path.Combine(Path.GetTempPath(), "dvbwin-profile-" + Guid.NewGuid().ToString("N"));
+            string data = Environment.GetEnvironmentVariable("XDG_DATA_HOME"), config = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(profile, "share"));
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(profile, "config"));
+            AppDomain program = AppDomain.CreateDomain("new profile", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                program.DoCallBack(AutosaveAndAddCountry);
+                Assert.True(File.Exists(Path.Combine(profile, "share", "TempDCDVVB")));
+                Assert.True(File.Exists(Path.Combine(profile, "config", "CYTARIO.db")));
+            }
+            finally
+            {
+                AppDomain.Unload(program);
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", data);
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
+                if (Directory.Exists(profile))
+                    Directory.Delete(profile, true);
+            }
+        }
+
+        private static void AutosaveAndAddCountry()
+        {
+            DVVB.SaveResults(new List<TestBVR>(), new List<TestIBAR>(), new List<SampleBLU>(), new List<CurrentCharge>(), new List<VoltageCharge>(),
+                new List<byte[]>(), new TestInfo(), new TestSettings2(), new TestSettings(), TempFile.TempPathFile);
+            TransformatorDAL.NovaDrzava("NP", "Drzava NP");
+            Assert.Equal("Drzava NP", TransformatorDAL.VratiDrzavu("NP").NazivDrzave);
         }
     }
 }

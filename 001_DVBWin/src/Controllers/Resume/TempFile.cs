@@ -13,7 +13,7 @@ namespace ZALRINIA.Aplikacija.Resume
 
     public static class TempFile
     {
-        public static string TempPathFile = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "TempDCDVVB");
+        public static string TempPathFile = System.IO.Path.Combine(Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData)).FullName, "TempDCDVVB");
 
         private static ModelDischargeTest _model = null;
 

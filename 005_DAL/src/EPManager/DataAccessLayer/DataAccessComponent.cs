@@ -16,7 +16,7 @@ namespace ZALRINIA.DAL
         {
             if (AppDomain.CurrentDomain.GetData("DataDirectory") == null)
             {
-                AppDomain.CurrentDomain.SetData("DataDirectory", Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.Create));
+                AppDomain.CurrentDomain.SetData("DataDirectory", Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.Create)).FullName);
             }
         }
 
