@@ -418,7 +418,7 @@ namespace ZALRINIA.Aplikacija.BATApp {
 
 
 		private void BATViewer_Shown(object sender, EventArgs e) {
-			WindowState = FormWindowState.Maximized;
+			BeginInvoke(new Action(() => WindowState = FormWindowState.Maximized));
 
 			if (uredjajBVR != null) {
 				this.StartUITask(gbBVR.setParent, this, uredjajBVR.HasAmbientalTemperature);
