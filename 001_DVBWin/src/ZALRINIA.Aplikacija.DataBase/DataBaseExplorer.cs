@@ -121,13 +121,12 @@ namespace ZALRINIA.Aplikacija.DataBase
             return _presenter.ReadBatteries().FindIndex(b => b.batteryInfo == selected);
         }
 
-        // The results grid shows rows of a table, which a search may have filtered: the selected row's result is found
-        // in the full list by its creation date, test type and battery.
+        // The results grid shows a table made row for row from the search's list of results (a search by location marks
+        // the other rows deleted): the selected row's result is that list's item at the row's place, found in the full list.
         private int SelectedResultIndex()
         {
             DataRow row = ((DataRowView)dgvResults.CurrentRow.DataBoundItem).Row;
-            return _presenter.ReadResults().FindIndex(r => r.creationDate == row[11] as string && r.type.ToString() == row[12] as string
-                && _presenter.ReadBatteryByID(r.batteryID).batteryInfo.BatteryId == row[0] as string);
+            return _presenter.ReadResults().IndexOf(_searchPresenter.ReadResults()[row.Table.Rows.IndexOf(row)]);
         }
 
         private void ShowChild(Form form)

@@ -21,6 +21,12 @@ namespace ZALRINIA.Aplikacija
 
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // As .NET does by default (without a handler Mono leaves the run loop): the exception dialog, whose Quit ends the program.
+            Application.ThreadException += delegate(object sender, ThreadExceptionEventArgs e)
+            {
+                if (new ThreadExceptionDialog(e.Exception).ShowDialog() == DialogResult.Abort)
+                    Environment.Exit(0);
+            };
             Application.Run(new GlavniForm());
         }
     }

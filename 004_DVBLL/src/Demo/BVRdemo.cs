@@ -22,6 +22,11 @@ namespace ZALRINIA.BLL.Uredjaji.Demo
             Thread.Sleep(200);
         }
 
+        public override void SetBattery(int id)
+        {
+            Thread.Sleep(200);
+        }
+
         public override List<global::CommonLayer.BVR.BatteryData> ReadDatabase()
         {
             StopTest();

@@ -184,12 +184,9 @@ namespace DVBWin.Tests.Database
             batteries.SaveModel(Battery("B-1", "Varta"), 0);
             batteries.SaveModel(Battery("B-2", "Hoppecke"), 0);
             var ids = batteries.ReadItems().Select(b => b.ID).ToList();
-            for (int i = 0; i < 2; i++)
-            {
-                var result = Discharge("result " + i, new DateTime(2024, 1, 1 + i, 8, 0, 0), 2.1);
-                result.creationDate = "0" + (i + 1) + ".01.2024 08:00";
-                new ResultAdapter().SaveModel(result, ids[i]);
-            }
+            new ResultAdapter().SaveModel(Discharge("other", new DateTime(2024, 1, 1, 8, 0, 0), 2.1), ids[0]);
+            new ResultAdapter().SaveModel(Discharge("first", new DateTime(2024, 1, 2, 8, 0, 0), 2.1), ids[1]);
+            new ResultAdapter().SaveModel(Discharge("second", new DateTime(2024, 1, 3, 8, 0, 0), 2.1), ids[1]);
             var explorer = Open(new DataBaseExplorer(null));
             Find<TabControl>(explorer, "tabCtrlDatabase").SelectedIndex = 1;
             var filter = Find<ComboBox>(explorer, "cbSearchFilter");
@@ -197,11 +194,11 @@ namespace DVBWin.Tests.Database
             Find<TextBox>(explorer, "tbSearchValue").Text = "L-B-2";
             Find<Button>(explorer, "btnSearch").PerformClick();
             var grid = Find<DataGridView>(explorer, "dgvResults");
-            grid.CurrentCell = grid.Rows[0].Cells[0];
+            grid.CurrentCell = grid.Rows[1].Cells[0];
 
             Find<ToolStrip>(explorer, "toolStripDatabase").Items.Cast<ToolStripItem>().Single(b => b.Text == "Delete").PerformClick();
 
-            Assert.Equal(new[] { ids[0] }, new ResultAdapter().ReadItems().Select(r => r.batteryID));
+            Assert.Equal(new[] { "other", "first" }, new ResultAdapter().ReadItems().Select(r => r.resultName));
         }
 
         [Fact]

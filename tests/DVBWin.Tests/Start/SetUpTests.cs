@@ -113,11 +113,11 @@ namespace DVBWin.Tests.Start
         }
 
         [Fact]
-        public void A_battery_added_to_the_BVR_list_is_listed_and_can_be_deleted()
+        public void A_battery_added_to_the_BVR22_list_is_listed_sets_the_cell_count_at_Next_and_can_be_deleted()
         {
             using (var main = MainWindow())
             {
-                var bvr = DemoBvr();
+                var bvr = DemoBvr("BVR22");
                 var form = OpenSetUp(main, bvr);
                 var batteries = Field<ComboBox>(form, "cbBattery");
 
@@ -126,14 +126,18 @@ namespace DVBWin.Tests.Start
                     Field<TextBox>(view, "txtManufacturer").Text = "Hoppecke";
                     Field<TextBox>(view, "txtModel").Text = "OPzS";
                     Field<TextBox>(view, "txtType").Text = "VLA";
-                    Field<NumericUpDown>(view, "numCells").Value = 24;
+                    Field<NumericUpDown>(view, "numCells").Value = 18;
                     Click(view, "btnOk_Click");
                 });
                 Click(form, "btnNewBattery_Click");
                 Assert.True(PumpUntil(() => batteries.Items.Count == 2, 10000));
-                Assert.Equal(24, bvr.ReadDatabase().Single(b => b.LocationID == 1).NumberOfCells);
+                Assert.Equal(18, bvr.ReadDatabase().Single(b => b.LocationID == 1).NumberOfCells);
 
                 batteries.SelectedIndex = 1;
+                Click(form, "btnNextInfo_Click");
+                Assert.Equal(18, Field<NumericEdit>(form, "numNumberOfCells").Value);
+                Assert.False(Field<NumericEdit>(form, "numNumberOfCells").Enabled);
+
                 Click(form, "btnDelete_Click");
                 Assert.True(PumpUntil(() => batteries.Items.Count == 1, 10000));
                 Assert.Empty(bvr.ReadDatabase());

@@ -129,9 +129,9 @@ namespace DVBWin.Tests.Start
             return bvs;
         }
 
-        public static BVR20demo DemoBvr()
+        public static BVR20demo DemoBvr(string type = "BVR20")
         {
-            var bvr = new BVR20demo(new DeviceInfo("BVR20", "1.07", "DEMOver", "", "", ""));
+            var bvr = new BVR20demo(new DeviceInfo(type, "1.07", "DEMOver", "", "", ""));
             bvr.OtvoriDemoKomunikaciju();
             return bvr;
         }

@@ -1064,7 +1064,7 @@ namespace ZALRINIA.Aplikacija.BATApp
                     pnlBVRCP.Visible = true;
                 }
 
-                if (uredjajBVR.Tip.TipUredjEnum == BLL.Uredjaji.TipUredjajaEnum.BVR200 ||
+                if (uredjajBVR.Tip.TipUredjEnum == BLL.Uredjaji.TipUredjajaEnum.BVR22 ||
                     uredjajBVR.Tip.TipUredjEnum == BLL.Uredjaji.TipUredjajaEnum.BVR200_LT && Convert.ToDouble(uredjajBVR.Tip.Fw_version, CultureInfo.InvariantCulture) >= 1.3)
                 {
                     pnlBVRCP.Visible = false;

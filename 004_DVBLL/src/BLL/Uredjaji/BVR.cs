@@ -945,7 +945,7 @@ namespace ZALRINIA.BLL.Uredjaji
         /// Sets a battery to be used when scanning
         /// </summary>
         /// <param name="id"></param>
-        public void SetBattery(int id)
+        public virtual void SetBattery(int id)
         {
             string temp = Commands.SetBatery + id.ToString("0000");
             PosaljiKomandu(temp);

@@ -765,7 +765,7 @@ namespace ZALRINIA.Aplikacija.BATApp
             panelTestSettings.Visible = true;
             if (uredjajBVR != null)
             {
-                if (uredjajBVR.Tip.TipUredjEnum == TipUredjajaEnum.BVR_A_8_2)
+                if (uredjajBVR.Tip.TipUredjEnum == TipUredjajaEnum.BVR22)
                 {
                     int bateryLocation = 0;
                     if (cbBattery.SelectedValue != null)
@@ -814,7 +814,7 @@ namespace ZALRINIA.Aplikacija.BATApp
         {
             if (uredjajBVR != null)
             {
-                if (uredjajBVR.Tip.TipUredjEnum == TipUredjajaEnum.BVR_A_8_2)
+                if (uredjajBVR.Tip.TipUredjEnum == TipUredjajaEnum.BVR22)
                 {
                     lblStatus.Visible = true;
                     lblStatusStatus.Visible = true;

@@ -149,6 +149,7 @@ namespace ZALRINIA.Aplikacija.DataBase.Presenters
                     b.locationInfo.LocationNo
                     });
             }
+            resultsTable.AcceptChanges();
             return resultsTable;
         }
 
@@ -180,6 +181,11 @@ namespace ZALRINIA.Aplikacija.DataBase.Presenters
         public List<SearchDatabase> GetFilters()
         {
             return _searchFunctions;
+        }
+
+        public List<ModelDischargeTest> ReadResults()
+        {
+            return _results;
         }
 
         public void UpdateBatteries(List<BatteryModel> batteries)
