@@ -70,7 +70,7 @@ namespace DVBWin.Tests.Viewer
             var viewer = OpenResult("target.dvvb", 2);
 
             ViewerFixtures.Toolbar(viewer).ImportBLU(ini);
-            ViewerFixtures.PumpUntil(() => ViewerFixtures.ResultsOf(viewer).Blu_samples.Count == 3, 30000);
+            ViewerFixtures.PumpUntil(() => ViewerFixtures.ResultsOf(viewer).Blu_samples.Count == 3 && ViewerFixtures.SettingsOf(viewer).ProfileValues.Count == 3, 30000);
 
             var results = ViewerFixtures.ResultsOf(viewer);
             Assert.Equal(new[] { 6.3, 6.2, 6.1 }, results.Blu_samples.Select(s => s.Voltage).ToArray());
