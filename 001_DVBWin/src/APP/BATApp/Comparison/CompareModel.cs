@@ -231,6 +231,11 @@ namespace ZALRINIA.Aplikacija.Comparison
 
                 _scansTime = results.Tests.Select(result => (result.Cells[0].Time_voltage)).ToArray();
                 _scansTimeToPlot = (double[])(DataConverter.Convert(_scansTime, typeof(double[])));
+                double minTime = _scansTimeToPlot.Min();
+                for (int i = 0; i < _scansTimeToPlot.Length; i++)
+                {
+                    _scansTimeToPlot[i] = _scansTimeToPlot[i] - minTime;
+                }
 
                 _cellVoltages = results.Tests.Select(r => r.Cells.Select(p => p.Cell_voltage).ToArray()).ToList();
                 _maxCellVoltage = testSettings.Cell_max;
