@@ -200,6 +200,9 @@ namespace ZALRINIA.Aplikacija.BATApp.ResultExport
 
                 int count_max = Math.Max(VoltageList.Count, TemperatureList.Count);
 
+                if (ScanNumberInd == -1 || LimitMinInd == -1 || LimitMaxInd == -1)
+                    continue;
+
                 ScanNo = Convert.ToInt32(lines[ScanNumberInd].Substring(lines[ScanNumberInd].IndexOf("No.") + 4).Replace(" ", ""));
                 LimitMin = Convert.ToDouble(lines[LimitMinInd].Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries)[2].Replace(',', '.'), CultureInfo.InvariantCulture);
                 LimitMax = Convert.ToDouble(lines[LimitMaxInd].Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries)[2].Replace(',', '.'), CultureInfo.InvariantCulture);
@@ -274,6 +277,8 @@ namespace ZALRINIA.Aplikacija.BATApp.ResultExport
                     }
                     catch { }
                     cell_number_temperature = cell_number_voltage;
+                    cell_temperature = Settings2.Default.DefaultCellValue;
+                    datetime_temperature = DateTime.MinValue;
 
                     try
                     {
@@ -473,7 +478,9 @@ namespace ZALRINIA.Aplikacija.BATApp.ResultExport
                                 datetime_voltage = new DateTime(year, month, day, hour, minute, second);
                             }
                             catch
-                            { }
+                            {
+                                continue;
+                            }
 
                             if (cell_number_voltage <= VoltageList.Count)
                             {
@@ -597,6 +604,7 @@ namespace ZALRINIA.Aplikacija.BATApp.ResultExport
                             }
                             catch
                             {
+                                continue;
                             }
                             if (cell_number_voltage <= VoltageList.Count)
                             {
@@ -647,6 +655,8 @@ namespace ZALRINIA.Aplikacija.BATApp.ResultExport
                         }
                         catch
                         {
+                            try
+                            {
                             #region Temperature
 
                             List<string> Temperature_List = TemperatureList[j].Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries).ToList();
@@ -673,6 +683,11 @@ namespace ZALRINIA.Aplikacija.BATApp.ResultExport
                             datetime_temperature = new DateTime(year, month, day, hour, minute, second);
 
                             #endregion
+                            }
+                            catch
+                            {
+                                continue;
+                            }
                         }
 
                         BVR.CellBVR cell = new BVR.CellBVR();
