@@ -1226,9 +1226,9 @@ namespace ZALRINIA.Aplikacija.BATApp.Controls
                     }
                     c1.Visible = (c1.Name != tlpMins.Name ? true : !panelVline.Visible);
                 }
-                else if (flowLayoutPanelV.Controls.Contains(c1))
+                else if (c1 == flowLayoutPanelV)
                 {
-                    c1.Visible = this.panelVline.Visible;
+                    c1.Visible = true;
                 }
                 else
                 {
