@@ -78,15 +78,15 @@ namespace ZALRINIA.Aplikacija.BATApp
                                     //ispravlja limite ukoliko su ispod postavljenih kod pokretanja neophodnih merenja
                                     if (!endLimitsSetter.IsEndVoltageLimitCorrect(Item1, First_read_voltage, testSettings))
                                     {
-                                        cboCellVoltage.Invoke(new Action(() => { cboCellVoltage.SelectedIndex = 1; })); //Upper Limit from module
-                                        numNumberOfCells.Invoke(new Action(() => { numNumberOfCells.Value = testSettings.Cell_number; })); //default
+                                        cboCellVoltage.BeginInvoke(new Action(() => { cboCellVoltage.SelectedIndex = 1; })); //Upper Limit from module
+                                        numNumberOfCells.BeginInvoke(new Action(() => { numNumberOfCells.Value = testSettings.Cell_number; })); //default
 
-                                        numCellEndV.Invoke(new Action(() => { numCellEndV.Value = (double)testSettings.Cell_min; }));
-                                        numCellAlarmV.Invoke(new Action(() => { numCellAlarmV.Value = (double)testSettings.Cell_warn; }));
-                                        numStringEndV.Invoke(new Action(() => { numStringEndV.Value = (double)testSettings.String_min; }));
-                                        numStringAlarmV.Invoke(new Action(() => { numStringAlarmV.Value = (double)testSettings.String_warn; }));
-                                        numCellMaxV.Invoke(new Action(() => { numCellMaxV.Value = (double)testSettings.Cell_max; }));
-                                        numStringMaxV.Invoke(new Action(() => { numStringMaxV.Value = (double)(testSettings.Cell_max * testSettings.Cell_number); }));
+                                        numCellEndV.BeginInvoke(new Action(() => { numCellEndV.Value = (double)testSettings.Cell_min; }));
+                                        numCellAlarmV.BeginInvoke(new Action(() => { numCellAlarmV.Value = (double)testSettings.Cell_warn; }));
+                                        numStringEndV.BeginInvoke(new Action(() => { numStringEndV.Value = (double)testSettings.String_min; }));
+                                        numStringAlarmV.BeginInvoke(new Action(() => { numStringAlarmV.Value = (double)testSettings.String_warn; }));
+                                        numCellMaxV.BeginInvoke(new Action(() => { numCellMaxV.Value = (double)testSettings.Cell_max; }));
+                                        numStringMaxV.BeginInvoke(new Action(() => { numStringMaxV.Value = (double)(testSettings.Cell_max * testSettings.Cell_number); }));
                                     }
                                     #region Odredjivanje tipa testa
                                     if (arrived_modules_number > 1)
@@ -358,7 +358,7 @@ namespace ZALRINIA.Aplikacija.BATApp
                 Task.Factory.StartNew(() =>
                 {
                     podesen_cc_range = Convert.ToInt32(cbCCrange.Text);
-                }, CancellationToken.None, TaskCreationOptions.AttachedToParent, uiSch).ContinueWith(t1 => { uredjajBLU.SetRangeCP(podesen_cc_range); }).ContinueWith(t => timerVoltage.Start(), CancellationToken.None, TaskContinuationOptions.OnlyOnRanToCompletion, uiSch);
+                }, CancellationToken.None, TaskCreationOptions.AttachedToParent, uiSch).ContinueWith(t1 => { uredjajBLU.SetRangeCP(podesen_cc_range); }).ContinueWith(t => timerVoltage.Start(), CancellationToken.None, TaskContinuationOptions.None, uiSch);
             }
         }
 

@@ -497,11 +497,12 @@ namespace ZALRINIA.Aplikacija.BATApp
         {
             DateTime now = DateTime.Now;
             bool flag = false;
+            int retry = 0;
             do
             {
                 flag = uredjajBVS.setDateTime(now.Year, now.Month, now.Day, now.Hour, now.Minute, now.Second);
             }
-            while (!flag);
+            while (!flag && ++retry <= 5);
         }
 
         private void SendSampleRateBVS()
@@ -509,12 +510,13 @@ namespace ZALRINIA.Aplikacija.BATApp
             try
             {
                 bool flag = false;
+                int retry = 0;
                 TimeSpan tim = new TimeSpan(0, 0, testSettings.Sample_rate);
                 do
                 {
                     flag = uredjajBVS.setFrequency(tim.Hours, tim.Minutes, tim.Seconds);
                 }
-                while (!flag);
+                while (!flag && ++retry <= 5);
             }
             catch { }
         }
@@ -665,12 +667,14 @@ namespace ZALRINIA.Aplikacija.BATApp
                         try
                         {
                             bool flag = false;
+                            int retry = 0;
                             TimeSpan tim = new TimeSpan(0, 0, settings.Sample_rate);
                             do
                             {
                                 flag = uredjajBVS.setFrequency(tim.Hours, tim.Minutes, tim.Seconds);
                             }
-                            while (!flag);
+                            while (!flag && ++retry <= 5);
+                            if (!flag) throw new TimeoutException();
                         }
                         catch { greska_komunikacije = true; }
                     } 

@@ -348,7 +348,7 @@ namespace ZALRINIA.Aplikacija.BATApp
             }
             if (_bvs_device2 != null)
             {
-                if (_bvs_device2.Comm != null)
+                if (_bvs_device2.Comm != null || _bvs_device2.BluetoothFlag)
                 {
                     uredjajBVS2 = _bvs_device2;
                     numNumberOfStrings.Value = 2;
