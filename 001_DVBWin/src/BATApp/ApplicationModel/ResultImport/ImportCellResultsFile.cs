@@ -50,6 +50,7 @@ namespace ZALRINIA.Aplikacija.BATApp.ResultImport
             {
                 DataSet ds = new DataSet();
                 ds = SaveOpenSettings.OpenResult(fileName);
+                modelDischargeTest.cell_results = ImportDataSetFile.getCellResultsFromDS(ds, _settings);
             }
             return modelDischargeTest;
         }
