@@ -162,6 +162,8 @@ namespace ZALRINIA.Aplikacija.BATApp.TestPlan
 
 		private string fileNameDVVB = "";
 
+		private bool ibarLimitColumnsDeleted;
+
 		public CRViewer(DataSet blu, DataTable dtGraphs, string _fileName, ResultExport.TestSettings _settings, TestSettings2 _testSettings, TestInfo _testInfo, Form calling)
 		{
 			mainForm = calling as BATViewer;
@@ -464,6 +466,7 @@ namespace ZALRINIA.Aplikacija.BATApp.TestPlan
 			stiComponent7.Enabled = false;
 			if (cbNumericalResults.Checked)
 			{
+				stiComponent.Enabled = true;
 				stiComponent2.Enabled = blu.Tables.Contains("dtUIMode") && blu.Tables["dtUIMode"].Rows.Count > 0;
 				stiComponent10.Enabled = test_settings.Cell_voltage_monitoring_mode == "BVR" && dataReport.Tables["dtBVRAmbientTemp"].Rows.Count > 0;
 				stiComponent9.Enabled = cbGroup.Checked;
@@ -491,10 +494,11 @@ namespace ZALRINIA.Aplikacija.BATApp.TestPlan
 			{
 				((StiComponent)stiTable).Enabled = true;
 				((StiComponent)stiTable2).Enabled = true;
-				if (!settings.Warning_limits)
+				if (!settings.Warning_limits && !ibarLimitColumnsDeleted)
 				{
 					stiTable.DeleteColumns(3, 3);
 					stiTable2.DeleteColumns(3, 3);
+					ibarLimitColumnsDeleted = true;
 				}
 			}
 			else
@@ -993,6 +997,8 @@ namespace ZALRINIA.Aplikacija.BATApp.TestPlan
 			dataView9.RowFilter = rowFilter;
 			DataView dataView10 = blu.Tables["dtIBAR_d"].DefaultView;
 			dataView10.RowFilter = rowFilter;
+			DataView dataView11 = blu.Tables["dtBVR_d"].DefaultView;
+			dataView11.RowFilter = rowFilter;
 			dataReport.Tables.Remove("CellResults");
 			dataReport.Tables.Add(dataView.ToTable());
 			dataReport.Tables.Remove("dtBVR_v");
@@ -1013,6 +1019,8 @@ namespace ZALRINIA.Aplikacija.BATApp.TestPlan
 			dataReport.Tables.Add(dataView9.ToTable());
 			dataReport.Tables.Remove("dtIBAR_d");
 			dataReport.Tables.Add(dataView10.ToTable());
+			dataReport.Tables.Remove("dtBVR_d");
+			dataReport.Tables.Add(dataView11.ToTable());
 			if (refresh)
 			{
 				refreshReport();
