@@ -73,7 +73,7 @@ namespace ZALRINIA.Aplikacija.BATApp.Controls
             Task.Factory.StartNew(() =>
             {
                 uiAction();
-            }, CancellationToken.None, TaskCreationOptions.None, uiSch);
+            }, CancellationToken.None, TaskCreationOptions.None, uiSch ?? TaskScheduler.FromCurrentSynchronizationContext());
         }
 
         public void UpdateListIBARTests(global::CommonLayer.IBAR.Result.ResultModel model)
@@ -271,6 +271,7 @@ namespace ZALRINIA.Aplikacija.BATApp.Controls
             int ibarAddr = 0;
             try
             {
+                dgvDownload.DataSource = null;
                 dgvDownload.Rows.Clear();
                 List<IBARResultType> results = null;
                 do
@@ -304,6 +305,7 @@ namespace ZALRINIA.Aplikacija.BATApp.Controls
 
         public void ResetTestsTable()
         {
+            dgvDownload.DataSource = null;
             dgvDownload.Rows.Clear();
         }
     }
