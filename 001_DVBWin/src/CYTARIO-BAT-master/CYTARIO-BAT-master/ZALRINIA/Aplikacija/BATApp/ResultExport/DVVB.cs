@@ -103,7 +103,7 @@ namespace ZALRINIA.Aplikacija.BATApp.ResultExport
                 File.SetAttributes(filepath, FileAttributes.Normal);
             }
 
-            using (FileStream fs = File.OpenWrite(filepath))
+            using (FileStream fs = File.Create(filepath))
             {
                 formatter.Serialize(fs, modelDischargeTest);
             }
