@@ -169,15 +169,20 @@ namespace ZALRINIA.Aplikacija.BATApp
                                             int srInteger = (int)(new TimeSpan((int)numSRh.Value, (int)numSRm.Value, (int)numSRs.Value)).TotalSeconds;
                                             uredjajBVS.sample_rate = srInteger;
                                             TimeSpan srPeriod = new TimeSpan(0, 0, srInteger);
+                                            retry = 0;
                                             do
                                             {
                                                 responseControl = uredjajBVS.setDateTime(
                                                     DT.Year, DT.Month, DT.Day, DT.Hour, DT.Minute, DT.Second);
-                                            } while (!responseControl);
+                                            } while (!responseControl && ++retry <= 5);
+                                            if (!responseControl) throw new TimeoutException();
+                                            retry = 0;
                                             do
                                             {
                                                 responseControl2 = uredjajBVS.setFrequency(srPeriod.Hours, srPeriod.Minutes, srPeriod.Seconds);
-                                            } while (!responseControl2);
+                                            } while (!responseControl2 && ++retry <= 5);
+                                            if (!responseControl2) throw new TimeoutException();
+                                            retry = 0;
                                             do
                                             {
                                                 if (uredjajBVS.DEMO)
@@ -195,7 +200,7 @@ namespace ZALRINIA.Aplikacija.BATApp
                                                     testSettings._interfaceSettings.Min_voltageLast);
                                                 if (testSettings.StringVoltageBVS)
                                                 {
-                                                    responseControl = uredjajBVS.setUModuleLimit(
+                                                    responseControl &= uredjajBVS.setUModuleLimit(
                                                        testSettings.String_min);
                                                 }
 
@@ -203,7 +208,8 @@ namespace ZALRINIA.Aplikacija.BATApp
                                                 {
                                                     uredjajBVS.SetCustomLimits(FilterCustomLimits());
                                                 }
-                                            } while (!responseControl);
+                                            } while (!responseControl && ++retry <= 5);
+                                            if (!responseControl) throw new TimeoutException();
                                             testSettings.Parameter_sent = true;
                                         }
                                 }
