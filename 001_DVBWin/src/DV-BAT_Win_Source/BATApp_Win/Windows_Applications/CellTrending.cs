@@ -352,7 +352,7 @@ namespace ZALRINIA.Aplikacija.BATApp
             {
                 List<DateTime> ValueTime = vrijemeVoltage[i];
                 List<double> Value = sviNAponi[i];
-                if (Value.Count > 0)
+                if (Value.Any(o => o != Settings2.Default.DefaultCellValue) && ValueTime.Any(o => o != DateTime.MinValue))
                 {
 
 
@@ -398,7 +398,7 @@ namespace ZALRINIA.Aplikacija.BATApp
             {
                 List<DateTime> ValueTime = allTime[i];
                 List<double> Value = allValues[i]; // svi naponi xtog xelije
-                if (Value.Count > 0)
+                if (Value.Any(o => o != Settings2.Default.DefaultCellValue) && ValueTime.Any(o => o != DateTime.MinValue))
                 {
 
 
@@ -666,6 +666,19 @@ namespace ZALRINIA.Aplikacija.BATApp
             expandablePanelColor.Visible = changeColorsToolStripMenuItem.Checked;
         }
         #endregion
+        private int GetTestIndex(double xPosition)
+        {
+            int cell = Convert.ToInt16(k.XValue);
+            for (int i = 0; i < VariableValueTime.Count && i < VariableValues.Count; i++)
+            {
+                if (VariableValueTime[i].Count >= cell && VariableValues[i].Count >= cell
+                    && !double.IsNaN(VariableValues[i][cell - 1])
+                    && DataConverter.Convert<double>(VariableValueTime[i][cell - 1]) == xPosition)
+                    return i;
+            }
+            return -1;
+        }
+
         private void label4_Click(object sender, EventArgs e)
         {
 
@@ -675,6 +688,7 @@ namespace ZALRINIA.Aplikacija.BATApp
         {
             double yValue = this.trendCursor.YPosition;
             double refValue;
+            int testIndex;
            
             switch (rtype)
             {
@@ -698,7 +712,10 @@ namespace ZALRINIA.Aplikacija.BATApp
                     lblValue.Text = yValue + " mΩ";
                     lblResistanceDeviation.Text = CalculateDeviationForACell(yValue) + " %";
                     this.lblDate.Text = DataConverter.Convert<String>(DataConverter.Convert<DateTime>(Math.Round(trendCursor.XPosition, 3)).ToString("yyyy/MM/dd HH:mm:ss"));
-                    refValue = TestAverageValues[trendCursor.GetCurrentIndex()];
+                    testIndex = GetTestIndex(trendCursor.XPosition);
+                    if (testIndex < 0 || testIndex >= TestAverageValues.Count)
+                        break;
+                    refValue = TestAverageValues[testIndex];
                     this.lblStringAvgValue.Text = refValue + " mΩ";
                     this.lblStringAvgDevValue.Text = ((yValue - refValue) / refValue * 100).ToString("0.0") + " %";
                     break;
@@ -710,7 +727,10 @@ namespace ZALRINIA.Aplikacija.BATApp
                     lblValue.Text = Math.Round(yValue, 3) + " S";
                     lblResistanceDeviation.Text = CalculateConductanceDeviationForACell(yValue) + " %";
                     this.lblDate.Text = DataConverter.Convert<String>(DataConverter.Convert<DateTime>(Math.Round(trendCursor.XPosition, 3)).ToString("yyyy/MM/dd HH:mm:ss"));
-                    refValue = TestAverageValues[trendCursor.GetCurrentIndex()];
+                    testIndex = GetTestIndex(trendCursor.XPosition);
+                    if (testIndex < 0 || testIndex >= TestAverageValues.Count)
+                        break;
+                    refValue = TestAverageValues[testIndex];
                     this.lblStringAvgValue.Text = refValue + " S";
                     this.lblStringAvgDevValue.Text = ((yValue - refValue) / refValue * 100).ToString("0.0") + " %";
                     break;
