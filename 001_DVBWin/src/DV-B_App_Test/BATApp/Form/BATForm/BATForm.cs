@@ -353,7 +353,8 @@ namespace ZALRINIA.Aplikacija.BATApp
                     uredjajBVS2 = _bvs_device2;
                     numNumberOfStrings.Value = 2;
                 }
-                uredjajBVS2.stopTestNew();
+                if (uredjajBVS2 != null)
+                    uredjajBVS2.stopTestNew();
             }
             if (_ibar_device != null) {
                 uredjajIBAR = _ibar_device;
