@@ -208,19 +208,22 @@ namespace ZALRINIA.Aplikacija.BATApp
                 }
                 else
                 {
+                    results.ChargeValues[i].CP_sampleID = id;
+                    id += 1;
                     i++;
                 }
+            }
 
+            if (i < results.ChargeValues.Count)
+            {
                 results.ChargeValues[i].CP_sampleID = id;
-                id += 1;
             }
         }
 
         DateTime GetCorrectSampleTime(DateTime sampleTime)
         {
             var tmp = sampleTime;
-            TimeSpan ts = TimeSpan.FromSeconds(tmp.TimeOfDay.TotalSeconds - 1);
-            return Convert.ToDateTime(ts.ToString());
+            return tmp.AddSeconds(-1);
         }
 
         void CheckParametarsOfTest()
