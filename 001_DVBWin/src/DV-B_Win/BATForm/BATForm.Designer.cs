@@ -416,7 +416,7 @@ namespace ZALRINIA.Aplikacija.BATApp
                                                     {
                                                         if (uredjajBVR.ComData.Connected)
                                                         {
-                                                            if (Convert.ToDouble(uredjajBVR.Tip.Fw_version) >= 1.1)
+                                                            if (Convert.ToDouble(pUredjaj.Tip.Fw_version.Substring(pUredjaj.Tip.Fw_version.IndexOf("v1.1") + 1, 3), CultureInfo.InvariantCulture) >= 1.1)
                                                             {
                                                                 if (ResistPackTestGroup == null)
                                                                 {
@@ -461,7 +461,7 @@ namespace ZALRINIA.Aplikacija.BATApp
                                                     {
                                                         if (uredjajBVR.ComData.Connected)
                                                         {
-                                                            if (Convert.ToDouble(uredjajBVR.Tip.Fw_version) >= 1.1)
+                                                            if (Convert.ToDouble(pUredjaj.Tip.Fw_version.Substring(pUredjaj.Tip.Fw_version.IndexOf("v1.1") + 1, 3), CultureInfo.InvariantCulture) >= 1.1)
                                                             {
                                                                 if (ResistPackTestGroup == null)
                                                                 {
@@ -568,7 +568,7 @@ namespace ZALRINIA.Aplikacija.BATApp
                     btnNext_Clicked = false;
                 }
 
-            }, ctt, TaskContinuationOptions.LongRunning | TaskContinuationOptions.NotOnFaulted | TaskContinuationOptions.NotOnCanceled, TaskScheduler.Current);
+            }, ctt, TaskContinuationOptions.LongRunning | TaskContinuationOptions.NotOnFaulted | TaskContinuationOptions.NotOnCanceled, uiSch);
         }
 
         private void btnOffsetZero_Click(object sender, EventArgs e)
@@ -630,7 +630,7 @@ namespace ZALRINIA.Aplikacija.BATApp
 
                 timerVoltage.Start();
 
-            }, CancellationToken.None, TaskContinuationOptions.OnlyOnRanToCompletion, uiSch);
+            }, CancellationToken.None, TaskContinuationOptions.None, uiSch);
         }
 
         private void ZeroCPOffset()
@@ -1026,7 +1026,7 @@ namespace ZALRINIA.Aplikacija.BATApp
 
                     if (((bluVoltage * bluVoltage) / testSettings.Min_resistance) > maxPowerBLU && !testSettings.CC_mode)
                     {
-                        var fixedResistance = maxPowerBLU / (bluVoltage * bluVoltage);
+                        var fixedResistance = (bluVoltage * bluVoltage) / maxPowerBLU;
 
                         testSettings.Min_resistance = fixedResistance;
                     }
