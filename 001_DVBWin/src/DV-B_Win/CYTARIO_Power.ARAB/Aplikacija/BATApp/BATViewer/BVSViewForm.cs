@@ -256,18 +256,18 @@ namespace ZALRINIA.Aplikacija.BATApp
                             if (index_of_removed_cell != -1)
                             {
                                 results.Tests[index_based].Cells.Remove(results.Tests[index_based].Cells[index_of_removed_cell]);
+                                results.Tests[index_based].RemovedCells = results.Tests[index_based].RemovedCells + 1;
                             }
-                            results.Tests[index_based].RemovedCells = results.Tests[index_based].RemovedCells + 1;
                             testSettings.removedCells = results.Tests[index_based].RemovedCells;
 
-                            if (BVSModuleNumChanged)
+                            if (BVSModuleNumChanged && index_of_removed_cell != -1)
                             {
                                 //Update the cell number:
                                 results.Tests[index_based].Cells = results.Tests[index_based].Cells.Select(x =>
                                 {
                                     if (x.Cell_number > index_of_removed_cell)
                                     {
-                                        x.Cell_number = x.Cell_number - results.Tests[index_based].RemovedCells;
+                                        x.Cell_number = x.Cell_number - 1;
                                     }
                                     return x;
                                 }).ToList();
@@ -284,18 +284,18 @@ namespace ZALRINIA.Aplikacija.BATApp
                             if (index_of_removed_cell != -1)
                             {
                                 results.Tests[index_based].Cells.Remove(results.Tests[index_based].Cells[index_of_removed_cell]);
+                                results.Tests[index_based].RemovedCells = results.Tests[index_based].RemovedCells + 1;
                             }
-                            results.Tests[index_based].RemovedCells = results.Tests[index_based].RemovedCells + 1;
                             testSettings.removedCells = results.Tests[index_based].RemovedCells;
 
-                            if (BVSModuleNumChanged)
+                            if (BVSModuleNumChanged && index_of_removed_cell != -1)
                             {
                                 //Update the cell number:
                                 results.Tests[index_based].Cells = results.Tests[index_based].Cells.Select(x =>
                                 {
                                     if (x.Cell_number > index_of_removed_cell)
                                     {
-                                        x.Cell_number = x.Cell_number - results.Tests[index_based].RemovedCells;
+                                        x.Cell_number = x.Cell_number - 1;
                                     }
                                     return x;
                                 }).ToList();
