@@ -247,7 +247,7 @@ namespace ZALRINIA.Aplikacija.BATApp.ResultExport.ProfileValues
                                 test_values.Add(getValueForTime(j));
                             }
 
-                            if (j != t2 + 1)
+                            if (j != t2 - 1)
                             {
                                 test_values.Add(getValueForTime(j));
                             }
