@@ -154,7 +154,7 @@ namespace ZALRINIA.Aplikacija.BATApp
             }
             for (int i = 0; i <= z; i++)
             {
-                Napon.Add((((double)(n2 - n1) * (double)(Vrijeme[i] - (t1 * 60 + t11)) / z) + n1));
+                Napon.Add((((double)(n2 - n1) * (double)(Vrijeme[i] - suma) / z) + n1));
             }
                 tackeNapona.Add(Napon);
                 tackeVremena.Add(Vrijeme);
