@@ -205,7 +205,7 @@ namespace ZALRINIA.Aplikacija.BATApp
                              panel1.BringToFront();
                          }, CancellationToken.None, TaskCreationOptions.None, uiSch).
              ContinueWith((t1) => {
-                 off = uredjajBVR.SetOffsetZero(range_off,_offset);}).
+                 try { off = uredjajBVR.SetOffsetZero(range_off,_offset) ?? ""; } catch (Exception) { off = ""; } }).
              ContinueWith((t2) => {
                                  if (off.Contains("OK")) {
                                      offsetZeroed = true;
@@ -387,7 +387,8 @@ namespace ZALRINIA.Aplikacija.BATApp
             btnBack.Enabled = false;   //force the operator to complete the upload of the database from BVR         
             
             // uploading bVR database from BVR, if nothing is read we are trying to read it three times
-            databaseFromDevice = await Task.Run(() => ReadingFromBaseBVR22());    
+            try { databaseFromDevice = await Task.Run(() => ReadingFromBaseBVR22()); }
+            catch (Exception) { databaseFromDevice = null; }
 
             // fill the batteries to the list            
             _databaseBVR22.Clear();  
@@ -514,7 +515,7 @@ namespace ZALRINIA.Aplikacija.BATApp
                             panel1.Visible = true;
                             panel1.BringToFront();
                         }, CancellationToken.None, TaskCreationOptions.None, uiSch).
-           ContinueWith((t1) => { uredjajBVS.StopIMeasurement(); off = uredjajBVS.SetOffsetZero(newCoeff);  initial_coeff_ = uredjajBVS.GetCalibCoeff(); }).
+           ContinueWith((t1) => { try { uredjajBVS.StopIMeasurement(); off = uredjajBVS.SetOffsetZero(newCoeff);  initial_coeff_ = uredjajBVS.GetCalibCoeff(); } catch (Exception) { off = ""; } }).
 
             ContinueWith((t2) => {
                                     if (off.Contains("OK")) {
