@@ -181,7 +181,7 @@ namespace ZALRINIA.Aplikacija.DataBase
 
         private void toolStripBtnSave_Click(object sender, EventArgs e)
         {
-            _presenter.Save();
+            btnSave_Click(sender, e);
         }
 
         private void btnSave_Click(object sender, EventArgs e)
