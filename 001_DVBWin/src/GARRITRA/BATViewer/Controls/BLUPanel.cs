@@ -400,8 +400,10 @@ namespace ZALRINIA.Aplikacija.BATApp.Controls
 
                     yAxisCap.Mode = AxisMode.Fixed;
                     yAxisCap.Range = new Range(0, Convert.ToInt32(_mainForm.results.BLU_getMaxValueSample(4) + 2));
-                }
-            );
+                },
+                CancellationToken.None,
+                TaskCreationOptions.None,
+                uiSch);
         }
         internal void setDefaultAxes()
         {
