@@ -80,7 +80,7 @@ namespace ZALRINIA.Aplikacija.Comparison.Presenters
 
                 for (int i = 0; i < result.Count; i++)
                 {
-                    if (i < result[i].Length && index < result[i].Length)
+                    if (index < result[i].Length)
                     {
                         temp.Add(result[i][index]);
                     }
@@ -164,7 +164,7 @@ namespace ZALRINIA.Aplikacija.Comparison.Presenters
         {
             List<List<double>> cellResult = GetCellResultsPerCell(_results[0]._cellVoltages);
 
-            if (_cellNumber < cellResult.Count)
+            if (_cellNumber <= cellResult.Count)
             {
                 return GetCellResultsPerCell(_results[0]._cellVoltages)[_cellNumber - 1].ToArray();
             }
@@ -176,7 +176,7 @@ namespace ZALRINIA.Aplikacija.Comparison.Presenters
         {
             List<List<double>> cellResult = GetCellResultsPerCell(_results[1]._cellVoltages);
 
-            if (_cellNumber < cellResult.Count)
+            if (_cellNumber <= cellResult.Count)
             {
                 return GetCellResultsPerCell(_results[1]._cellVoltages)[_cellNumber - 1].ToArray();
             }
@@ -188,7 +188,7 @@ namespace ZALRINIA.Aplikacija.Comparison.Presenters
         {
             List<List<double>> cellResult = GetCellResultsPerCell(_results[0]._cellResistanceAvgDeviation);
 
-            if (_cellNumber < cellResult.Count)
+            if (_cellNumber <= cellResult.Count)
             {
                 return GetCellResultsPerCell(_results[0]._cellResistanceAvgDeviation)[_cellNumber - 1].ToArray();
             }
@@ -200,7 +200,7 @@ namespace ZALRINIA.Aplikacija.Comparison.Presenters
         {
             List<List<double>> cellResult = GetCellResultsPerCell(_results[1]._cellResistanceAvgDeviation);
 
-            if (_cellNumber < cellResult.Count)
+            if (_cellNumber <= cellResult.Count)
             {
                 return GetCellResultsPerCell(_results[1]._cellResistanceAvgDeviation)[_cellNumber - 1].ToArray();
             }
@@ -212,7 +212,7 @@ namespace ZALRINIA.Aplikacija.Comparison.Presenters
         {
             List<List<double>> cellResult = GetCellResultsPerCell(_results[0]._cellResistanceRefDeviation);
 
-            if (_cellNumber < cellResult.Count)
+            if (_cellNumber <= cellResult.Count)
             {
                 return GetCellResultsPerCell(_results[0]._cellResistanceRefDeviation)[_cellNumber - 1].ToArray();
             }
@@ -224,7 +224,7 @@ namespace ZALRINIA.Aplikacija.Comparison.Presenters
         {
             List<List<double>> cellResult = GetCellResultsPerCell(_results[1]._cellResistanceRefDeviation);
 
-            if (_cellNumber < cellResult.Count)
+            if (_cellNumber <= cellResult.Count)
             {
                 return GetCellResultsPerCell(_results[1]._cellResistanceRefDeviation)[_cellNumber - 1].ToArray();
             }
@@ -300,7 +300,7 @@ namespace ZALRINIA.Aplikacija.Comparison.Presenters
         {
             List<List<double>> cellResult = GetCellResultsPerCell(_results[0]._cellTemperatures);
 
-            if (_cellNumber < cellResult.Count)
+            if (_cellNumber <= cellResult.Count)
             {
                 return GetCellResultsPerCell(_results[0]._cellTemperatures)[_cellNumber - 1].ToArray();
             }
@@ -312,7 +312,7 @@ namespace ZALRINIA.Aplikacija.Comparison.Presenters
         {
             List<List<double>> cellResult = GetCellResultsPerCell(_results[1]._cellTemperatures);
 
-            if (_cellNumber < cellResult.Count)
+            if (_cellNumber <= cellResult.Count)
             {
                 return GetCellResultsPerCell(_results[1]._cellTemperatures)[_cellNumber - 1].ToArray();
             }
