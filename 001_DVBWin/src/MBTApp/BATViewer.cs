@@ -126,7 +126,7 @@ namespace ZALRINIA.Aplikacija.BATApp
                                 }
                                 else
                                 {
-                                    if (currentEmergencyStopCheckList.Count >= 3)
+                                    if (currentEmergencyStopCheckList.Max() >= currentEmergencyStopValue || currentEmergencyStopCheckList.Count >= 10)
                                         currentEmergencyStopCheckList.Clear();
                                 }
                             }
