@@ -661,7 +661,11 @@ namespace ZALRINIA.Aplikacija.BATApp
             }, System.Threading.CancellationToken.None, TaskCreationOptions.None, uiSch)
                 .ContinueWith(t3 =>
                 {
-                    uredjajBVS.stopTestOld();
+                    try
+                    {
+                        uredjajBVS.stopTestOld();
+                    }
+                    catch { greska_komunikacije = true; }
                      if (change)
                     {
                         try
