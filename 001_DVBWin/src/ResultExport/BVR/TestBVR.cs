@@ -349,12 +349,13 @@ namespace ZALRINIA.Aplikacija.BATApp.ResultExport.BVR
                 {
                     int j = (int)Math.Floor(1.0 * k / min_rows);
                     int i = k - j * min_rows;
-                    int colorCode = getColorCode(settings, type, AmbientTemp.getValue(k + 1), false);
+                    int colorCode = getColorCode(settings, ResultTypeEnum.AmbientTemperature, AmbientTemp.getValue(k + 1), false);
                     double temp_value = AmbientTemp.getValue(k + 1);
                     string display = string.Format(formatValue, AmbientTemp.getValue(k + 1));
                     if (temp_value == Settings2.Default.DefaultCellValue)
                     {
                         display = "-";
+                        colorCode = 3;
                     }
                     dt.Rows[i][j * 3 + 1] = display;
                     dt.Rows[i][j * 3 + 2] = colorCode;

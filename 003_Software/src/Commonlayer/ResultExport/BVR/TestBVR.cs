@@ -357,7 +357,7 @@ namespace ZALRINIA.CommonLayer.ResultExport.BVR
                     int valueColor = getColorCode(settings, type, this.AmbientTemp.getValue(i + 1), false);
                     double value_amb = this.AmbientTemp.getValue(i + 1);
                     string value = string.Format(stringFormat, this.AmbientTemp.getValue(i + 1));
-                    if (value_amb == Settings2.Default.DefaultCellValue) { value = "-"; }
+                    if (value_amb == Settings2.Default.DefaultCellValue) { value = "-"; valueColor = 3; }
                     dt.Rows[rowNO][columnNO * 3 + 1] = value;
                     dt.Rows[rowNO][columnNO * 3 + 2] = valueColor;
                 }
