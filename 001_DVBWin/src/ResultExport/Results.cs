@@ -467,7 +467,7 @@ namespace ZALRINIA.Aplikacija.BATApp.ResultExport
 
             for (int i = 0; i < Results.chargeValues.Count; i++)
             {
-                string volt = (VoltageValues.Count > 0) ? String.Format("{0:0.0}", Convert.ToDouble(VoltageValues[i].VoltageValue, CultureInfo.InvariantCulture)) : "-";
+                string volt = (i < VoltageValues.Count) ? String.Format("{0:0.0}", Convert.ToDouble(VoltageValues[i].VoltageValue, CultureInfo.InvariantCulture)) : "-";
                 dt.Rows.Add(Results.chargeValues[i].CP_sampleID,
                             Results.chargeValues[i].CP_sampleTime.TimeOfDay,
                             volt,
@@ -1007,7 +1007,7 @@ namespace ZALRINIA.Aplikacija.BATApp.ResultExport
             }
             else
             {
-                startTime = tests[0].getMinimumTime(type);
+                startTime = (tests.Count > 0) ? tests[0].getMinimumTime(type) : DateTime.MinValue;
             }
             return startTime;
         }
@@ -1852,7 +1852,7 @@ namespace ZALRINIA.Aplikacija.BATApp.ResultExport
             {
                 Tests[index].Cells[i].Cell_density = specificGravities[i];
                 Tests[index].Cells[i].Cell_temperature = temperatures[i];
-                Tests[index].Cells[i].Cell_number = i;
+                Tests[index].Cells[i].Cell_number = i + 1;
             }
         }
         #endregion

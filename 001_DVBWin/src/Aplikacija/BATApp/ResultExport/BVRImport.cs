@@ -374,7 +374,7 @@ namespace ZALRINIA.Aplikacija.BATApp.ResultExport
                 {
                     Cell_density = specificGravities[k],
                     Cell_temperature = temperatures[k],
-                    Cell_number = k,
+                    Cell_number = k + 1,
                     Time_density = DateTime.Now,
                 };
                 cells.Add(cell);
