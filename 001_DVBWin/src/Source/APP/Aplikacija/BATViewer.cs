@@ -413,7 +413,7 @@ namespace ZALRINIA.Aplikacija.BATApp
                     results = result_t.Item4;
 
                     return result_t.Item5;
-                }).ConfigureAwait(false);
+                });
 
                 this.StartUITask(openFile_new);
 
@@ -616,7 +616,7 @@ namespace ZALRINIA.Aplikacija.BATApp
                                 break;
                         }
                     }
-                });
+                }, CancellationToken.None, TaskCreationOptions.None, uiSch);
 
             }
         }
