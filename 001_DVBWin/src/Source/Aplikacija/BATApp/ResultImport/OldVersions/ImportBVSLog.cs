@@ -51,6 +51,7 @@ namespace ZALRINIA.Aplikacija.BATApp.ResultImport
                     else
                     {
                         List<Byte> a = new List<Byte>();
+                        if (listBytes_copy.Count == 0) listBytes_copy.Add(new List<Byte>());
                         a.AddRange(Enumerable.ToList(list2Split[i]));
                         listBytes_copy[listBytes_copy.Count - 1].AddRange(a);
                     }
@@ -58,6 +59,7 @@ namespace ZALRINIA.Aplikacija.BATApp.ResultImport
                 else
                 {
                     List<Byte> a = new List<Byte>();
+                    if (listBytes_copy.Count == 0) listBytes_copy.Add(new List<Byte>());
                     a.AddRange(Enumerable.ToList(list2Split[i]));
                     listBytes_copy[listBytes_copy.Count - 1].AddRange(a);
                 }
@@ -248,11 +250,11 @@ namespace ZALRINIA.Aplikacija.BATApp.ResultImport
                                     if (cellNumber > 0 && cellNumber <= _settings.Module_number)
                                     {
                                         if (subArray.Length >= 3)
-                                            voltage = (SByte)subArray[1] + subArray[2] * 0.01 + subArray[3] * 0.0001;
+                                            voltage = getValueSUByte(subArray[1], subArray[2], subArray[3]);
                                         if (subArray.Length >= 7)
-                                            inter = (SByte)subArray[4] + subArray[5] * 0.01 + subArray[6] * 0.0001;
+                                            inter = getValueSUByte(subArray[4], subArray[5], subArray[6]);
                                         if (subArray.Length >= 9)
-                                            temperature = (SByte)subArray[7] + subArray[8] * 0.01;
+                                            temperature = getValueSUByte(subArray[7], subArray[8], 0);
 
                                         test.Cells[cellNumber - 1].Cell_voltage = voltage;
                                         if (_settings.Temperature_bvs)
@@ -292,6 +294,7 @@ namespace ZALRINIA.Aplikacija.BATApp.ResultImport
                     int day = Convert.ToInt32(time.Substring(0, 2));
                     int month = Convert.ToInt32(time.Substring(3, 2));
                     int year = 2000 + Convert.ToInt32(time.Substring(6, 2));
+                    DateTime previousDate = DateTests;
                     DateTests = new DateTime(year, month, day, 0, 0, 0);
 
                     //нашли, что этот тест записан на компьютере не позднее, чем от даты (если в одном файле несколько тестов)
@@ -301,9 +304,9 @@ namespace ZALRINIA.Aplikacija.BATApp.ResultImport
                         int pr_hours = Convert.ToInt32(previous_time.Substring(0, 2));
                         int pr_minutes = Convert.ToInt32(previous_time.Substring(3, 2));
                         int pr_seconds = Convert.ToInt32(previous_time.Substring(6, 2));
-                        DateTests = new DateTime(DateTests.Year, DateTests.Month, DateTests.Day, pr_hours, pr_minutes, pr_seconds);
+                        DateTime previousEnd = new DateTime(previousDate.Year, previousDate.Month, previousDate.Day, pr_hours, pr_minutes, pr_seconds);
 
-                        LogScans[LogScans.Count - 1].End_time = DateTests;
+                        LogScans[LogScans.Count - 1].End_time = previousEnd;
                         LogScans[LogScans.Count - 1].End_line = i - 1;
                     }
 
@@ -424,11 +427,11 @@ namespace ZALRINIA.Aplikacija.BATApp.ResultImport
                             if (cellNumber > 0 && cellNumber <= _settings.Module_number)
                             {
                                 if (subArray.Length >= 3)
-                                    voltage = (SByte)subArray[1] + subArray[2] * 0.01 + subArray[3] * 0.0001;
+                                    voltage = getValueSUByte(subArray[1], subArray[2], subArray[3]);
                                 if (subArray.Length >= 7)
-                                    inter = (SByte)subArray[4] + subArray[5] * 0.01 + subArray[6] * 0.0001;
+                                    inter = getValueSUByte(subArray[4], subArray[5], subArray[6]);
                                 if (subArray.Length >= 9)
-                                    temperature = (SByte)subArray[7] + subArray[8] * 0.01;
+                                    temperature = getValueSUByte(subArray[7], subArray[8], 0);
 
                                 test.Cells[cellNumber - 1].Cell_voltage = voltage;
                                 if (_settings.Temperature_bvs)
