@@ -762,6 +762,8 @@ namespace ZALRINIA.Aplikacija.BATApp.Controls
             chartLineIndSeries(listS);
 
             dgvVoltages.DataSource = tableCV;
+            this.ChangeColumnsStyle(mainForm.results.GetResultByScanName(mem_lokacija).Cells.Count);
+            this.ChangeRowsStyle();
 
             tableCV.Dispose();
             tableCV_crit.Dispose();
@@ -793,6 +795,8 @@ namespace ZALRINIA.Aplikacija.BATApp.Controls
                 chartIndSeries(s1);
                 chartLineIndSeries(listS);
                 dgvVoltages.DataSource = tableCV;
+                this.ChangeColumnsStyle(mainForm.results.GetResultByOrdinalNumber(numberOfScan).Cells.Count);
+                this.ChangeRowsStyle();
 
                 tableCV.Dispose();
                 tableCV_crit.Dispose();

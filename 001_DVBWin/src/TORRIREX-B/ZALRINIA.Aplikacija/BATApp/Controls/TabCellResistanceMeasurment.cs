@@ -958,6 +958,8 @@ namespace ZALRINIA.Aplikacija.BATApp.Controls {
       ChartIndSeries(seriesBAR);
       chartLineIndSeries(list_series);
       dgvIBARValues.DataSource = table;
+      ChangeColumnsStyle(mainForm.results.GetResultByTestName(mem_lokacija).Cells.Count);
+      ChangeRowsStyle();
 
       table.Dispose();
       table_summary.Dispose();
