@@ -41,7 +41,7 @@ namespace ZALRINIA.Aplikacija.IBARForms.ViewModels
                 CellNo.Add(c.CellNo);
 
                 ResistanceAverageDiff.Add(Math.Round(Math.Abs(c.ResistanceValue - _model.ResistanceAverageValue) * 100 / _model.ResistanceAverageValue, 2));
-                ResistanceReferenceDiff.Add(Math.Round((Math.Abs(c.ResistanceValue - _model.ResistanceReferenceValue)) * 100));
+                ResistanceReferenceDiff.Add(Math.Round((Math.Abs(c.ResistanceValue - _model.ResistanceReferenceValue)) * 100 / _model.ResistanceReferenceValue, 2));
 
             }
 
