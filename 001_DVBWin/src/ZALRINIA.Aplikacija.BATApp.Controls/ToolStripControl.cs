@@ -79,8 +79,8 @@ namespace ZALRINIA.Aplikacija.BATApp.Controls
             ddImport.Enabled = true;
             miImportBLU.Enabled = offline;
             miImportDischargeSamples.Enabled = offline;
-            miImportBVSLog.Enabled = true;
-            miImportCellResults.Enabled = true;
+            miImportBVSLog.Enabled = offline;
+            miImportCellResults.Enabled = offline;
         }
 
         public void disableImportCellResultsStringLimit()
