@@ -17,7 +17,7 @@ namespace ZALRINIA.Aplikacija.BATApp
         private System.Timers.Timer timerTick;
         private BATViewer _mainform;  
         private object _lockObj = new object();
-        private ManualResetEventSlim _bgwResetEvent = new ManualResetEventSlim(false);  //Used to stop closing of form while background timer works
+        private ManualResetEventSlim _bgwResetEvent = new ManualResetEventSlim(true);  //Used to stop closing of form while background timer works
 
         List<String> cells;
         List<bool> showing;
