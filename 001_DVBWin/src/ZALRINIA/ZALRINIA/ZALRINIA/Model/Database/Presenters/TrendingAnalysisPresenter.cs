@@ -74,7 +74,8 @@ namespace ZALRINIA.Aplikacija.DataBase.Presenters
                 }
 
             _view.PlotSignals(xAxisToPlot, yAxisToPlot);
-            _view.SetPanSliderValues(xAxisToPlot[0].Last(), yAxisToPlot[0].Max());
+            if (resultsCount > 0)
+                _view.SetPanSliderValues(xAxisToPlot[0].Last(), yAxisToPlot[0].Max());
         }
 
         public List<ModelDischargeTest> GetResults()
@@ -91,7 +92,7 @@ namespace ZALRINIA.Aplikacija.DataBase.Presenters
             {
                 resultsTable.Rows.Add(new object[] { _results[i].resultName, "" });
                 resultsTable.Rows.Add(new object[] { DBResource.testCapacityAhColumnName, _results[i].blu_samples.Last().Capacity});
-                resultsTable.Rows.Add(new object[] { DBResource.testCapacityPercentColumnName, _results[i].blu_samples.Last().Capacity});
+                resultsTable.Rows.Add(new object[] { DBResource.testCapacityPercentColumnName, _results[i].blu_samples.Last().Capacity / Convert.ToDouble(this.ReadBatteryByID(_results[i].batteryID).batteryInfo.RatedCapacity) * 100});
                 resultsTable.Rows.Add(new object[] { DBResource.testCurrentParameterName, _results[i].blu_samples.Last().Current});
                 resultsTable.Rows.Add(new object[] { DBResource.testTimeParameterName, _results[i].blu_samples.Last().Sample_time.TimeOfDay - _results[i].blu_samples.First().Sample_time.TimeOfDay});
             }
