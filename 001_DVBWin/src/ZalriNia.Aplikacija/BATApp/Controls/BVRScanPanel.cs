@@ -824,7 +824,7 @@ namespace ZALRINIA.Aplikacija.BATApp.Controls
 
                                 string type = "Voltage";//type
 
-                                if (lista_stringova[0][0] == 'T')
+                                if (lista_stringova[i][0] == 'T')
                                     type = "Temperature";
 
                                 string temp = test_za_dgv[0].Substring(1);//scan i string
@@ -1136,7 +1136,7 @@ namespace ZALRINIA.Aplikacija.BATApp.Controls
 
                                 string type = "Voltage";//type
 
-                                if (lista_stringova[0][0] == 'T')
+                                if (lista_stringova[i][0] == 'T')
                                     type = "Temperature";
 
                                 string temp = test_za_dgv[0].Substring(1);//scan i string
@@ -1549,7 +1549,7 @@ namespace ZALRINIA.Aplikacija.BATApp.Controls
             {
                 if (temp3[0].Length != 0)
                 {
-                    temp2 = Encoding.UTF8.GetString(temp3[0]);
+                    temp2 = Encoding.GetEncoding(28591).GetString(temp3[0]);
                 }
             }
 
@@ -1866,11 +1866,12 @@ namespace ZALRINIA.Aplikacija.BATApp.Controls
 
                     if (Convert.ToBoolean(row.Cells[0].Value))
                     {
-                        //poslednjih 6 karaktera
+                        //poslednjih 6 karaktera (4 za gustinu)
                         string name = row.Cells[1].Value.ToString();
                         string type = row.Cells[4].Value.ToString();
+                        int len = (type == StringResources.DensityCSV || type == StringResources.DensityTXT) ? 4 : index;
 
-                        selected_tests.Add(new string[] { name.Substring(name.Length - index), type });
+                        selected_tests.Add(new string[] { name.Substring(name.Length - len), type });
                     }
                 }
             }, CancellationToken.None, TaskCreationOptions.AttachedToParent, uiSch)
