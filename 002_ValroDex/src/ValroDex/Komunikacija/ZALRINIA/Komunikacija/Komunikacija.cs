@@ -62,7 +62,7 @@ namespace ZALRINIA.Komunikacija
             {
                 if (lista_komunikacija.Count == 0)
                 {
-                    _komunikacija = null;
+                    Zatvori();
                     Otvori(_baudrate);
                 }
                 else
@@ -264,6 +264,7 @@ namespace ZALRINIA.Komunikacija
                     break;
 
                 case TipKomunikacije.RS232:
+                    Zatvori();
                     _komunikacija = new KomunikacijaRS232();
                     _komunikacija.otvoriKomunikaciju(baudrate, 2);
                     break;
