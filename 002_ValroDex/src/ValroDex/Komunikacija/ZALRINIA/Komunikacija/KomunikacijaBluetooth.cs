@@ -78,7 +78,10 @@ namespace ZALRINIA.Komunikacija
         public void Disconnect()
         {
             if (localClient.Connected)
+            {
                 localClient.Close();
+                localClient = new BluetoothClient();
+            }
         }
 
         public bool Connect(int id)
