@@ -73,7 +73,7 @@ namespace ZALRINIA.Komunikacija
                 string sn_check = _ftListaUredjaja[ind].SerialNumber.Substring(0, (_ftListaUredjaja[ind].SerialNumber.Length - 1));
                 uint li_check = _ftListaUredjaja[ind].LocId;
 
-                if (!start_check && sn_list[0] == sn_check && li_check == (li_list[0] + 1))
+                if (!start_check && sn_list.Count > 0 && sn_list[0] == sn_check && li_check == (li_list[0] + 1))
                 {
                     a_list.Add(li_ind_list[0]);
                     b_list.Add(ind);
@@ -81,7 +81,7 @@ namespace ZALRINIA.Komunikacija
                     li_list.Clear();
                     li_ind_list.Clear();
                 }
-                else if (!start_check && sn == sn_check && li_check == (li - 1))
+                else if (!start_check && li_ind_list.Count > 0 && sn == sn_check && li_check == (li - 1))
                 {
                     b_list.Add(li_ind_list[0]);
                     a_list.Add(ind);
@@ -371,6 +371,8 @@ namespace ZALRINIA.Komunikacija
                 if (_ftStatus != FTDI.FT_STATUS.FT_OK)
                     throw new KomunikacijaException("Communication error!");
                 count++;
+                if (_bytesAvailable < 4)
+                    Thread.Sleep(50);
             }
             while (_bytesAvailable < 4 && count < 50);
             if (count == 50 && _bytesAvailable < 4)
@@ -379,8 +381,16 @@ namespace ZALRINIA.Komunikacija
             count = 0;
             do
             {
-              _usbA.Read(out d, _bytesAvailable, ref bytesRead);
-              data += d;
+              _ftStatus = _usbA.GetRxBytesAvailable(ref _bytesAvailable);
+              if (_ftStatus != FTDI.FT_STATUS.FT_OK)
+                  throw new KomunikacijaException("Communication error!");
+              if (_bytesAvailable > 0)
+              {
+                  _ftStatus = _usbA.Read(out d, _bytesAvailable, ref bytesRead);
+                  if (_ftStatus != FTDI.FT_STATUS.FT_OK)
+                      throw new KomunikacijaException("Communication error!");
+                  data += d;
+              }
               Thread.Sleep(50);
               count++;
             }
@@ -636,7 +646,7 @@ namespace ZALRINIA.Komunikacija
                     string[] odgovor = globalInBuffer.Split(new char[] { '\n' });
                     buffer = odgovor[0] + "\n";
                     if (odgovor.Length > 2)
-                        globalInBuffer = odgovor[1] + "\n";
+                        globalInBuffer = string.Join("\n", odgovor, 1, odgovor.Length - 1);
                     else
                         globalInBuffer = odgovor[1];
                     return buffer;
