@@ -622,7 +622,7 @@ namespace ZALRINIA.Komunikacija
                     string[] odgovor = globalInBuffer.Split(new char[] { '\n' });
                     buffer = odgovor[0] + "\n";
                     if (odgovor.Length > 2)
-                        globalInBuffer = odgovor[1] + "\n";
+                        globalInBuffer = string.Join("\n", odgovor, 1, odgovor.Length - 1);
                     else
                         globalInBuffer = odgovor[1];
                     return buffer;
