@@ -499,7 +499,7 @@ namespace ZALRINIA.CommonLayer.ResultExport
 					return_date = test_filter.Min(p => p.getMinimumTime(type));
 				}
 			}
-			else
+			else if (tests.Count > 0)
 			{
 				return_date = tests[0].getMinimumTime(type);
 			}
