@@ -693,6 +693,7 @@ namespace ZALRINIA.CommonLayer.ResultExport.BVR
                     }
                     break;
                 case ResultTypeEnum.AmbientTemperature:
+                case ResultTypeEnum.AmbientTemperatureConn:
                     if (last_value <= settings._interfaceSettings.Min_Atemperature)
                     {
                         codeOfColor = 4;
