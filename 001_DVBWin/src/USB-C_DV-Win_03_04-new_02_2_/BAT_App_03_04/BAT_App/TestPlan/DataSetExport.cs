@@ -1117,6 +1117,7 @@ namespace ZALRINIA.Aplikacija.BATApp.TestPlan
                 else
                 {
                     infoContact = ti.Telephone_number;
+                    if (ti.E_mail != null && ti.E_mail != "") infoContact = infoContact + "\r\n" + ti.E_mail;
                 }
             }
 

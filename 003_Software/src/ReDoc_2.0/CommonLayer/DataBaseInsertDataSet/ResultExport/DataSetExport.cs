@@ -617,6 +617,11 @@ namespace ZALRINIA.CommonLayer.Database.ResultExport
                 else
                 {
                     phone_email = ti.Telephone_number;
+
+                    if (ti.E_mail != null && ti.E_mail != "")
+                    {
+                        phone_email = phone_email + "\r\n" + ti.E_mail;
+                    }
                 }
             }
 
