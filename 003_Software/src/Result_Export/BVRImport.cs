@@ -156,6 +156,11 @@ namespace ZALRINIA.CommonLayer.ResultExport
 
                 int deviationNo = 0;
 
+                if ((testHeaderIndex == -1) || (indexMinMessage == -1) || (indexMaxMessage == -1))
+                {
+                    continue;
+                }
+
                 testNo = Convert.ToInt32(message[testHeaderIndex].Substring(message[testHeaderIndex].IndexOf("No.") + 4).Replace(" ",""));
 
                 min = Convert.ToDouble(message[indexMinMessage].Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries)[2].Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture);
@@ -169,7 +174,7 @@ namespace ZALRINIA.CommonLayer.ResultExport
                             try
                             {
                                 List <string> voltageMessage = voltageMessages[i].Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries).ToList();
-                                cell_number = Convert.ToInt32(voltageMessage[0].Substring(1));
+                                cell_number = Convert.ToInt32(voltageMessage[0].Substring(1)) + deviationNo;
 
                                 int cell_status = checkCellStatus(settings, cell_number);
 
@@ -192,7 +197,7 @@ namespace ZALRINIA.CommonLayer.ResultExport
                             catch
                             {
                                 List<string> voltageMessage = voltageMessages[i].Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries).ToList();
-                                cell_number = Convert.ToInt32(voltageMessage[0].Substring(1));
+                                cell_number = Convert.ToInt32(voltageMessage[0].Substring(1)) + deviationNo;
 
                                 int cell_status = checkCellStatus(settings, cell_number);
 
@@ -218,6 +223,8 @@ namespace ZALRINIA.CommonLayer.ResultExport
                     }
                     catch { }
                     temp_cell_number = cell_number;
+                    temp_cell_temperature = Settings2.Default.DefaultCellValue;
+                    temp_time_temperature = DateTime.MinValue;
                     try
                     {
                         if (temperatureMessages[i].StartsWith("T") && (!temperatureMessages[i].StartsWith("Te")))
@@ -225,7 +232,7 @@ namespace ZALRINIA.CommonLayer.ResultExport
                             try
                             {
                                 List<string> temperatureMessage = temperatureMessages[i].Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries).ToList();
-                                temp_cell_number = Convert.ToInt32(temperatureMessage[0].Substring(1));
+                                temp_cell_number = Convert.ToInt32(temperatureMessage[0].Substring(1)) + deviationNo;
                                 int cell_status = checkCellStatus(settings, temp_cell_number);
 
                                 if (temp_cell_number != cell_status)
@@ -249,7 +256,7 @@ namespace ZALRINIA.CommonLayer.ResultExport
                             catch
                             {
                                 List<string> temperatureMessage = temperatureMessages[i].Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries).ToList();
-                                temp_cell_number = Convert.ToInt32(temperatureMessage[0].Substring(1));
+                                temp_cell_number = Convert.ToInt32(temperatureMessage[0].Substring(1)) + deviationNo;
                                 int cell_status = checkCellStatus(settings, temp_cell_number);
 
                                 if (temp_cell_number != cell_status)
@@ -384,6 +391,7 @@ namespace ZALRINIA.CommonLayer.ResultExport
                             }
                             catch
                             {
+                                continue;
                             }
 
                             if (cell_number <= settings.Module_number) 
