@@ -33,7 +33,7 @@ namespace ZALRINIA.CommonLayer.ResultExport
                 {
                     File.SetAttributes(filepath, FileAttributes.Normal);
                 }
-                using (FileStream writer = File.OpenWrite(filepath))
+                using (FileStream writer = File.Create(filepath))
                 {
                     formatter.Serialize(writer, model);
                 }
