@@ -635,7 +635,8 @@ namespace ZALRINIA.BLL.Uredjaji
         {
             PosaljiKomandu(Commands.GetTestsVoltage);
             string response = WaitForResponse("END", 10);
-            return response.Substring(response.IndexOf('M'));
+            int indexM = response.IndexOf('M');
+            return indexM >= 0 ? response.Substring(indexM) : response;
         }
         /// <summary>
         /// Reads all the memory results from the BVR for new firmware
@@ -662,6 +663,7 @@ namespace ZALRINIA.BLL.Uredjaji
             string response = "";
             String brc_response = "1";
             string readResp = "";
+            int brPokusaja = 0;
 
             // POTREBNO JE PRIMITI DOK SE NE OMOGUCI KOMUNIKACIJA RADI OCITAVANJA PORUKA.
 
@@ -685,7 +687,14 @@ namespace ZALRINIA.BLL.Uredjaji
             {
                 readResp = ProcitajOdgovor();
                 response += readResp;
-            } while (!response.EndsWith("END"));
+                if (readResp == "")
+                {
+                    Thread.Sleep(100);
+                    brPokusaja += 1;
+                }
+                else
+                    brPokusaja = 0;
+            } while (!response.EndsWith("END") && brPokusaja < 10);
 
             return response;
         }
@@ -704,17 +713,17 @@ namespace ZALRINIA.BLL.Uredjaji
         {
             PosaljiKomandu(Commands.GetLatestResults);
             string response = WaitForResponse("OK", 10);
-            return response.Substring(response.IndexOf("Test"));
+            return response.Contains("Test") ? response.Substring(response.IndexOf("Test")) : response;
         }
 
         public String getLatesTestNumber()
         {
             PosaljiKomandu(Commands.GetLatestResults);
             string response = WaitForResponse();
-            if (!response.StartsWith("Test"))
+            if (response.Contains("Test No."))
             {
-                int indexResults = response.IndexOf("\r\n");
                 int numberOfTestIndex = response.IndexOf("Test No.") + 8;
+                int indexResults = response.IndexOf("\r\n", numberOfTestIndex);
                 response = response.Substring(numberOfTestIndex, indexResults - numberOfTestIndex);
             }
             return response;
@@ -766,7 +775,7 @@ namespace ZALRINIA.BLL.Uredjaji
             PosaljiKomandu(Commands.GetTestTemperature, numberFormat);
 
             string response = WaitForResponse("OK", 10);
-            if (response != "" && !response.StartsWith("Test"))
+            if (response != "" && !response.StartsWith("Test") && response.Contains("Test"))
             {
                 response = response.Substring(response.IndexOf("Test"));
             }
