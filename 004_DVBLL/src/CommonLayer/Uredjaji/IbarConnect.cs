@@ -37,6 +37,8 @@ namespace ZALRINIA.BLL.Uredjaji
             {
                 List<CellResultmodel> cells = DownloadCells(selectedString, selectedTests[i]);
                 List<string> resAndLimtis = GetLimitsAndRefValue(selectedString, selectedTests[i]);                
+                if (resAndLimtis == null || resAndLimtis.Count < 4)
+                    continue;
 
                 resultModel.Tests.Add(new StringTestModel
                 {
