@@ -146,9 +146,9 @@ namespace ZALRINIA.BLL.Uredjaji
                     do
                     {
                         byte[] odgovor = this.readBufferByte();
+                        sCounter = sCounter + 1;
                         if (odgovor != null)
                         {
-                            sCounter = sCounter + 1;
                             if (CheckSequence(odgovor, new byte[] { 0xFD, 0xFE }))
                             {
                                 flag = false;
@@ -262,7 +262,7 @@ namespace ZALRINIA.BLL.Uredjaji
             int nNumberOfZero = 7 - offsetText.Length;
             if (offsetText.Length > 7)
             {
-                offsetText = offsetText.Substring(0, 6);
+                offsetText = offsetText.Substring(0, 7);
             }
             else
             {
@@ -307,6 +307,7 @@ namespace ZALRINIA.BLL.Uredjaji
             do
             {
                 PosaljiKomanduB(Commands.getCalibCoeff + "i");
+                read_reponse = "";
                 nCounter = 0;
                 nAttempt++;
                 DalJeOK = true;
@@ -316,6 +317,7 @@ namespace ZALRINIA.BLL.Uredjaji
                     nCounter++;
                     read_reponse += ReadResponse(NewlineMatch);
                 } while (!read_reponse.Contains("\r\n") && nCounter < 150);
+                DalJeOK = read_reponse == "" || read_reponse.Split('$').Length > 4;
             } while (!DalJeOK && nAttempt < 10);
             var list_answer = read_reponse.Split('$').ToList();
             return Convert.ToDouble(string.Format("{0:0.0000000}", list_answer[4].Replace(',', '.')), CultureInfo.InvariantCulture);
@@ -405,6 +407,7 @@ namespace ZALRINIA.BLL.Uredjaji
             {
                 this.PosaljiKomandu(Commands.setTimeDate + (year.ToString().PadLeft(2, '0') + month.ToString().PadLeft(2, '0') + day.ToString().PadLeft(2, '0') + hour.ToString().PadLeft(2, '0') + minute.ToString().PadLeft(2, '0') + second.ToString().PadLeft(2, '0')));
                 Thread.Sleep(100);
+                current = "";
                 sCounter = 0;
                 sndCounter++;
                 flag = true;
@@ -438,6 +441,7 @@ namespace ZALRINIA.BLL.Uredjaji
             {
                 this.PosaljiKomandu(Commands.setFrequency + (hours.ToString().PadLeft(2, '0') + minute.ToString().PadLeft(2, '0') + second.ToString().PadLeft(2, '0')));
                 Thread.Sleep(100);
+                current = "";
                 sCounter = 0;
                 sndCounter++;
                 flag = true;
@@ -516,8 +520,11 @@ namespace ZALRINIA.BLL.Uredjaji
                 count++;
             } while (!provera.Contains("75") && count < 50);
 
-            received[128] = 0;
-            received[129] = 0;
+            if (received != null && received.Length >= 130)
+            {
+                received[128] = 0;
+                received[129] = 0;
+            }
             return received;
         }
 
@@ -597,6 +604,7 @@ namespace ZALRINIA.BLL.Uredjaji
             do
             {
                 PosaljiKomanduB(Commands.setCellMin + test);
+                current = "";
                 sCounter = 0;
                 sndCounter++;
                 flag = true;
@@ -636,6 +644,7 @@ namespace ZALRINIA.BLL.Uredjaji
             do
             {
                 PosaljiKomanduB(Commands.setUModuleLimit + test);
+                current = "";
                 sCounter = 0;
                 sndCounter++;
                 flag = true;
