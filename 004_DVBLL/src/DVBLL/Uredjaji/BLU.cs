@@ -109,6 +109,8 @@ namespace ZALRINIA.BLL.Uredjaji
             catch
             {
                 EventArgs e = new EventArgs();
+                if (GreskaKomunikacija != null) GreskaKomunikacija(this, e);
+                throw;
             }
         }
 
