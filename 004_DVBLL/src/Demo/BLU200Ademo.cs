@@ -177,6 +177,7 @@ namespace  ZALRINIA.BLL.Uredjaji.Demo
 
             testValue = test_value;
             discharge_type = test_type;
+            this.profile = profile;
             string result = "OK";
 
             if (profile)
@@ -426,7 +427,7 @@ namespace  ZALRINIA.BLL.Uredjaji.Demo
             
             
 
-            if (profile)
+            if (profile && _timesProfile.Count > 0)
             {
                 testValue = getProfileValue(_startTime);
             }
