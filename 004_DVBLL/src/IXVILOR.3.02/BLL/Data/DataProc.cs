@@ -35,8 +35,8 @@ namespace ZALRINIA.BLL.Data
                     else
                     {
                         tempList.Add(splitByte1);
-                        tempList.Add(b);
-                        r_found = false;
+                        r_found = b == splitByte1;
+                        if (!r_found) tempList.Add(b);
                         continue;
                     }
                 }

@@ -1545,8 +1545,8 @@ namespace ZALRINIA.Aplikacija.BATApp.TestPlan
                     continue;
                 }
                 _splitBytes.Add(splitByte1);
-                _splitBytes.Add(b);
-                foundFirst = false;
+                foundFirst = b == splitByte1;
+                if (!foundFirst) _splitBytes.Add(b);
             }
 
             buffer = null;

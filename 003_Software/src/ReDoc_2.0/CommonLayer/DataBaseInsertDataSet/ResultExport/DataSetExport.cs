@@ -1120,8 +1120,8 @@ namespace ZALRINIA.CommonLayer.Database.ResultExport
                 else
                 {
                     list.Add(splitByte1);
-                    list.Add(b);
-                    foundSplitByte1 = false;
+                    foundSplitByte1 = b == splitByte1;
+                    if (!foundSplitByte1) list.Add(b);
                 }
             }
 

@@ -127,8 +127,8 @@ namespace ZALRINIA.Aplikacija.BATApp.ResultImport
                     else
                     {
                         listBytes.Add(splitByte1);
-                        listBytes.Add(b);
-                        SplitByte1 = false;
+                        SplitByte1 = b == splitByte1;
+                        if (!SplitByte1) listBytes.Add(b);
                     }
                 }
 
