@@ -160,7 +160,7 @@ namespace ZALRINIA.BLL.Uredjaji
                     remove_comm.Add(i);
                 }
             }
-            for (int i = 0; i < remove_comm.Count; i++)
+            for (int i = remove_comm.Count - 1; i >= 0; i--)
             {
                 
                 list_komunikacija.RemoveAt(remove_comm[i]);
@@ -557,7 +557,8 @@ namespace ZALRINIA.BLL.Uredjaji
 
             for (int i = 0; i < list_komunikacija.Count; i++)
             {
-                locids.Add(list_komunikacija[i].locID);
+                if (list_komunikacija[i] != null)
+                    locids.Add(list_komunikacija[i].locID);
             }
 
             if (open_connections.Contains(false) && open_connections.Count > 0)
@@ -641,7 +642,7 @@ namespace ZALRINIA.BLL.Uredjaji
                             }
                         }
 
-                        list_komunikacija[list_komunikacija.Count - 1].setInstance(i);
+                        _allCommunications[i].setInstance(i);
 
                     }
                     else
@@ -698,7 +699,7 @@ namespace ZALRINIA.BLL.Uredjaji
                     }
 
                 }
-                for (int i = 0; i < remove_comm.Count; i++)
+                for (int i = remove_comm.Count - 1; i >= 0; i--)
                 {
                     list_komunikacija.RemoveAt(remove_comm[i]);
 
@@ -739,7 +740,7 @@ namespace ZALRINIA.BLL.Uredjaji
                     string[] info = s.Split('_');
                     string type = info[0];
                     string ver = info[1];
-                    string fw_version = info[2];
+                    string fw_version = info.Length > 2 ? info[2] : "";
                     string fw = info.Length > 3 ? info[3] : "";
                     
                     string[] info22 = { type, ver, fw_version, fw, parity.ToString(), _baudrate.ToString() };
@@ -858,10 +859,7 @@ namespace ZALRINIA.BLL.Uredjaji
             {
                 open_connections[COMM_ID] = false;
             }
-            for (int i = 0; i < list_komunikacija.Count; i++)
-            {
-                list_komunikacija[i].zatvoriKomunikaciju();
-            }
+            comm.zatvoriKomunikaciju();
             
         }
 
@@ -886,7 +884,8 @@ namespace ZALRINIA.BLL.Uredjaji
                 Tip.Naziv = type;
 
                 Tip.Fw_version = info[1];
-                Tip.SerialNumber = info[2];
+                if (info.Length > 2)
+                    Tip.SerialNumber = info[2];
             }
             else
             {
