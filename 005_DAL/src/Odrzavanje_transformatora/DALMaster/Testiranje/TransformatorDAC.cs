@@ -226,9 +226,9 @@ namespace ZALRINIA.DAL.Testiranje
         public void IzmijeniDrzavu(string sifraDrzave, DrzavaDet izmijenjenaDrzava)
         {
             IDataParameter[] parametri = new IDataParameter[3];
-            parametri[0] = CreateDataParameter("sifraDrzaveStara", sifraDrzave, DbType.String, 3);
-            parametri[1] = CreateDataParameter("sifraDrzaveNova", izmijenjenaDrzava.SifraDrzave, DbType.String, 3);
-            parametri[2] = CreateDataParameter("nazivDrzave", izmijenjenaDrzava.NazivDrzave, DbType.String, 100);
+            parametri[2] = CreateDataParameter("sifraDrzaveStara", sifraDrzave, DbType.String, 3);
+            parametri[0] = CreateDataParameter("sifraDrzaveNova", izmijenjenaDrzava.SifraDrzave, DbType.String, 3);
+            parametri[1] = CreateDataParameter("nazivDrzave", izmijenjenaDrzava.NazivDrzave, DbType.String, 100);
 
             ExecuteNonQuery(SQLnaredbe.IzmijeniDrzavu, parametri);
         }
@@ -389,10 +389,10 @@ namespace ZALRINIA.DAL.Testiranje
         public void IzmijeniProizvodjaca(int id, ProizvodjacDet izmijenjeniProizvodjac)
         {
             IDataParameter[] parametri = new IDataParameter[4];
-            parametri[0] = CreateDataParameter("id", id, DbType.Int32, 0);
-            parametri[1] = CreateDataParameter("sifraDrzave", izmijenjeniProizvodjac.SifraDrzave, DbType.String, 0);
-            parametri[2] = CreateDataParameter("naziv", izmijenjeniProizvodjac.Naziv, DbType.String, 0);
-            parametri[3] = CreateDataParameter("web", izmijenjeniProizvodjac.Web, DbType.String, 0);
+            parametri[3] = CreateDataParameter("id", id, DbType.Int32, 0);
+            parametri[0] = CreateDataParameter("sifraDrzave", izmijenjeniProizvodjac.SifraDrzave, DbType.String, 0);
+            parametri[1] = CreateDataParameter("naziv", izmijenjeniProizvodjac.Naziv, DbType.String, 0);
+            parametri[2] = CreateDataParameter("web", izmijenjeniProizvodjac.Web, DbType.String, 0);
             ExecuteNonQuery(SQLnaredbe.IzmijeniProizvdjaca, parametri);
         }
 
