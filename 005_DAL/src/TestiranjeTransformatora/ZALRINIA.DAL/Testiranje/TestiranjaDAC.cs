@@ -660,7 +660,7 @@ namespace ZALRINIA.DAL.Testiranje
 
             IDataParameter[] parametri = new IDataParameter[18];
             parametri[0] = CreateDataParameter("sifraTesta", sifraTesta, DbType.Int32, int.MaxValue);
-            parametri[1] = CreateDataParameter("datumIVrijeme", datIVrijeme, DbType.Date, 0);
+            parametri[1] = CreateDataParameter("datumIVrijeme", datIVrijeme, DbType.DateTime, 0);
             parametri[2] = CreateDataParameter("izmStruja", izmStruja, DbType.Double, 0);
             parametri[3] = CreateDataParameter("izmOtpor1", pIzmOtpor1, DbType.Double, 0);
             parametri[4] = CreateDataParameter("izmOtpor2", pIzmOtpor2, DbType.Double, 0);
