@@ -98,6 +98,14 @@ namespace DVBWin.Tests.App
         {
             Assert.Equal(-5.3, ImportBVSLog.getValueSUByteAMB(unchecked((byte)-5), 3), 6);
             Assert.Equal(-1.2345, ImportBVSLog.getValueSUByte(unchecked((byte)-1), 23, 45), 6);
+
+            var log = new List<byte>(Encoding.ASCII.GetBytes("01-03-24\r\n"));
+            log.AddRange(ScanLine("10:00:00", new byte[] { 5, unchecked((byte)-1), 50, 0, 0, 1, 0, unchecked((byte)-2), 50, 0 }));
+            log.AddRange(ScanLine("10:05:00", new byte[] { 5, 2, 0, 0, 0, 1, 0, 21, 0, 0 }));
+            var lines = ImportBVSLog.JoinIncomplete(log);
+            var tests = ImportBVSLog.DecryptDates(lines, AppFixtures.Settings(1), ImportBVSLog.DecryptLogTimes(lines));
+            Assert.Equal(-1.5, tests[0].Cells[0].Cell_voltage, 6);
+            Assert.Equal(-2.5, tests[0].Cells[0].Cell_temperature, 6);
         }
 
         // A BVR scan as the instrument sends it: header, then one line per module "Mn voltage V; ambient°C; date time status"
@@ -117,6 +125,16 @@ namespace DVBWin.Tests.App
             Assert.Equal(new DateTime(2015, 12, 25, 14, 13, 1), scan.Cells[1].Time_voltage);
             Assert.Equal(new[] { 12.5, 13.0 }, currents.Select(c => c.CP_current).ToArray());
             Assert.Equal(new DateTime(2015, 12, 25, 14, 14, 0), currents[1].CP_realTime);
+        }
+
+        [Fact]
+        public void A_BVR22_scan_with_an_unreadable_temperature_line_is_read_without_that_line()
+        {
+            var scan = Assert.Single(BVRImport.toResultBVR22(new List<string[]> { new[] { Header, Cells + "\r\nT1 25.0°C; 25-12-2015 14:14:00\r\nT2 unreadable" } }, AppFixtures.Settings(3)));
+
+            Assert.Equal(new[] { 2.10, 2.05, 1.75 }, scan.Cells.Take(3).Select(c => c.Cell_voltage).ToArray());
+            Assert.Equal(4, scan.Cells.Count);
+            Assert.Equal(25.0, scan.Cells.Last().Cell_temperature);
         }
     }
 }

@@ -59,6 +59,12 @@ namespace DVBWin.Tests.App
             Assert.Equal("Bank A", model.testInfoParameters.Battery_name);
             Assert.Equal("BVR", model.testSettingsParameters.Cell_voltage_monitoring_mode);
             Assert.Equal(1.90, model.testSettings._interfaceSettings.Warn_voltage);
+
+            // saved again with fewer samples, the file is as long as that result saved anew
+            string fresh = temp.File("fresh.dvvb");
+            Save(path, AppFixtures.Settings(2), new SampleBLU(T0, 52.0, 20, 0, 1.04, 2.6, 0));
+            Save(fresh, AppFixtures.Settings(2), new SampleBLU(T0, 52.0, 20, 0, 1.04, 2.6, 0));
+            Assert.Equal(new FileInfo(fresh).Length, new FileInfo(path).Length);
         }
 
         [Fact]

@@ -115,6 +115,7 @@ namespace DVBWin.Tests.Comparison
             Assert.Equal(new[] { 2.08, 1.90 }, cell.GetCellVoltagesResult1());
             Assert.Equal(new[] { 2.09, 1.80 }, cell.GetCellVoltagesResult2());
             Assert.Equal(new[] { 0.0, 600.0 }, cell.GetPlotTimeResult1());
+            Assert.Equal(new[] { 2.05, 1.85 }, CellResultPresenter(results, 3).GetCellVoltagesResult1());   // the last cell
 
             using (var viewer = new ComparisonViewer(results))
                 Assert.Contains("bank B", viewer.Text);

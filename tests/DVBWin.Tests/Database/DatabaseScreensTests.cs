@@ -100,6 +100,7 @@ namespace DVBWin.Tests.Database
             var form = Open(new NewBattery(null));
             Find<ComboBox>(form, "cbBatteryID").Text = "B-1";
             Find<Button>(form, "btnSave").PerformClick();
+            Find<ToolStrip>(form, "toolStripSaving").Items["toolStripBtnSave"].PerformClick();
 
             Assert.Empty(new BatteryAdapter().ReadItems());
             Assert.False(form.IsDisposed);

@@ -124,6 +124,12 @@ namespace DVBWin.Tests.Report
             Assert.Contains("1.750", text);
             Assert.DoesNotContain("1.850", text);
             Assert.DoesNotContain("1.800", text);
+
+            // the numerical results taken out and put back
+            var numerical = Find<CheckBox>(report, "cbNumericalResults");
+            numerical.Checked = false;
+            numerical.Checked = true;
+            Assert.Contains("2.100", Text(report));
         }
 
         [Fact]

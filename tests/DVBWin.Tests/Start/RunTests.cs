@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -85,6 +86,16 @@ namespace DVBWin.Tests.Start
             {
                 TempFile.TempPathFile = kept;
                 Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void The_pause_menu_closes_at_once_before_its_clock_first_ticks()
+        {
+            using (var menu = new PauseMenu(null, new List<string>(), new List<bool>(), new TestSettings { Set_value = "0", Profile_mode = true }))
+            {
+                menu.Show();
+                Assert.True(System.Threading.Tasks.Task.Run(() => Call(menu, "StopThreadTimer")).Wait(3000), "the pause menu waits for its clock");
             }
         }
     }
