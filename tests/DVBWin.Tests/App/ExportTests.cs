@@ -9,7 +9,7 @@ using ZALRINIA.Aplikacija.BATApp.TestPlan;
 
 namespace DVBWin.Tests.App
 {
-    /// <summary>J28: the tables a result exports; then the rules they rest on (limits, capacity, critical cells).</summary>
+    /// <summary>The tables a result exports; then the rules they rest on (limits, capacity, critical cells).</summary>
     [Collection("App static results")]
     public class ExportTests
     {

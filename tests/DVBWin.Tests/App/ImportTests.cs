@@ -11,7 +11,7 @@ using ZALRINIA.Aplikacija.BATApp.ResultImport;
 
 namespace DVBWin.Tests.App
 {
-    /// <summary>J15, J24, J25: files the instruments leave (BLU INI, BVS log, BVR text export) read into the app's results.</summary>
+    /// <summary>Files the instruments leave (BLU INI, BVS log, BVR text export) read into the app's results.</summary>
     [Collection("App static results")]
     public class ImportTests : IDisposable
     {

@@ -13,7 +13,7 @@ using ZALRINIA.Aplikacija.Resume;
 
 namespace DVBWin.Tests.App
 {
-    /// <summary>J21–J23, J26: results saved and opened again (.dvvb, autosave, old XML DataSet results).</summary>
+    /// <summary>Results saved and opened again (.dvvb, autosave, old XML DataSet results).</summary>
     [Collection("App static results")]
     public class ResultFileTests : IDisposable
     {

@@ -11,7 +11,7 @@ using ZALRINIA.CommonLayer.ResultExport.BVR;
 
 namespace DVBWin.Tests.BLL
 {
-    // J39: batteries and results as the database views keep them, through BatteryAdapter / ResultAdapter,
+    // Batteries and results as the database views keep them, through BatteryAdapter / ResultAdapter,
     // each test on a new SQLite file.
     [Collection(TempBatteryDatabase.Collection)]
     public class DatabaseAdapterTests

@@ -12,7 +12,7 @@ using ZALRINIA.BLL.Uredjaji.Demo;
 
 namespace DVBWin.Tests.BLL
 {
-    // J37/J5: the demo instruments answer without a link. None is opened here, so a call that reached one would throw.
+    // The demo instruments answer without a link. None is opened here, so a call that reached one would throw.
     [Collection("Instruments")]
     public class DemoInstrumentTests
     {
@@ -108,7 +108,7 @@ namespace DVBWin.Tests.BLL
             Assert.Equal(0, offsetmA());
         }
 
-        // J15: the BVR20 demo's download as the scan panel reads it: the list of kept scans (bytes split at FA FB),
+        // The BVR20 demo's download as the scan panel reads it: the list of kept scans (bytes split at FA FB),
         // a scan's voltages read by BVRImport, its clamp current and its DMA density results.
         [Fact]
         public void Bvr20DemoDownloadIsReadByTheImport()

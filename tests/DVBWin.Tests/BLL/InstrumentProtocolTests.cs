@@ -10,7 +10,7 @@ using ZALRINIA.CommonLayer.IBAR.Enums;
 
 namespace DVBWin.Tests.BLL
 {
-    // J37: the instruments' protocols over a link that answers the protocol lines.
+    // The instruments' protocols over a link that answers the protocol lines.
     [Collection("Instruments")]
     public class InstrumentProtocolTests
     {
@@ -53,7 +53,7 @@ namespace DVBWin.Tests.BLL
             Assert.Equal(new[] { "RGF" }, link.Sent);
         }
 
-        // J15: a DMA density result kept on the BVR, one block a cell; the first block carries the DMA header.
+        // A DMA density result kept on the BVR, one block a cell; the first block carries the DMA header.
         [Fact]
         public void BvrDownloadsADmaResult()
         {

@@ -9,7 +9,7 @@ namespace DVBWin.Tests.BLL
 {
     public class SettingsAndLogTests
     {
-        // J41: the languages the settings offer, English first as the default, ordered by name.
+        // The languages the settings offer, English first as the default, ordered by name.
         [Fact]
         public void ImplementedLanguagesOrderedByName()
         {
@@ -19,7 +19,7 @@ namespace DVBWin.Tests.BLL
             Assert.Equal(new[] { "English", "French", "German", "Spanish" }, languages.Select(l => l.NazivJezika).ToArray());
         }
 
-        // J42: AppSampleLog writes AppSamples.txt through log4net beside the program. The program's folder is
+        // AppSampleLog writes AppSamples.txt through log4net beside the program. The program's folder is
         // stood in for by a temp folder holding the assemblies the log needs.
         [Fact]
         public void AppSampleLogWritesItsFile()

@@ -12,7 +12,7 @@ using ZALRINIA.DAL.Database.Tables.ResultTables;
 
 namespace DVBWin.Tests.DAL
 {
-    // J39: batteries and results kept by BatteryManager / ResultManager through DatabaseConnection and the
+    // Batteries and results kept by BatteryManager / ResultManager through DatabaseConnection and the
     // OpenNETCF.ORM store, each test on a new SQLite file.
     [Collection(TempBatteryDatabase.Collection)]
     public class BatteryDatabaseTests

@@ -10,7 +10,7 @@ namespace DVBWin.Tests.DAL
 {
     public class IbarFileTests
     {
-        // J38: an IBAR result saved with FileIoManager.Save (protobuf-net) and opened with Open keeps every value the file holds.
+        // An IBAR result saved with FileIoManager.Save (protobuf-net) and opened with Open keeps every value the file holds.
         [Fact]
         public void IbarResultSavedAndOpenedKeepsItsValues()
         {

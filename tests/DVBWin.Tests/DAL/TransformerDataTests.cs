@@ -38,7 +38,7 @@ namespace DVBWin.Tests.DAL
         public const string Collection = "Transformer-test database (CYTARIOConnectionString)";
     }
 
-    // J40: the transformer-test data layer through its static facades on that file. Each test uses its own country.
+    // The transformer-test data layer through its static facades on that file. Each test uses its own country.
     [Collection(TransformerDatabaseCollection.Collection)]
     public class TransformerDataTests
     {
@@ -204,7 +204,7 @@ namespace DVBWin.Tests.DAL
         }
     }
 
-    // J22, J23, J40 on a new Linux profile (no ~/.local/share, no ~/.config): the program, started in a domain of its
+    // On a new Linux profile (no ~/.local/share, no ~/.config): the program, started in a domain of its
     // own, makes the autosave's and the transformer-test database's folders before it writes into them.
     public class NewProfileTests
     {

@@ -18,7 +18,7 @@ using Saved = ZALRINIA.Aplikacija.BATApp.ResultExport;
 
 namespace DVBWin.Tests.Database
 {
-    // J30-J33: the battery database screens with their presenters, on a new Battery.db in a temp folder.
+    // The battery database screens with their presenters, on a new Battery.db in a temp folder.
     [Collection(TempBatteryDatabase.Collection)]
     public class DatabaseScreensTests : IDisposable
     {

@@ -20,7 +20,7 @@ namespace DVBWin.Tests.Komunikacija
             Link.Zatvori();
         }
 
-        // J2/J36: detection over the link list with nothing attached. No link type chosen: the list is empty.
+        // Detection over the link list with nothing attached. No link type chosen: the list is empty.
         // USB: the FTDI driver finds no chip, and the link says so with the exception the detection catches.
         [Fact]
         public void LinkListWithNothingAttached()
@@ -34,7 +34,7 @@ namespace DVBWin.Tests.Komunikacija
             Assert.Throws<KomunikacijaException>(() => Link.Scan(Link._baudrate));
         }
 
-        // J36: an RS232 port with nothing behind it fails to open as a KomunikacijaException.
+        // An RS232 port with nothing behind it fails to open as a KomunikacijaException.
         [Fact]
         public void Rs232PortThatCannotOpenFailsAsCommunicationError()
         {
@@ -45,7 +45,7 @@ namespace DVBWin.Tests.Komunikacija
             Assert.Equal("Communication error!", ex.Message);
         }
 
-        // J2/J36: Bluetooth discovery with nothing in range finds no device, by list and by name;
+        // Bluetooth discovery with nothing in range finds no device, by list and by name;
         // the unconnected link refuses to send or wait for an answer.
         [Fact]
         public void BluetoothWithNothingInRange()

@@ -18,7 +18,7 @@ using DVBWin.Tests.App;
 
 namespace DVBWin.Tests.Report
 {
-    /// <summary>J27: the report of the result open in the viewer, opened from the viewer's toolbar.</summary>
+    /// <summary>The report of the result open in the viewer, opened from the viewer's toolbar.</summary>
     [Collection("App static results")]
     public class ReportTests : IDisposable
     {

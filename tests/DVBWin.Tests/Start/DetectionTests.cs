@@ -20,7 +20,7 @@ using static DVBWin.Tests.Start.StartFixtures;
 
 namespace DVBWin.Tests.Start
 {
-    /// <summary>J2, J4: the start dialog's detection and manual choice with no instrument attached.</summary>
+    /// <summary>The start dialog's detection and manual choice with no instrument attached.</summary>
     [Collection("Start forms")]
     public class DetectionTests
     {

@@ -12,7 +12,7 @@ using static DVBWin.Tests.Start.StartFixtures;
 
 namespace DVBWin.Tests.Start
 {
-    /// <summary>J12, J13: a short demo discharge on BLU200A + BVS, started from BATForm, paused, continued and stopped in the viewer.</summary>
+    /// <summary>A short demo discharge on BLU200A + BVS, started from BATForm, paused, continued and stopped in the viewer.</summary>
     [Collection("Start forms")]
     public class RunTests
     {

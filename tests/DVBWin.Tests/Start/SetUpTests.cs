@@ -17,7 +17,7 @@ using static DVBWin.Tests.Start.StartFixtures;
 
 namespace DVBWin.Tests.Start
 {
-    /// <summary>J8–J10, J23: the set-up's profile, custom limits and BVR battery list, and the resume offer.</summary>
+    /// <summary>The set-up's profile, custom limits and BVR battery list, and the resume offer.</summary>
     [Collection("Start forms")]
     public class SetUpTests
     {

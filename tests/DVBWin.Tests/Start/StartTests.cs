@@ -22,7 +22,7 @@ using static DVBWin.Tests.Start.StartFixtures;
 
 namespace DVBWin.Tests.Start
 {
-    /// <summary>J3–J6, J11, J34: the instrument selection, the test set-up and the settings as the program joins them.</summary>
+    /// <summary>The instrument selection, the test set-up and the settings as the program joins them.</summary>
     [Collection("Start forms")]
     public class StartTests
     {

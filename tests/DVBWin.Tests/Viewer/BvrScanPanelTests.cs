@@ -11,7 +11,7 @@ using ZALRINIA.BLL.Uredjaji.Demo;
 
 namespace DVBWin.Tests.Viewer
 {
-    /// <summary>J14, J15: the BVR scan panel of a viewer opened online for a demo BVR.</summary>
+    /// <summary>The BVR scan panel of a viewer opened online for a demo BVR.</summary>
     public class BvrScanPanelTests
     {
         // As BATForm does for a BVR alone: the demo's link opened, the settings sent in _form_PrepareTesting,

@@ -9,7 +9,7 @@ using DVBWin.Tests.App;
 
 namespace DVBWin.Tests.Viewer
 {
-    /// <summary>J18: a click on a cell of the voltage tab's chart opens that cell's trend over the scans.</summary>
+    /// <summary>A click on a cell of the voltage tab's chart opens that cell's trend over the scans.</summary>
     [Collection("App static results")]
     public class CellTrendTests : IDisposable
     {

@@ -10,7 +10,7 @@ using DVBWin.Tests.App;
 
 namespace DVBWin.Tests.Viewer
 {
-    /// <summary>J19: the discharge graph's filter shows the current smoothed over neighbouring samples; its colours are kept.</summary>
+    /// <summary>The discharge graph's filter shows the current smoothed over neighbouring samples; its colours are kept.</summary>
     [Collection("App static results")]
     public class GraphToolsTests : IDisposable
     {

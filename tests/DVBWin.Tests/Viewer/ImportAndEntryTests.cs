@@ -18,8 +18,8 @@ using DVBWin.Tests.Start;
 
 namespace DVBWin.Tests.Viewer
 {
-    /// <summary>J24, J26: BLU files and another result imported into an opened result; J17: a cell value entered by hand;
-    /// J16: new IBAR resistance limits recolour the cells.</summary>
+    /// <summary>BLU files and another result imported into an opened result; a cell value entered by hand;
+    /// new IBAR resistance limits recolour the cells.</summary>
     [Collection("App static results")]
     public class ImportAndEntryTests : IDisposable
     {

@@ -13,7 +13,7 @@ using ZALRINIA.BLL.Uredjaji;
 
 namespace DVBWin.Tests.Viewer
 {
-    /// <summary>J16: the tests kept on an IBAR listed and imported into the viewer, over a test link.</summary>
+    /// <summary>The tests kept on an IBAR listed and imported into the viewer, over a test link.</summary>
     [Collection("App static results")]
     public class InstrumentTests
     {

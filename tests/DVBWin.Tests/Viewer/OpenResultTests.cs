@@ -14,7 +14,7 @@ using DVBWin.Tests.Start;
 
 namespace DVBWin.Tests.Viewer
 {
-    /// <summary>J21, J22: a saved result opened in the viewer as the start dialog opens it, and from the viewer's toolbar.</summary>
+    /// <summary>A saved result opened in the viewer as the start dialog opens it, and from the viewer's toolbar.</summary>
     [Collection("App static results")]
     public class OpenResultTests : IDisposable
     {

@@ -19,7 +19,7 @@ using DVBWin.Tests.App;
 
 namespace DVBWin.Tests.Viewer
 {
-    /// <summary>J22, J24, J25, J28: the viewer's toolbar saving, autosaving, exporting and importing a result.</summary>
+    /// <summary>The viewer's toolbar saving, autosaving, exporting and importing a result.</summary>
     [Collection("App static results")]
     public class ToolbarTests : IDisposable
     {

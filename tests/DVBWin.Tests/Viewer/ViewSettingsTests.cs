@@ -13,7 +13,7 @@ using DVBWin.Tests.App;
 
 namespace DVBWin.Tests.Viewer
 {
-    /// <summary>J16, J18, J20 and the rules the cell views rest on: limits, classification, time axis.</summary>
+    /// <summary>The cell views and the rules they rest on: limits, classification, time axis.</summary>
     [Collection("App static results")]
     public class ViewSettingsTests : IDisposable
     {
