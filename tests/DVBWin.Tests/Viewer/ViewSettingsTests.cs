@@ -87,11 +87,11 @@ namespace DVBWin.Tests.Viewer
 
             Assert.Equal((int)CriticalEnum.CRITICAL, scan.getColorCode(settings, ResultTypeEnum.CellVoltage, 1.75));
             Assert.Equal((int)CriticalEnum.WARNING, scan.getColorCode(settings, ResultTypeEnum.CellVoltage, 1.85));
-            Assert.Equal((int)CriticalEnum.EXEEDUNDER, scan.getColorCode(settings, ResultTypeEnum.CellVoltage, 2.10));
-            Assert.Equal((int)CriticalEnum.NORMAL, scan.getColorCode(settings, ResultTypeEnum.CellVoltage, 2.45));
+            Assert.Equal((int)CriticalEnum.WITHINLIMITS, scan.getColorCode(settings, ResultTypeEnum.CellVoltage, 2.10));
+            Assert.Equal((int)CriticalEnum.OVERMAX, scan.getColorCode(settings, ResultTypeEnum.CellVoltage, 2.45));
 
             settings.Warning_limits = false;
-            Assert.Equal((int)CriticalEnum.EXEEDUNDER, scan.getColorCode(settings, ResultTypeEnum.CellVoltage, 1.85));
+            Assert.Equal((int)CriticalEnum.WITHINLIMITS, scan.getColorCode(settings, ResultTypeEnum.CellVoltage, 1.85));
         }
 
         [Theory]

@@ -939,8 +939,8 @@ namespace ZALRINIA.Aplikacija.BATApp.Controls
             if (e.Value == DBNull.Value) { return; }
             int valueOfState = (int)this.dgvVoltages.Rows[e.RowIndex].Cells[e.ColumnIndex + 1].Value;
             DataGridViewCellStyle curr = e.CellStyle;
-            curr.BackColor = valueOfState == (int)CriticalEnum.NORMAL ? this.mainForm.testSettings._interfaceSettings.Overvalue_color :
-                    (valueOfState == (int)CriticalEnum.EXEEDUNDER ? Color.White :
+            curr.BackColor = valueOfState == (int)CriticalEnum.OVERMAX ? this.mainForm.testSettings._interfaceSettings.Overvalue_color :
+                    (valueOfState == (int)CriticalEnum.WITHINLIMITS ? Color.White :
                    (valueOfState == (int)CriticalEnum.WARNING ? this.mainForm.testSettings._interfaceSettings.Warn_color :
                    (valueOfState == (int)CriticalEnum.CRITICAL ? this.mainForm.testSettings._interfaceSettings.Critical_color : Color.White)));
         }

@@ -8,7 +8,7 @@ namespace ZALRINIA.Aplikacija.BATApp.UtilityClasses
     {
         CRITICAL = 1,
         WARNING = 2,
-        EXEEDUNDER = 3,
-        NORMAL = 4
+        WITHINLIMITS = 3,
+        OVERMAX = 4
     }
 }
