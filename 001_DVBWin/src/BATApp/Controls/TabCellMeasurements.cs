@@ -911,10 +911,10 @@ namespace ZALRINIA.Aplikacija.BATApp.Controls
                 else
                 {
                     (from DataGridViewColumn r in this.dgvVoltages.Columns where r.Index % 3 == 0 select r).ToList().ForEach(s => s.FillWeight = 70.0f);
-                    (from DataGridViewColumn r in this.dgvVoltages.Columns where r.Index % 3 == 0 select r).ToList().ForEach(s => s.Width = Convert.ToInt32(70));
+                    (from DataGridViewColumn r in this.dgvVoltages.Columns where r.Index % 3 == 0 select r).ToList().ForEach(s => s.Width = 70);
 
                     (from DataGridViewColumn r in this.dgvVoltages.Columns where r.Index % 3 == 1 select r).ToList().ForEach(s => s.FillWeight = 70.0f);
-                    (from DataGridViewColumn r in this.dgvVoltages.Columns where r.Index % 3 == 1 select r).ToList().ForEach(s => s.Width = Convert.ToInt32(70));
+                    (from DataGridViewColumn r in this.dgvVoltages.Columns where r.Index % 3 == 1 select r).ToList().ForEach(s => s.Width = 70);
                 }
                 (from DataGridViewColumn r in this.dgvVoltages.Columns where r.Index % 3 == 2 select r).ToList().ForEach(s => s.Visible = false);
             }
