@@ -332,7 +332,7 @@ namespace ZALRINIA.Aplikacija.BATApp {
 
 			setParents();
 
-			ResultExport.ModelDischargeTest modelFile = ((ResultExport.ModelDischargeTest)new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Deserialize(_fileStream));
+			ResultExport.ModelDischargeTest modelFile = ((ResultExport.ModelDischargeTest)new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter() { Binder = new ResultExport.ResultFileBinder() }.Deserialize(_fileStream));
 
 			SetPathAndFileType(path, FileType.new_file);
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using Xunit;
 using ZALRINIA.Aplikacija.BATApp;
@@ -155,6 +156,25 @@ namespace DVBWin.Tests.App
 
             Assert.Equal(new[] { 2.10, 1.75 }, fromDvvb.Single().Cells.Select(c => c.Cell_voltage).ToArray());
             Assert.Equal(new[] { 2.1, 2.0 }, fromXml.Single().Cells.Select(c => c.Cell_voltage).ToArray());
+        }
+
+        [Serializable]
+        public class NotAResult
+        {
+            public static bool Built;
+            [OnDeserialized] private void Done(StreamingContext context) { Built = true; }
+        }
+
+        [Fact]
+        public void A_file_holding_a_type_that_no_result_is_made_of_is_refused_before_that_type_is_built()
+        {
+            string path = temp.File("other.dvvb");
+            using (var s = File.Create(path))
+                new BinaryFormatter().Serialize(s, new NotAResult());
+            NotAResult.Built = false;
+
+            Assert.Throws<SerializationException>(() => ImportCellResultsFile.getDischargeSamplesFromFile(path));
+            Assert.False(NotAResult.Built);
         }
     }
 }

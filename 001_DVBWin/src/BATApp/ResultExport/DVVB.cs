@@ -3,6 +3,7 @@ namespace ZALRINIA.Aplikacija.BATApp.ResultExport
     using System;
     using System.Collections.Generic;
     using System.IO;
+    using System.Linq;
     using System.Runtime.Serialization;
     using System.Runtime.Serialization.Formatters.Binary;
     using ZALRINIA.Aplikacija.BATApp.ResultExport.BVR;
@@ -46,6 +47,32 @@ namespace ZALRINIA.Aplikacija.BATApp.ResultExport
             charge_Values = new List<CurrentCharge>();
             monitoring_status = new List<byte[]>();
             voltage_Values = new List<VoltageCharge>();
+        }
+    }
+
+    /// <summary>
+    /// Lets a result file name only the types a result is made of: this program's own classes,
+    /// plain values, and arrays and generic collections of them. A file from elsewhere that names
+    /// any other type is refused before that type is built.
+    /// </summary>
+    public class ResultFileBinder : SerializationBinder
+    {
+        public override Type BindToType(string assemblyName, string typeName)
+        {
+            Type type = Type.GetType(typeName + ", " + assemblyName);
+            if (type == null || !IsResultType(type))
+                throw new SerializationException("A result file cannot hold the type " + typeName);
+            return type;
+        }
+
+        private static bool IsResultType(Type type)
+        {
+            if (type.IsArray)
+                return IsResultType(type.GetElementType());
+            if (type.IsGenericType)
+                return type.Namespace == "System.Collections.Generic" && type.GetGenericArguments().All(IsResultType);
+            return type.IsPrimitive || type.IsEnum || type == typeof(string) || type == typeof(DateTime) || type == typeof(TimeSpan) || type == typeof(decimal) || type == typeof(System.Drawing.Color)
+                || type.Assembly == typeof(ModelDischargeTest).Assembly || type.Assembly == typeof(ZALRINIA.CommonLayer.Database.ResultExport.ModelDischargeTest).Assembly;
         }
     }
 

@@ -15,7 +15,7 @@ namespace ZALRINIA.Aplikacija.BATApp.ResultImport
         public static List<TestBVR> getCellResultsFromFile(string fileName, TestSettings _settings)
         {
             List<TestBVR> cell_results = new List<TestBVR>();
-            IFormatter formatter = new BinaryFormatter();
+            IFormatter formatter = new BinaryFormatter() { Binder = new ResultFileBinder() };
             try
             {
                 using (FileStream s = File.OpenRead(fileName))
@@ -36,7 +36,7 @@ namespace ZALRINIA.Aplikacija.BATApp.ResultImport
 
         public static ModelDischargeTest GetModelFromImport(string fileName, TestSettings _settings)
         {
-            IFormatter formatter = new BinaryFormatter();
+            IFormatter formatter = new BinaryFormatter() { Binder = new ResultFileBinder() };
             ModelDischargeTest modelDischargeTest = new ModelDischargeTest();
             try
             {
@@ -62,7 +62,7 @@ namespace ZALRINIA.Aplikacija.BATApp.ResultImport
             TestSettings2 ts2 = new TestSettings2();
             TestInfo ti = new TestInfo();
             TestSettings ts = new TestSettings();
-            IFormatter formatter = new BinaryFormatter();
+            IFormatter formatter = new BinaryFormatter() { Binder = new ResultFileBinder() };
             using (FileStream s = File.OpenRead(fileName))
             {
                 s.Position = 0;

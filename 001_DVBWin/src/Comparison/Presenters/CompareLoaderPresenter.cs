@@ -38,7 +38,7 @@ namespace ZALRINIA.Aplikacija.Comparison.Presenters
             {
                 using (Stream stream = File.OpenRead(path))
                 {
-                    ModelDischargeTest testData = (ModelDischargeTest)new BinaryFormatter().Deserialize(stream);
+                    ModelDischargeTest testData = (ModelDischargeTest)new BinaryFormatter() { Binder = new ResultFileBinder() }.Deserialize(stream);
                     result = new CompareModel(testData, Path.GetFileNameWithoutExtension(path));
                 }
             }

@@ -108,7 +108,7 @@ namespace ZALRINIA.Aplikacija.DataBase.Presenters
 
         public void ImportData(OpenFileDialog openFileDialog)
         {
-            BinaryFormatter deserializer = new BinaryFormatter();
+            BinaryFormatter deserializer = new BinaryFormatter() { Binder = new BATApp.ResultExport.ResultFileBinder() };
 
             using (Stream stream = File.OpenRead(openFileDialog.FileName))
             {
