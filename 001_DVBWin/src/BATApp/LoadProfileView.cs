@@ -69,11 +69,13 @@ namespace ZALRINIA.Aplikacija.BATApp
             this.testSettings = settings;
             this.profile_values = profileValues;
 
+            LoadSettings();
+
             _set_MinMaxValuesProfile();
 
             _form_setProfileLabels();
 
-            LoadSettings();
+            refreshNextProfileValues();
         }
 
         private void LoadSettings()
@@ -299,20 +301,38 @@ namespace ZALRINIA.Aplikacija.BATApp
 
         private void rbCurrentMode_CheckedChanged(object sender, EventArgs e)
         {
+            if (!this.Visible || !this.rbCurrentMode.Checked)
+            {
+                return;
+            }
             profile_values.RemoveLastSample();
             refreshNextProfileValues();
+            _set_MinMaxValuesProfile();
+            _form_setProfileLabels();
         }
 
         private void rbPowerMode_CheckedChanged(object sender, EventArgs e)
         {
+            if (!this.Visible || !this.rbPowerMode.Checked)
+            {
+                return;
+            }
             profile_values.RemoveLastSample();
             refreshNextProfileValues();
+            _set_MinMaxValuesProfile();
+            _form_setProfileLabels();
         }
 
         private void rbResistanceMode_CheckedChanged(object sender, EventArgs e)
         {
+            if (!this.Visible || !this.rbResistanceMode.Checked)
+            {
+                return;
+            }
             profile_values.RemoveLastSample();
             refreshNextProfileValues();
+            _set_MinMaxValuesProfile();
+            _form_setProfileLabels();
         }
 
         private void _set_MinMaxValuesProfile()

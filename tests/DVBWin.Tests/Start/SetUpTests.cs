@@ -61,8 +61,14 @@ namespace DVBWin.Tests.Start
             using (var main = MainWindow())
             {
                 var form = OpenSetUp(main, DemoBlu());
+                Click(form, "btnNextInfo_Click");
+                Assert.True(PumpUntil(() => Field<Button>(form, "btnNextSettings").Enabled, 40000), "set-up never got ready");
+                string unit = null;
+                double maximum = 0;
                 Answer<LoadProfileView>(view =>
                 {
+                    unit = Field<Label>(view, "lblJedinica1").Text;
+                    maximum = Field<NumericEdit>(view, "numValue1").Range.Maximum;
                     Field<NumericEdit>(view, "numM_end").Value = 10;
                     Field<NumericEdit>(view, "numS_end").Value = 0;
                     Field<NumericEdit>(view, "numValue1").Value = 20;
@@ -79,11 +85,33 @@ namespace DVBWin.Tests.Start
                 Field<ComboBox>(form, "cbDischargeMode").SelectedIndex = 3;
 
                 var profile = Field<ProfileSettings>(form, "profileSettings");
+                Assert.Equal("A", unit);
+                Assert.Equal(form.testSettings.Max_current, maximum);
                 Assert.True(profile.CurrentMode);
                 Assert.Equal(2, profile.DataTable.Rows.Count);
                 Assert.Equal(20, Field<NumericEdit>(form, "numMinuteEnd").Value);
                 Assert.Equal(18, Field<NumericEdit>(form, "numMinuteAlarm").Value);
                 Assert.False(Field<NumericEdit>(form, "numMinuteEnd").Enabled);
+
+                // opened again over the kept profile, then switched to power
+                int rowsOnOpen = -1, rowsAfterSwitch = -1;
+                Field<ComboBox>(form, "cbDischargeMode").SelectedIndex = 0;
+                Answer<LoadProfileView>(view =>
+                {
+                    rowsOnOpen = ((DataTable)Field<DataGridView>(view, "dataGridTabela").DataSource).Rows.Count;
+                    Field<RadioButton>(view, "rbPowerMode").Checked = true;
+                    rowsAfterSwitch = ((DataTable)Field<DataGridView>(view, "dataGridTabela").DataSource).Rows.Count;
+                    unit = Field<Label>(view, "lblJedinica1").Text;
+                    Click(view, "btnOk_Click");
+                });
+                Field<ComboBox>(form, "cbDischargeMode").SelectedIndex = 3;
+
+                Assert.Equal(2, rowsOnOpen);
+                Assert.Equal(1, rowsAfterSwitch);
+                Assert.Equal("kW", unit);
+                profile = Field<ProfileSettings>(form, "profileSettings");
+                Assert.True(profile.PowerMode);
+                Assert.Equal(1, profile.DataTable.Rows.Count);
                 Close(form);
             }
         }
