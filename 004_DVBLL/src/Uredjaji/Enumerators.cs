@@ -30,6 +30,7 @@ namespace ZALRINIA.BLL.Uredjaji
         BA_R_PhoenixOmicron,
         BA_R_PhoenixRohm,
         BVR12,
+        BLU110T,
     }
 
     public enum BaudrateType

@@ -70,6 +70,8 @@ namespace ZALRINIA.BLL.Uredjaji
                     return TipUredjajaEnum.BLU200A;
                 case "BLU220T":
                     return TipUredjajaEnum.BLU220T;
+                case "BLU110T":
+                    return TipUredjajaEnum.BLU110T;
                 case "BLU200":
                     return TipUredjajaEnum.BLU200;
                 case "BLU100A":

@@ -220,6 +220,10 @@ namespace ZALRINIA.BLL.Uredjaji
                             list_temp.Add(new BLU220T(_deviceInfo));
                             continue;
 
+                        case "BLU110T":
+                            list_temp.Add(new BLU110T(_deviceInfo));
+                            continue;
+
                         case "BLU360V":
                             list_temp.Add(new BLU360V(_deviceInfo));
                             continue;

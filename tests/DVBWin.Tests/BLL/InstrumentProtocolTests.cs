@@ -51,6 +51,9 @@ namespace DVBWin.Tests.BLL
             Assert.Equal("1.75", blu.Tip.Fw_version);
             Assert.False(blu.BluetoothFlag);
             Assert.Equal(new[] { "RGF" }, link.Sent);
+
+            var blu110 = Assert.IsType<BLU110T>(Assert.Single(Uredjaj.NadjiKonektovanUredjajBLUNastavak(new TestLink(line => line == "RGF" ? "BLU110T_1.75_2.0.7.0_DEMOver\r\n" : ""), false)));
+            Assert.Equal(TipUredjajaEnum.BLU110T, blu110.Tip.TipUredjEnum);
         }
 
         // A DMA density result kept on the BVR, one block a cell; the first block carries the DMA header.
