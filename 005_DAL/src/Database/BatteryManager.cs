@@ -6,8 +6,8 @@ namespace ZALRINIA.DAL.Database {
   public class BatteryManager : IModelManager<BatteryItem> {
 
     public void Save(BatteryItem model) {
+      DatabaseConnection.Instance.StartTransaction();
       try {
-        DatabaseConnection.Instance.StartTransaction();
         DatabaseConnection.Instance.InsertMany(model.LocationInfoTables, true);
         DatabaseConnection.Instance.InsertMany(model.ReferentValuesTables, true);
         DatabaseConnection.Instance.Insert(model, false);
@@ -16,6 +16,7 @@ namespace ZALRINIA.DAL.Database {
         
       }
       catch(Exception ex) {
+        DatabaseConnection.Instance.Rollback();
         throw ex;
       }
     }

@@ -6,8 +6,8 @@ using ZALRINIA.CommonLayer.IBAR.Enums;
 namespace ZALRINIA.DAL.Database {
   public class ResultManager : IModelManager<ResultItem> {
     public void Save(ResultItem model) {
+      DatabaseConnection.Instance.StartTransaction();
       try {
-        DatabaseConnection.Instance.StartTransaction();
         DatabaseConnection.Instance.InsertMany(model.SampleBLUTables, true);
         for (int i = 0; i < model.ScanTables.Length; i++) {
           Save(model.ScanTables[i]);
@@ -17,6 +17,7 @@ namespace ZALRINIA.DAL.Database {
         DatabaseConnection.Instance.CommitTransaction();
       }
       catch (Exception ex) {
+        DatabaseConnection.Instance.Rollback();
         throw ex;
       }
     }

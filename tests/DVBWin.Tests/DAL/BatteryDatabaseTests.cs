@@ -142,5 +142,22 @@ namespace DVBWin.Tests.DAL
                 Assert.Equal(1, database.Count("ReferentValuesItem"));
             }
         }
+
+        [Fact]
+        public void A_battery_that_fails_to_save_leaves_none_of_its_rows_and_later_changes_are_kept()
+        {
+            using (var database = new TempBatteryDatabase())
+            {
+                var batteries = new BatteryManager();
+                batteries.Save(new BatteryItem(Battery("B-01", "Bihac")));
+                database.Run("create trigger refuse before insert on BatteryItem when new.BatteryID = 'B-02' begin select raise(abort, 'refused'); end");
+
+                Assert.ThrowsAny<Exception>(() => batteries.Save(new BatteryItem(Battery("B-02", "Mostar"))));
+                batteries.DeleteItem(Assert.Single(batteries.ReadItems()));
+
+                Assert.Equal(0, database.Count("BatteryItem"));
+                Assert.Equal(0, database.Count("LocationInfoItem"));
+            }
+        }
     }
 }

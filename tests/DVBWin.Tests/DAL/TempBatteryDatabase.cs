@@ -41,6 +41,12 @@ namespace DVBWin.Tests.DAL
         // The number of rows of a table that match the condition, read straight from the file.
         public long Count(string table, string condition = "1 = 1")
         {
+            return Convert.ToInt64(Run("select count(*) from [" + table + "] where " + condition));
+        }
+
+        // Runs a statement straight on the file.
+        public object Run(string sql)
+        {
             DbProviderFactory factory = DbProviderFactories.GetFactory("Mono.Data.Sqlite");
             using (DbConnection connection = factory.CreateConnection())
             {
@@ -48,8 +54,8 @@ namespace DVBWin.Tests.DAL
                 connection.Open();
                 using (DbCommand command = connection.CreateCommand())
                 {
-                    command.CommandText = "select count(*) from [" + table + "] where " + condition;
-                    return Convert.ToInt64(command.ExecuteScalar());
+                    command.CommandText = sql;
+                    return command.ExecuteScalar();
                 }
             }
         }
