@@ -523,7 +523,7 @@ namespace ZALRINIA.Aplikacija.BATApp.ResultExport
                 if (_test.Cells[i].Cell_temperature != Settings2.Default.DefaultCellValue)
                 {
                     tests[scanPosition].Cells[i].Cell_temperature = _test.Cells[i].Cell_temperature;
-                    tests[scanPosition].Cells[i].Time_voltage = _test.Cells[i].Time_voltage;
+                    tests[scanPosition].Cells[i].Time_temperature = _test.Cells[i].Time_temperature;
                 }
             }
         }

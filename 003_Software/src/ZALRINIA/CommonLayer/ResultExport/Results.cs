@@ -238,7 +238,7 @@ namespace ZALRINIA.CommonLayer.ResultExport
                 if (_test.Cells[i].Cell_temperature != Settings2.Default.DefaultCellValue)
                 {
                     Results.tests[scan_index].Cells[i].Cell_temperature = _test.Cells[i].Cell_temperature;
-                    Results.tests[scan_index].Cells[i].Time_voltage = _test.Cells[i].Time_voltage;
+                    Results.tests[scan_index].Cells[i].Time_temperature = _test.Cells[i].Time_temperature;
                 }
             }
         }
