@@ -52,7 +52,7 @@ namespace ZALRINIA.Aplikacija.BATApp.ResultExport
 
     /// <summary>
     /// Lets a result file name only the types a result is made of: this program's own classes,
-    /// plain values, and arrays and generic collections of them. A file from elsewhere that names
+    /// plain values, colours, and arrays and generic collections of them. A file from elsewhere that names
     /// any other type is refused before that type is built.
     /// </summary>
     public class ResultFileBinder : SerializationBinder
