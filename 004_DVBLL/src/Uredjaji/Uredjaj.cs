@@ -250,7 +250,7 @@ namespace ZALRINIA.BLL.Uredjaji
             for (int i = 0; i < remove_comm.Count; i++)
             {
 
-                list_komunikacija.RemoveAt(remove_comm[i]);
+                list_komunikacija.Remove(commucation);
             }
             list_temp.ForEach(x => x.BluetoothFlag = false); // Devices found over the serial link are not Bluetooth devices
             return list_temp;

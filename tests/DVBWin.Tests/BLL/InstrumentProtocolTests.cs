@@ -54,6 +54,13 @@ namespace DVBWin.Tests.BLL
 
             var blu110 = Assert.IsType<BLU110T>(Assert.Single(Uredjaj.NadjiKonektovanUredjajBLUNastavak(new TestLink(line => line == "RGF" ? "BLU110T_1.75_2.0.7.0_DEMOver\r\n" : ""), false)));
             Assert.Equal(TipUredjajaEnum.BLU110T, blu110.Tip.TipUredjEnum);
+
+            // a reply of no known type drops that link only, not another one the program keeps
+            var kept = new TestLink(line => "");
+            Uredjaj.list_komunikacija = new List<ZALRINIA.Komunikacija.Komunikacija> { kept };
+            Assert.Empty(Uredjaj.NadjiKonektovanUredjajBLUNastavak(new TestLink(line => line == "RGF" ? "XYZ_1.0\r\n" : ""), false));
+            Assert.Same(kept, Assert.Single(Uredjaj.list_komunikacija));
+            Uredjaj.list_komunikacija = new List<ZALRINIA.Komunikacija.Komunikacija>();
         }
 
         // A DMA density result kept on the BVR, one block a cell; the first block carries the DMA header.
