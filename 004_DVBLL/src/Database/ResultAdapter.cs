@@ -78,12 +78,10 @@ namespace ZALRINIA.BLL.Database
 
         public TestBVR GetScanModel(ScanItem scan)
         {
-            TestBVR _scanModel = new TestBVR()
+            TestBVR _scanModel = new TestBVR(scan.ScanNumber, scan.StringNumber, scan.LimitMin, scan.LimitMax, GetCellsModel(scan.CellTables), 0)
             {
                 Scan_number = scan.ScanNumber,
-                Ordinal_number = scan.OrdinalNumber,
-                String_voltage = (double)scan.StringNumber,
-                Cells = GetCellsModel(scan.CellTables)
+                Ordinal_number = scan.OrdinalNumber
             };
             return _scanModel;
         }

@@ -267,6 +267,21 @@ namespace DVBWin.Tests.Database
         }
 
         [Fact]
+        public void A_scan_kept_in_the_database_reads_back_its_string_number_and_limits_and_no_string_voltage()
+        {
+            var test = Discharge("scan", new DateTime(2024, 1, 1, 8, 0, 0), 2.1);
+            test.cell_results.Add(new ZALRINIA.CommonLayer.ResultExport.BVR.TestBVR("0001", 2, 1.8, 2.3, new List<ZALRINIA.CommonLayer.ResultExport.BVR.CellBVR>(), 3));
+            new ResultAdapter().SaveModel(test, 1);
+
+            var scan = new ResultAdapter().ReadItems().Single().cell_results.Single();
+
+            Assert.Equal(2, scan.String_number);
+            Assert.Equal(new[] { 1.8, 2.3 }, new[] { scan.Limit_min, scan.Limit_max });
+            Assert.Equal(new ZALRINIA.CommonLayer.ResultExport.BVR.TestBVR().String_voltage, scan.String_voltage);
+            Assert.Equal(3, scan.Cells.Count);
+        }
+
+        [Fact]
         public void Trending_of_a_battery_plots_the_voltage_and_capacity_of_each_of_its_results_in_time_order()
         {
             var batteries = new BatteryAdapter();
