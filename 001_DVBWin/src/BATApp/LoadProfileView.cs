@@ -100,6 +100,7 @@ namespace ZALRINIA.Aplikacija.BATApp
         private void btnOk_Click(object sender, EventArgs e)
         {
             this.DialogResult = DialogResult.OK;
+            this.lastEndTime = this.profile_values.getLastSample() == null ? TimeSpan.Zero : this.profile_values.getLastSample().End_time;
 
             this.mainForm.UpdateLoadProfileDischargeTime(this.lastEndTime.Hours, this.lastEndTime.Minutes, this.lastEndTime.Seconds);
 
@@ -269,7 +270,7 @@ namespace ZALRINIA.Aplikacija.BATApp
 
         public ProfileSettings GetSettings()
         {
-            ProfileSample sample = this.profile_values.getLastSample();
+            ProfileSample sample = this.profile_values.getLastSample() ?? new ProfileSample(TimeSpan.Zero, TimeSpan.Zero, 0, 0);
             TimeSpan alarmTime = new TimeSpan(0, 0, (int)((double)sample.End_time.TotalSeconds * 0.9));
             
             ProfileSettings retVal = new ProfileSettings();

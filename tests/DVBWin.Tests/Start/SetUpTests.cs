@@ -112,6 +112,14 @@ namespace DVBWin.Tests.Start
                 profile = Field<ProfileSettings>(form, "profileSettings");
                 Assert.True(profile.PowerMode);
                 Assert.Equal(1, profile.DataTable.Rows.Count);
+
+                // every sample cleared, then OK: the set-up refuses a zero discharge time and keeps its own
+                Field<ComboBox>(form, "cbDischargeMode").SelectedIndex = 0;
+                Answer<LoadProfileView>(view => { Click(view, "btnClearAll_Click"); Click(view, "btnOk_Click"); });
+                Field<ComboBox>(form, "cbDischargeMode").SelectedIndex = 3;
+
+                Assert.Equal(0, Field<ProfileSettings>(form, "profileSettings").DataTable.Rows.Count);
+                Assert.Equal(10, Field<NumericEdit>(form, "numMinuteEnd").Value);
                 Close(form);
             }
         }
