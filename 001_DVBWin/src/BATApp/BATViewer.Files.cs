@@ -354,12 +354,12 @@ namespace ZALRINIA.Aplikacija.BATApp
                 StartUITask(PrijaviGreskuCore, poruka);
         }
 
-        private void openFile_blu(string configPath)
+        private async void openFile_blu(string configPath)
         {
 
             try
             {
-                ImportBLUFile(configPath, false);
+                await ImportBLUFile(configPath, false);
             }
             catch { }
 
@@ -376,7 +376,7 @@ namespace ZALRINIA.Aplikacija.BATApp
             }
         }
 
-        internal async void ImportBLUFile(string configPath, bool import)
+        internal async Task ImportBLUFile(string configPath, bool import)
         {
             try
             {
