@@ -509,6 +509,8 @@ namespace ZALRINIA.Komunikacija
                 try
                 {
                     var recivedBytes = localClient.GetStream().Read(read, 0, read.Length);
+                    if (recivedBytes == 0)
+                        break;
                     buffer.AddRange(read.Take(recivedBytes));
                 }
                 catch (System.IO.IOException)
