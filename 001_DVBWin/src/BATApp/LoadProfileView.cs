@@ -100,7 +100,7 @@ namespace ZALRINIA.Aplikacija.BATApp
         private void btnOk_Click(object sender, EventArgs e)
         {
             this.DialogResult = DialogResult.OK;
-            this.lastEndTime = this.profile_values.getLastSample() == null ? TimeSpan.Zero : this.profile_values.getLastSample().End_time;
+            this.lastEndTime = this.profile_values.getLastSample()?.End_time ?? TimeSpan.Zero;
 
             this.mainForm.UpdateLoadProfileDischargeTime(this.lastEndTime.Hours, this.lastEndTime.Minutes, this.lastEndTime.Seconds);
 
