@@ -256,6 +256,7 @@ namespace ZALRINIA.Komunikacija
                     NetworkStream stream = localClient.GetStream();
                     do
                     {
+                        System.Threading.Thread.Sleep(20);
                         int counter = bajtovi.Length;
 
                         if (stream != null && stream.DataAvailable)
@@ -442,7 +443,7 @@ namespace ZALRINIA.Komunikacija
             byte kod = 27;
             byte nula = 0;
             int brBajta = 0; ;
-            ASCIIEncoding encoding = new ASCIIEncoding();
+            Encoding encoding = Encoding.GetEncoding(28591);
 
             //Nova metoda slanja
             //******************************************

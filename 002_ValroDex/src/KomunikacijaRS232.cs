@@ -276,7 +276,8 @@ namespace ZALRINIA.Komunikacija
 		{
 			try
 			{
-				_com.Write(komanda);
+				byte[] bajtovi = Encoding.GetEncoding(28591).GetBytes(komanda);
+				_com.Write(bajtovi, 0, bajtovi.Length);
 
 			}
 			catch

@@ -334,7 +334,7 @@ namespace ZALRINIA.Komunikacija
             byte endBit = 0x00;
 
             int bytesToSend = 0;
-            ASCIIEncoding asen = new ASCIIEncoding();
+            Encoding asen = Encoding.GetEncoding(28591);
 
             bytesToSend = komanda.Length + 2;
             byte[] toSend = new byte[bytesToSend];

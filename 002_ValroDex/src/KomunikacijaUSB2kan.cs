@@ -572,7 +572,7 @@ namespace ZALRINIA.Komunikacija
             byte msg_esc = 0x1B;
             byte msg_end = 0;
             int len = 0;
-            ASCIIEncoding enc = new ASCIIEncoding();
+            Encoding enc = Encoding.GetEncoding(28591);
             len = komanda.Length + 2;
             byte[] msg = new byte[len];
             byte[] s = enc.GetBytes(komanda);

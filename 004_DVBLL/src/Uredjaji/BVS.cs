@@ -637,7 +637,7 @@ namespace ZALRINIA.BLL.Uredjaji
             byte bCell = (byte)cell;
             byte bStr = (byte)cellValueInt2;
             byte bStrDec = (byte)cellValueDecimalDigit2_2;
-            string test = System.Text.Encoding.UTF8.GetString(new byte[] { bCell, bStr, bStrDec });
+            string test = System.Text.Encoding.GetEncoding(28591).GetString(new byte[] { bCell, bStr, bStrDec });
 
             ClearBuffer();
 

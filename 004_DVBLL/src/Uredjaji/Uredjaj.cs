@@ -293,7 +293,7 @@ namespace ZALRINIA.BLL.Uredjaji
         private bool BluetoothReconnect()
         {
             var devices = _bluetoothComm.StartDiscover();
-            if( devices.Count>0 && devices.First(x => x.DeviceAddress.Equals(_bluetoothComm.Device.DeviceAddress)) != null)
+            if( devices.Count>0 && devices.FirstOrDefault(x => x.DeviceAddress.Equals(_bluetoothComm.Device.DeviceAddress)) != null)
             {
                 _bluetoothComm.Reconnect(_bluetoothComm.Device);
             }

@@ -63,6 +63,18 @@ namespace DVBWin.Tests.BLL
             Uredjaj.list_komunikacija = new List<ZALRINIA.Komunikacija.Komunikacija>();
         }
 
+        // The BVS's module limit goes out as the module byte 255 (every module), the level + 1 and its hundredths + 1.
+        [Fact]
+        public void BvsSendsTheModuleLimitForEveryModule()
+        {
+            var link = new TestLink(line => line.StartsWith("RM") ? "OK" : "");
+            var bvs = new BVS(new DeviceInfo("BVS", "1.0", "", "", "", ""));
+            Attach(bvs, link);
+
+            Assert.True(bvs.setUModuleLimit(12.5));
+            Assert.Equal(new[] { "RM\u00FF\u000D\u0033" }, link.Sent);
+        }
+
         // A DMA density result kept on the BVR, one block a cell; the first block carries the DMA header.
         [Fact]
         public void BvrDownloadsADmaResult()

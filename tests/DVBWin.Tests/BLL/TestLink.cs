@@ -49,7 +49,7 @@ namespace DVBWin.Tests.BLL
         public override string primiQuick() { throw new NotSupportedException(); }
         public override string posaljiAcat(string komanda) { throw new NotSupportedException(); }
         public override bool posaljiSimple(string komanda) { throw new NotSupportedException(); }
-        public override void posaljiB(string komanda) { throw new NotSupportedException(); }
+        public override void posaljiB(string komanda) { posalji(komanda); }
         public override void setRTS(bool rts) { throw new NotSupportedException(); }
         public override bool brRxOK() { throw new NotSupportedException(); }
         public override string Read() { throw new NotSupportedException(); }
